@@ -290,6 +290,47 @@ namespace EvvoDex.Library.Barcode {
 		/// whatever members are added above it.
 		/// </summary>
 		EndOfCode128Data = -1,
+		/// <summary>
+		/// ASCII short names of the control characters, space and delete, plus OpenBracket for '['.
+		/// Each is an alias with the same value as the long-named member above (NUL is Null, SP is
+		/// Space, DEL is Delete, OpenBracket is LeftBracket), so a character cast to the enum and the
+		/// name looked up from "[ESC]" style text compare equal. Given explicitly, they shift nothing.
+		/// </summary>
+		NUL = Null,
+		SOH = StartOfHeading,
+		STX = StartOfText,
+		ETX = EndOfText,
+		EOT = EndOfTransmission,
+		ENQ = ENQuiry,
+		ACK = Acknowledge,
+		BEL = Bell,
+		BS = BackSpace,
+		HT = HorizontalTabulation,
+		LF = LineFeed,
+		VT = VerticalTabulation,
+		FF = FormFeed,
+		CR = CarriageReturn,
+		SO = ShiftOut,
+		SI = ShiftIn,
+		DLE = DataLinkEscape,
+		DC1 = DeviceControl1,
+		DC2 = DeviceControl2,
+		DC3 = DeviceControl3,
+		DC4 = DeviceControl4,
+		NAK = NegativeAcknowledge,
+		SYN = SynchronousIdle,
+		ETB = EndOfTransmissionBlock,
+		CAN = Cancel,
+		EM = EndOfMedium,
+		SUB = SubstituteCharacter,
+		ESC = Escape,
+		FS = FileSeparator,
+		GS = GroupSeparator,
+		RS = RecordSeparator,
+		US = UnitSeparator,
+		SP = Space,
+		DEL = Delete,
+		OpenBracket = LeftBracket,
 	}
 
 	/// <summary>

@@ -1,8 +1,205 @@
 using System;
 using System.IO;
+using EvvoDex.Core.Common;
 
 namespace EvvoDex.Library.CFTBarcode
 {
+    /// <summary>
+    /// CFT 1次元バーコード作成情報抽象クラス
+    /// </summary>
+    /// <description>
+    /// バーの太さは黒・白それぞれ4段階(BarWidthBlack[0]～[3]、BarWidthWhite[0]～[3])で持ち、
+    /// 細いバーが[0]、太いバーが[1]以降になる。
+    /// </description>
+    public abstract class ParameterCFT1D
+    {
+        #region フィールド
+        /// <summary>バーコードのコード</summary>
+        private String _code = String.Empty;
+        /// <summary>数値の単位</summary>
+        private UnitType _unit;
+        /// <summary>モニタ表示のdpi X値</summary>
+        private double _deviceDpiX = 96;
+        /// <summary>モニタ表示のdpi Y値</summary>
+        private double _deviceDpiY = 96;
+        /// <summary>印字部のdpi X値</summary>
+        private double _targetDpiX = 300;
+        /// <summary>印字部のdpi Y値</summary>
+        private double _targetDpiY = 300;
+        /// <summary>バーコードの高さ</summary>
+        private double _barHeight;
+        /// <summary>黒バーの太さ(4段階)</summary>
+        private readonly double[] _barWidthBlack = new double[4];
+        /// <summary>白バーの太さ(4段階)</summary>
+        private readonly double[] _barWidthWhite = new double[4];
+        /// <summary>スキャン方式対応の黒幅を広げる幅</summary>
+        private double _adjustDotBlack;
+        /// <summary>チェックデジットの有無</summary>
+        private bool _isCheckDigit = true;
+        /// <summary>マージンの有無</summary>
+        private bool _isMargin = true;
+        /// <summary>テキスト表示の有無</summary>
+        private bool _isDisplayText = true;
+        /// <summary>バーコードに表示する文字列</summary>
+        private String _dispDisplayText = String.Empty;
+        /// <summary>バーコード下部に表示する文字列の行間</summary>
+        private double _textLineSpace;
+        /// <summary>フォント名</summary>
+        private String _fontName = "MS UI Gothic";
+        /// <summary>フォントサイズ</summary>
+        private double _fontSize = 20;
+        #endregion フィールド
+
+        #region プロパティ
+        /// <summary>最大コード長</summary>
+        public abstract int MaxCodeLength { get; }
+
+        /// <summary>最小コード長</summary>
+        public abstract int MinCodeLength { get; }
+
+        /// <summary>
+        /// バーコードのコード
+        /// </summary>
+        /// <description>派生クラスが長さとチェックデジットを確かめ、表示文字列を作る。</description>
+        public virtual String Code
+        {
+            get { return _code; }
+            set { _code = value; }
+        }
+
+        /// <summary>チェックデジットの有無</summary>
+        public virtual bool IsCheckDigit
+        {
+            get { return _isCheckDigit; }
+            set { _isCheckDigit = value; }
+        }
+
+        /// <summary>
+        /// マージン(クワイエットゾーン)
+        /// </summary>
+        /// <description>
+        /// 既定は0で、マージンの幅は部品側が求める。独自の幅を持つ種類(JAN13)だけが上書きする。
+        /// </description>
+        public virtual double Margin
+        {
+            get { return 0.0; }
+        }
+
+        /// <summary>マージンの有無</summary>
+        public virtual bool IsMargin
+        {
+            get { return _isMargin; }
+            set { _isMargin = value; }
+        }
+
+        /// <summary>バーコードの単位</summary>
+        public virtual UnitType Unit
+        {
+            get { return _unit; }
+            set { _unit = value; }
+        }
+
+        /// <summary>モニタ表示のdpi X値</summary>
+        public virtual double DeviceDpiX
+        {
+            get { return _deviceDpiX; }
+            set { _deviceDpiX = value; }
+        }
+
+        /// <summary>モニタ表示のdpi Y値</summary>
+        public virtual double DeviceDpiY
+        {
+            get { return _deviceDpiY; }
+            set { _deviceDpiY = value; }
+        }
+
+        /// <summary>印字部のdpi X値</summary>
+        public virtual double TargetDpiX
+        {
+            get { return _targetDpiX; }
+            set { _targetDpiX = value; }
+        }
+
+        /// <summary>印字部のdpi Y値</summary>
+        public virtual double TargetDpiY
+        {
+            get { return _targetDpiY; }
+            set { _targetDpiY = value; }
+        }
+
+        /// <summary>バーコードの高さ</summary>
+        public virtual double BarHeight
+        {
+            get { return _barHeight; }
+            set { _barHeight = value; }
+        }
+
+        /// <summary>黒バーの太さ(要素0～3)。要素に値を設定して使う</summary>
+        public double[] BarWidthBlack
+        {
+            get { return _barWidthBlack; }
+        }
+
+        /// <summary>白バーの太さ(要素0～3)。要素に値を設定して使う</summary>
+        public double[] BarWidthWhite
+        {
+            get { return _barWidthWhite; }
+        }
+
+        /// <summary>スキャン方式対応の黒幅を広げる幅</summary>
+        public virtual double AdjustDotBlack
+        {
+            get { return _adjustDotBlack; }
+            set { _adjustDotBlack = value; }
+        }
+
+        /// <summary>テキスト表示の有無</summary>
+        public virtual bool IsDisplayText
+        {
+            get { return _isDisplayText; }
+            set { _isDisplayText = value; }
+        }
+
+        /// <summary>
+        /// バーコードに表示する文字列
+        /// </summary>
+        /// <description>派生クラスがコードから作る(チェックデジットやスタート・ストップ文字を含む)。</description>
+        public virtual String DispDisplayText
+        {
+            get { return _dispDisplayText; }
+            set { _dispDisplayText = value; }
+        }
+
+        /// <summary>バーコード下部に表示する文字列の行間</summary>
+        public virtual double TextLineSpace
+        {
+            get { return _textLineSpace; }
+            set { _textLineSpace = value; }
+        }
+
+        /// <summary>バーコードのフォント名</summary>
+        public virtual String FontName
+        {
+            get { return _fontName; }
+            set
+            {
+                if (String.IsNullOrEmpty(value))
+                {
+                    throw new ArgumentNullException();
+                }
+                _fontName = value;
+            }
+        }
+
+        /// <summary>バーコードのフォントサイズ</summary>
+        public virtual double FontSize
+        {
+            get { return _fontSize; }
+            set { _fontSize = value; }
+        }
+        #endregion プロパティ
+    }
+
     public class ParameterCFTJan8 : ParameterCFT1D
     {
         public override int MaxCodeLength

@@ -19,6 +19,10 @@ namespace EvvoDex.Library.Controls{
 		/// ドット型
 		/// </summary>
 		Dot,
+		/// <summary>
+		/// メッシュ型
+		/// </summary>
+		Mesh,
 	}
 	/// <summary>
 	/// ルーラーの種別を定義します。
@@ -96,6 +100,10 @@ namespace EvvoDex.Library.Controls{
         /// ファイルとフォルダのみの表示です。
         /// </summary>
         FileAndFolder = 1,
+        /// <summary>
+        /// ファイルシステムの並びを使わない標準のリスト表示です。
+        /// </summary>
+        Standard = 2,
     }
 	/// <summary>
 	/// <see cref="SortNumericString"/>クラスの数値の並び替えを定義します。
@@ -121,6 +129,10 @@ namespace EvvoDex.Library.Controls{
 		/// </summary>
 		Cell = 0,
 		Substring = 1,
+		/// <summary>
+		/// セル内の文章のうち検索文字列に一致する部分を置換えます。
+		/// </summary>
+		Sentence = 2,
 	}
 	/// <summary>
 	/// <see cref="GridList"/>クラスの検索方向を定義します。
@@ -134,6 +146,14 @@ namespace EvvoDex.Library.Controls{
 		/// 起点側の方向を指定します。
 		/// </summary>
 		Lower = 1,
+		/// <summary>
+		/// 上方向（前の行）へ検索します。
+		/// </summary>
+		Up = 2,
+		/// <summary>
+		/// 下方向（次の行）へ検索します。
+		/// </summary>
+		Down = 3,
 	}
 
     #endregion

@@ -283,6 +283,8 @@ namespace EvvoDex.Library.Controls
 			dlg.Color = Color;
 			dlg._colors			= _colors;								// 表示カラーの受け渡し
 			dlg._listSize		= _listSize;
+			dlg._DefaultFilePath	= _DefaultFilePath;						// ﾊﾟﾚｯﾄ編集用のﾌｧｲﾙ
+			dlg._UserFilePath	= _UserFilePath;
 			DialogResult result = dlg.ShowDialog();
 			// Reset before the result is checked, so a cancelled dialog leaves -1 and the
 			// drop-down stays open.

@@ -7,6 +7,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using EvvoDex.Core.Common;
 using DashStyle = EvvoDex.Core.Common.DashStyle;
+using Color = System.Drawing.Color;
+using Pen = System.Drawing.Pen;
+using LineCap = System.Drawing.Drawing2D.LineCap;
 
 namespace EvvoDex.Library.Controls
 {

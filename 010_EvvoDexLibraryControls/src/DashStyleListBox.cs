@@ -7,6 +7,9 @@ using System.Linq;
 using System.Windows.Forms;
 
 using EvvoDex.Core.Common;
+using Color = System.Drawing.Color;
+using Pen = System.Drawing.Pen;
+using LineCap = System.Drawing.Drawing2D.LineCap;
 
 namespace EvvoDex.Library.Controls
 {

@@ -217,6 +217,37 @@ namespace EvvoDex.Library.Controls
             }
           }
           break;
+
+        case GridStyles.Mesh:
+
+          // 点の一辺の半分: each grid point gets a filled 2 x 2 square, as Grid.Render draws Mesh.
+          float h = 1f;
+          using (Brush meshBrush = new SolidBrush(foreColor))
+          {
+            for (float y = basePoint.Y; y >= r.Top; y -= marginM)
+            {
+              for (float x = basePoint.X; x >= r.Left; x -= marginM)
+              {
+                g.FillRectangle(meshBrush, x - h, y - h, h * 2, h * 2);
+              }
+              for (float x = basePoint.X + marginM; x <= r.Right; x += marginM)
+              {
+                g.FillRectangle(meshBrush, x - h, y - h, h * 2, h * 2);
+              }
+            }
+            for (float y = basePoint.Y + marginM; y <= r.Bottom; y += marginM)
+            {
+              for (float x = basePoint.X; x >= r.Left; x -= marginM)
+              {
+                g.FillRectangle(meshBrush, x - h, y - h, h * 2, h * 2);
+              }
+              for (float x = basePoint.X + marginM; x <= r.Right; x += marginM)
+              {
+                g.FillRectangle(meshBrush, x - h, y - h, h * 2, h * 2);
+              }
+            }
+          }
+          break;
       }
       linePen.Dispose();
     }

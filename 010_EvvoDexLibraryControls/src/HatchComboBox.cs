@@ -2,6 +2,7 @@ namespace EvvoDex.Library.Controls {
 	using System;
 	using System.Drawing;
 	using Core.Common;
+	using HatchBrush = System.Drawing.Drawing2D.HatchBrush;
     using System.ComponentModel;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;

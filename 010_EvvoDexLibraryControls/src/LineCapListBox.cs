@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EvvoDex.Core.Common;
+using Color = System.Drawing.Color;
+using Pen = System.Drawing.Pen;
 
 namespace EvvoDex.Library.Controls 
 {

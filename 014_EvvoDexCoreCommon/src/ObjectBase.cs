@@ -1,0 +1,216 @@
+using System;
+using System.Runtime.Serialization;
+using System.Security.Permissions;
+
+namespace EvvoDex.Core.Common
+{
+	/// <summary>
+	/// 変更通知を持つオブジェクトの基底クラス。
+	/// 変更は BeginUpdate と EndUpdate で囲み、最も外側の BeginUpdate で Changing を、
+	/// 最も外側の EndUpdate で Changed（変更あり）または ChangingCancel（変更なし）を一度だけ通知する。
+	/// 子オブジェクトの通知は Changing_EventHandler などで受け、同じ囲みに入れる。
+	/// </summary>
+	[Serializable]
+	public abstract class ObjectBase : ISerializable
+	{
+		[field: NonSerialized]
+		public event EventHandler Changing;
+		[field: NonSerialized]
+		public event EventHandler ChangingCancel;
+		[field: NonSerialized]
+		public event EventHandler Changed;
+
+		[NonSerialized]
+		private int _updateCount;
+		[NonSerialized]
+		private bool _modified;
+
+		protected ObjectBase()
+		{
+			CreateEventHandler();
+		}
+
+		protected ObjectBase(SerializationInfo info, StreamingContext context)
+			: this()
+		{
+		}
+
+		/// <summary>
+		/// 子オブジェクトのイベントハンドラを作る。コンストラクタから呼ばれる。
+		/// </summary>
+		protected virtual void CreateEventHandler()
+		{
+		}
+
+		/// <summary>
+		/// 変更の開始。入れ子にでき、最も外側だけが Changing を通知する。
+		/// </summary>
+		public virtual void BeginUpdate()
+		{
+			if (_updateCount++ == 0)
+			{
+				_modified = false;
+				OnChanging(EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
+		/// 変更ありとして終了する。
+		/// </summary>
+		public void EndUpdate()
+		{
+			EndUpdate(true);
+		}
+
+		/// <summary>
+		/// 変更の終了。どこかの段で changed が真なら、最も外側で Changed を、そうでなければ ChangingCancel を通知する。
+		/// </summary>
+		public virtual void EndUpdate(bool changed)
+		{
+			if (_updateCount == 0)
+			{
+				throw new InvalidOperationException("EndUpdate without BeginUpdate");
+			}
+			_modified |= changed;
+			if (--_updateCount == 0)
+			{
+				bool modified = _modified;
+				_modified = false;
+				if (modified)
+				{
+					OnChanged(EventArgs.Empty);
+				}
+				else
+				{
+					OnChangingCancel(EventArgs.Empty);
+				}
+			}
+		}
+
+		/// <summary>
+		/// 値が変わるときだけ、一つの変更として field に value を入れる。
+		/// </summary>
+		protected void SetProperty<T>(ref T field, T value)
+		{
+			if (!object.Equals(field, value))
+			{
+				BeginUpdate();
+				field = value;
+				EndUpdate(true);
+			}
+		}
+
+		/// <summary>
+		/// 子オブジェクトの変更を、この変更として受け取り始める。
+		/// </summary>
+		protected void AttachChild(ObjectBase child)
+		{
+			child.Changing += Changing_EventHandler;
+			child.ChangingCancel += ChangingCancel_EventHandler;
+			child.Changed += Changed_EventHandler;
+		}
+
+		/// <summary>
+		/// 子オブジェクトの変更を受け取るのをやめる。
+		/// </summary>
+		protected void DetachChild(ObjectBase child)
+		{
+			child.Changing -= Changing_EventHandler;
+			child.ChangingCancel -= ChangingCancel_EventHandler;
+			child.Changed -= Changed_EventHandler;
+		}
+
+		/// <summary>
+		/// 子オブジェクトを value に取り替える（一つの変更として）。
+		/// </summary>
+		protected void SetChild<T>(ref T field, T value) where T : ObjectBase
+		{
+			if (value == null)
+				throw new ArgumentNullException("value");
+			if (value == field)
+				return;
+			BeginUpdate();
+			if (field != null)
+				DetachChild(field);
+			field = value;
+			AttachChild(field);
+			EndUpdate(true);
+		}
+
+		protected virtual void OnChanging(EventArgs e)
+		{
+			EventHandler handler = Changing;
+			if (handler != null)
+			{
+				handler(this, e);
+			}
+		}
+
+		protected virtual void OnChangingCancel(EventArgs e)
+		{
+			EventHandler handler = ChangingCancel;
+			if (handler != null)
+			{
+				handler(this, e);
+			}
+		}
+
+		protected virtual void OnChanged(EventArgs e)
+		{
+			EventHandler handler = Changed;
+			if (handler != null)
+			{
+				handler(this, e);
+			}
+		}
+
+		/// <summary>子オブジェクトの Changing：この変更の囲みを開く。</summary>
+		protected virtual void ObjectBase_Changing(object sender, EventArgs e)
+		{
+			BeginUpdate();
+		}
+
+		/// <summary>子オブジェクトの ChangingCancel：変更なしで囲みを閉じる。</summary>
+		protected virtual void ObjectBase_ChangingCancel(object sender, EventArgs e)
+		{
+			EndUpdate(false);
+		}
+
+		/// <summary>子オブジェクトの Changed：変更ありで囲みを閉じる。</summary>
+		protected virtual void ObjectBase_Changed(object sender, EventArgs e)
+		{
+			EndUpdate(true);
+		}
+
+		protected void Changing_EventHandler(object sender, EventArgs e)
+		{
+			ObjectBase_Changing(sender, e);
+		}
+
+		protected void ChangingCancel_EventHandler(object sender, EventArgs e)
+		{
+			ObjectBase_ChangingCancel(sender, e);
+		}
+
+		protected void Changed_EventHandler(object sender, EventArgs e)
+		{
+			ObjectBase_Changed(sender, e);
+		}
+
+		/// <summary>
+		/// sender の内容を写す。派生クラスは自分のプロパティを写してから、または前にこれを呼ぶ。
+		/// </summary>
+		public virtual void Copy(object sender)
+		{
+			if (sender == null)
+			{
+				throw new ArgumentNullException("sender");
+			}
+		}
+
+		[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
+		public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace EvvoDex.Core.Common
+{
+	/// <summary>
+	/// 文字の方向。
+	/// </summary>
+	[Serializable]
+	public enum TextDirection
+	{
+		/// <summary>横書き（左から右）。</summary>
+		Normal,
+		/// <summary>横書き（右から左）。</summary>
+		Right2Left,
+		/// <summary>縦書き（行は右から左）。</summary>
+		Vertical,
+		/// <summary>縦書き（行は左から右）。</summary>
+		Vertical_Right,
+		/// <summary>右へ 90 度回した横書き。</summary>
+		Right,
+	}
+}
