@@ -11,7 +11,7 @@ namespace EvvoDex.Core.Common
 		public double RotationAngle { get; set; }
 		public double SkewAngleX { get; set; }
 		public double SkewAngleY { get; set; }
-		public FlipType FlipType { get; set; }
+		public FlipKinds FlipType { get; set; }
 
 		public Transform Clone()
 		{
