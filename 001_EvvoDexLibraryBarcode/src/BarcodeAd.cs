@@ -321,7 +321,7 @@ namespace EvvoDex.Library.Barcode
         /// </summary>
         public override void Render(object drawingObject)
         {
-            Drawing drawing = Drawing.Instance;
+            EvvoDex.Core.Common.Drawing drawing = EvvoDex.Core.Common.Drawing.Instance;
             UnitType unit = this.Unit;
             UnitType outputUnit = drawing.OutputUnit;
 
@@ -1287,7 +1287,7 @@ namespace EvvoDex.Library.Barcode
         /// </summary>
         protected virtual void SetQrMakerParamater()
         {
-            Drawing drawing = Drawing.Instance;
+            EvvoDex.Core.Common.Drawing drawing = EvvoDex.Core.Common.Drawing.Instance;
 
             // The engine cell unit is reset to -1 on every call, so a printer value from an
             // earlier print run never carries over into screen rendering or sizing.

@@ -37,7 +37,6 @@ namespace EvvoDex.Library.Barcode
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QRmakerAdForm));
 			this.axQRmakerAd1 = new AxQRMAKERADLib.AxQRmakerAd();
 			((System.ComponentModel.ISupportInitialize) (this.axQRmakerAd1)).BeginInit();
 			this.SuspendLayout();
@@ -47,7 +46,6 @@ namespace EvvoDex.Library.Barcode
 			this.axQRmakerAd1.Enabled = true;
 			this.axQRmakerAd1.Location = new System.Drawing.Point(55, 37);
 			this.axQRmakerAd1.Name = "axQRmakerAd1";
-			this.axQRmakerAd1.OcxState = ((System.Windows.Forms.AxHost.State) (resources.GetObject("axQRmakerAd1.OcxState")));
 			this.axQRmakerAd1.Size = new System.Drawing.Size(68, 65);
 			this.axQRmakerAd1.TabIndex = 0;
 			// 

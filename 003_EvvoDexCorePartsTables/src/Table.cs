@@ -3514,7 +3514,7 @@ namespace EvvoDex.Core.Parts.Tables
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    if ((array[i / 8] & (Byte)(128 >> j % 8)) == 0)
+                    if ((array[i] & (Byte)(128 >> j % 8)) == 0)
                     {
                         numberNo = (i * 8) + j + 1;
 
@@ -3535,9 +3535,8 @@ namespace EvvoDex.Core.Parts.Tables
         /// <param name="endCell">終了セル番号。</param>
         public void Grouping(int startCell, int endCell)
         {
-            // Swapping with Min and Max orders the cell numbers, not the corners. A selection from
-            // top-right to bottom-left gives a start column greater than the end column, and the
-            // loops below then cover no columns.
+            // The smaller cell number gives the top row. The columns are put in order below, so a
+            // selection from top-right to bottom-left covers the same block.
             int newStartCell = Math.Min(startCell, endCell);
             int newEndCell = Math.Max(startCell, endCell);
 
@@ -3547,6 +3546,12 @@ namespace EvvoDex.Core.Parts.Tables
 
             int endColumn = 0;
             int endRow = GetRowColumnNo(newEndCell, out endColumn);
+            if (startColumn > endColumn)
+            {
+                int swap = startColumn;
+                startColumn = endColumn;
+                endColumn = swap;
+            }
 
             int row = 0;
             int column = 0;
@@ -3668,6 +3673,12 @@ namespace EvvoDex.Core.Parts.Tables
 
             int endColumn = 0;
             int endRow = GetRowColumnNo(newEndCell, out endColumn);
+            if (startColumn > endColumn)
+            {
+                int swap = startColumn;
+                startColumn = endColumn;
+                endColumn = swap;
+            }
 
             int row = 0;
             int column = 0;
@@ -3926,7 +3937,7 @@ namespace EvvoDex.Core.Parts.Tables
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    if ((array[i / 8] & (Byte)(128 >> j % 8)) == 0)
+                    if ((array[i] & (Byte)(128 >> j % 8)) == 0)
                     {
                         numberNo = (i * 8) + j + 1;
 
@@ -3967,7 +3978,7 @@ namespace EvvoDex.Core.Parts.Tables
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    if ((array[i / 8] & (Byte)(128 >> j % 8)) == 0)
+                    if ((array[i] & (Byte)(128 >> j % 8)) == 0)
                     {
                         numberNo = (i * 8) + j + 1;
 

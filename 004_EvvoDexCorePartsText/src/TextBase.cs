@@ -46,13 +46,16 @@ namespace EvvoDex.Core.Parts.Text
 			: base(info, context)
 		{
 			_text = info.GetString("Text");
-			_font = (TextFont)info.GetValue("Font", typeof(TextFont));
-			_frame = (TextFrame)info.GetValue("Frame", typeof(TextFrame));
+			_font = new TextFont();
+			_frame = new TextFrame();
 			_shadow = (TextShadow)info.GetValue("Shadow", typeof(TextShadow));
 			_transform = (Transform)info.GetValue("Transform", typeof(Transform));
 			AttachChild(_font);
 			AttachChild(_frame);
 			AttachChild(_shadow);
+			// 派生クラスが書体や枠を自分で持つこともあるので、仮想のプロパティを通して戻す。
+			Font = (TextFont)info.GetValue("Font", typeof(TextFont));
+			Frame = (TextFrame)info.GetValue("Frame", typeof(TextFrame));
 		}
 
 		public virtual string Text
@@ -132,8 +135,8 @@ namespace EvvoDex.Core.Parts.Text
 		{
 			base.GetObjectData(info, context);
 			info.AddValue("Text", _text);
-			info.AddValue("Font", _font);
-			info.AddValue("Frame", _frame);
+			info.AddValue("Font", Font);
+			info.AddValue("Frame", Frame);
 			info.AddValue("Shadow", _shadow);
 			info.AddValue("Transform", _transform);
 		}

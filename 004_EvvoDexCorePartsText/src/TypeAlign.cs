@@ -281,9 +281,6 @@ namespace EvvoDex.Core.Parts.Text {
 			Font.Fill = source.Font.Fill.Clone();
 			// Copy TextText
 			TextText.Text = source.TextText.Text;// フォント書式(ItemStyle)も合わせてコピー
-			// The copy constructor first copies the text, then replaces the whole TextText object
-			// with the source's own instance, which also carries over its item styles.
-			TextText = source.TextText;
 			
 			// Copy Frame
 			Frame = source.Frame.Clone();

@@ -177,8 +177,8 @@ namespace EvvoDex.Core.Parts.Text
 			Font.Style = shape.Font.Style;
 			Font.StretchX = shape.Font.StretchX;
 			Font.StretchY = shape.Font.StretchY;
-			Font.Stroke = (TextStroke)shape.Font.Stroke.Clone();
-			Font.Fill = (TextFill)shape.Font.Fill.Clone();
+			Font.Stroke = shape.Font.Stroke.Clone();
+			Font.Fill = shape.Font.Fill.Clone();
 			TextText.Text = shape.TextText.Text;
 			Text = shape.TextText.Text;
 			Frame = (TextFrame)shape.Frame.Clone();
@@ -498,8 +498,8 @@ namespace EvvoDex.Core.Parts.Text
 			Font.Style = source.Font.Style;
 			Font.StretchX = source.Font.StretchX;
 			Font.StretchY = source.Font.StretchY;
-			Font.Stroke = (TextStroke)source.Font.Stroke.Clone();
-			Font.Fill = (TextFill)source.Font.Fill.Clone();
+			Font.Stroke = source.Font.Stroke.Clone();
+			Font.Fill = source.Font.Fill.Clone();
 			Frame.CharacterSpacing = source.Frame.CharacterSpacing;
 			Frame.LineSpacing = source.Frame.LineSpacing;
 			EndUpdate(true);

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using EvvoDex.Core.Common;
-using EvvoDex.Core.Common.Data;
-using EvvoDex.Core.Common.DescriptionRepresentation;
 using EvvoDex.Core.Parts;
 using EvvoDex.Library.Barcode;
 using EvvoDex.Library.CFTBarcode;

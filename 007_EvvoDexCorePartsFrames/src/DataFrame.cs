@@ -125,7 +125,7 @@ namespace EvvoDex.Core.Parts.Frames
 			this.FrameTable = source.FrameTable;
 		}
 
-		public override Core.Common.PartsBase Clone()
+		public override PartsBase Clone()
 		{
 			return new Core.Parts.Frames.DataFrame(this);
 		}

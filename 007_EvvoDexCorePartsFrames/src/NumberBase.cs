@@ -354,8 +354,13 @@ namespace EvvoDex.Core.Parts.Frames
 						switch (numberFormatInfo.NumberNegativePattern)
 						{
 							case 0:
-								sign++;
-								length -= 2;
+								// Pattern 0 is "(n)": only a negative value has the parentheses,
+								// and the closing one counts only when there is no fraction.
+								if (value.IndexOf('(') >= 0)
+								{
+									sign++;
+									length -= decimalIndex >= 0 ? 1 : 2;
+								}
 								break;
 							case 1:
 								if (value.IndexOf(negativeSign) >= 0)

@@ -6,6 +6,7 @@ namespace EvvoDex.Core.Common
 	/// ARGB の色。
 	/// </summary>
 	[Serializable]
+	[System.ComponentModel.TypeConverter(typeof(ColorTypeConverter))]
 	public struct Color
 	{
 		private byte _a;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using EvvoDex.Core.Parts.Text;
 
 namespace EvvoDex.Core.Common
 {
@@ -54,6 +55,36 @@ namespace EvvoDex.Core.Common
 		public abstract void DrawImage(RectD rect, ImageSource source, ImageAttributes attributes);
 
 		public abstract void DrawText(RectD rect, string text, TextFrame frame, TextFont font, TextShadow shadow);
+
+		/// <summary>
+		/// Draws a type-aligned text part (TypeAlign.Render calls it between BeginDraw and EndDraw).
+		/// Every CharacterInfo is already placed; an implementation lays nothing out. For each one it
+		/// draws info.Text with font (Fill, Stroke, StretchX/StretchY; sizes in unit) and shadow in
+		/// the cell info.Bounds moved by bounds.Location + basePoint (the character coordinates are
+		/// relative to the path, and the part's BasePoint maps them into its Bounds). With
+		/// charDir Up the cell is turned by info.Angle degrees (clockwise on the page, as
+		/// PartsBase.RotationAngle) about its bottom center; otherwise it is drawn level.
+		/// frame.Direction is Right2Left when the cells were stacked top to bottom by
+		/// MakeCharacterInfoPre. alignStyle and alignData are the path the characters were laid on
+		/// (its points also relative, see TypeAlign.AlignData), passed for drawing it as a guide.
+		/// An empty collection draws nothing.
+		/// </summary>
+		public abstract void DrawTypeAlign(UnitType unit, RectD bounds, TextFrame frame, TextFont font, TextShadow shadow, AlignStyle alignStyle, TypeAlignCharacterDirection charDir, PointD basePoint, PointD[] alignData, CollectionBase<CharacterInfo> characterInfos);
+
+		/// <summary>
+		/// Measures text for a type-aligned text part (TypeAlign.MakeCharacterInfo calls it before it
+		/// lays the characters along the path). An implementation fills characterInfos (it may put
+		/// a new collection there) with one CharacterInfo per character of text, in text order (a
+		/// surrogate pair is one character). Each one's Text is the character and its Bounds the
+		/// character's cell measured with font in unit the way GetTextSize measures (frame's
+		/// character spacing included), so that the cells of a text add up along the row to
+		/// GetTextSize of that text: text laid on a path made from its default size then fills the
+		/// path. The cells are set in one straight row from (0, 0), left to right, or top to bottom
+		/// when frame.Direction is Right2Left (the type-align code then measures each cell's Height
+		/// along the path); Angle is 0. TypeAlign keeps this row as it is for a single character or
+		/// for a style with no path. An empty text leaves the collection empty.
+		/// </summary>
+		public abstract void MakeCharacterInfoPre(ref CollectionBase<CharacterInfo> characterInfos, string text, TextFrame frame, TextFont font, UnitType unit);
 
 		/// <summary>text を font で書いたときの大きさ（unit の単位）。</summary>
 		public abstract SizeD GetTextSize(string text, UnitType unit, TextFont font, TextDirection direction);

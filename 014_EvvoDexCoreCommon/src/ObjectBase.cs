@@ -30,6 +30,14 @@ namespace EvvoDex.Core.Common
 			CreateEventHandler();
 		}
 
+		/// <summary>
+		/// 複製を作る（派生クラスが source の値を写す）。
+		/// </summary>
+		protected ObjectBase(ObjectBase source)
+			: this()
+		{
+		}
+
 		protected ObjectBase(SerializationInfo info, StreamingContext context)
 			: this()
 		{

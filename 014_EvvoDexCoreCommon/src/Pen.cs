@@ -96,7 +96,7 @@ namespace EvvoDex.Core.Common
 			Width = UnitTypeConverter.ToValue(_unit, unit, width);
 		}
 
-		public Pen Clone()
+		public virtual Pen Clone()
 		{
 			Pen pen = new Pen(_brush.Clone());
 			pen.CopySettings(this);

@@ -150,7 +150,11 @@ namespace EvvoDex.Tests
             ImageColorConverter.Monochrome(2, 1, 8, pixels, MonochromeTypes.TwoColor, 128);
             Assert.Equal(new byte[] { 255, 255, 255, 0, 0, 0, 0, 255 }, pixels);
         }
+    }
 
+    [Collection("License")]
+    public class ProtectKeysTests
+    {
         [Fact]
         public void ProtectKeysLoadLeavesEveryLicenceOff()
         {

@@ -1,0 +1,14 @@
+// Stand-in for the QRmaker ActiveX control (type library QRMAKERADLib): an option enum of the
+// control AxQRMAKERADLib.AxQRmakerAd, which encodes with ZXing.Net. Only the member names the
+// callers use are defined.
+namespace QRMAKERADLib
+{
+	/// <summary>
+	/// GS1 composite component.
+	/// </summary>
+	public enum enumCompositeModel
+	{
+		/// <summary>No composite component.</summary>
+		enumCompoNo = 0,
+	}
+}

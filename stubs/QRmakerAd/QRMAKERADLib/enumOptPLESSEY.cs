@@ -1,0 +1,12 @@
+// Stand-in for the QRmaker ActiveX control (type library QRMAKERADLib): an option enum of the
+// control AxQRMAKERADLib.AxQRmakerAd, which encodes with ZXing.Net. Only the member names the
+// callers use are defined.
+namespace QRMAKERADLib
+{
+	/// <summary>
+	/// Plessey option. No caller names a value.
+	/// </summary>
+	public enum enumOptPLESSEY
+	{
+	}
+}
