@@ -1638,8 +1638,8 @@ namespace EvvoDex.Core.Parts.Barcode
                 // only for display.
                 if (Code128Code[i] != (Code128Charcters)')' && Code128Code[i] != (Code128Charcters)'(' && Code128Code[i] != (Code128Charcters)'_') {
                     EanCodeArry[j] = Code128Code[i];
+                    j++;
                 }
-                j++;
             }
             // The -1 end marker is written after the last position used, so readers of the array
             // know where the symbols end.

@@ -272,7 +272,7 @@ namespace EvvoDex.Core.Parts.CFTBarcode
 							param.BarWidthWhite[1] = this.BarWidthWhite2;
 							param.BarWidthWhite[2] = this.BarWidthWhite3;
 							param.BarWidthWhite[3] = this.BarWidthWhite4;
-							param.TextLineSpace = this.BarWidthBlack1;
+							param.TextLineSpace = this.BarWidthBlack1 * 2;
 							param.Unit = this.BarUnit;
 							param.AdjustDotBlack = this.AdjustmentDot;
 							param.TargetDpiX = this.TargetDpi;
@@ -303,7 +303,7 @@ namespace EvvoDex.Core.Parts.CFTBarcode
 							param.BarWidthWhite[1] = this.BarWidthWhite2;
 							param.BarWidthWhite[2] = this.BarWidthWhite3;
 							param.BarWidthWhite[3] = this.BarWidthWhite4;
-							param.TextLineSpace = this.BarWidthBlack1;
+							param.TextLineSpace = this.BarWidthBlack1 * 2;
 							param.Unit = this.BarUnit;
 							param.AdjustDotBlack = this.AdjustmentDot;
 							param.TargetDpiX = this.TargetDpi;
@@ -1501,7 +1501,7 @@ namespace EvvoDex.Core.Parts.CFTBarcode
 							param.BarWidthWhite[2] = this.BarWidthWhite3;
 							param.BarWidthWhite[3] = this.BarWidthWhite4;
 							// Code128 and EAN-128 use twice the first black width as the text
-							// spacing when drawing. DefaultSize uses the width once.
+							// spacing, in DefaultSize as well, so the measured size fits the drawing.
 							param.TextLineSpace = this.BarWidthBlack1 * 2;
 							param.Unit = this.BarUnit;
 							param.DeviceDpiX = drawing.DpiX;

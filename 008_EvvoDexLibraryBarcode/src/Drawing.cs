@@ -176,12 +176,6 @@ namespace EvvoDex.Library.Barcode
                 }
             }
 
-            /// <summary>バーの左端(左マージンの幅)</summary>
-            public double BarsLeft { get; internal set; }
-
-            /// <summary>バーの部分の幅(最初のバーの左端から最後のバーの右端まで)</summary>
-            public double BarsWidth { get; internal set; }
-
             /// <summary>黒く塗る矩形(バーとベアラバー)</summary>
             public IList<RectD> Bars {
                 get {
@@ -505,7 +499,7 @@ namespace EvvoDex.Library.Barcode
                 double[] table = elements[i].IsBar ? black : white;
                 int step = elements[i].Width;
                 if (step < 1 || step > table.Length || table[step - 1] <= 0) {
-                    throw new ArgumentOutOfRangeException("black", "バーの太さ" + step + "が設定されていません");
+                    throw new ArgumentOutOfRangeException("elements", "太さの段階" + step + "のバーの太さがありません");
                 }
                 double w = table[step - 1];
                 if (elements[i].IsBar) {
@@ -633,8 +627,6 @@ namespace EvvoDex.Library.Barcode
                 }
             }
             layout.Size = new SizeD(width, totalHeight);
-            layout.BarsLeft = x0;
-            layout.BarsWidth = barsWidth;
             return layout;
         }
 
@@ -957,9 +949,15 @@ namespace EvvoDex.Library.Barcode
         /// <summary>
         /// JAN13の1桁目で決まる、2～7桁目のパリティ(Oが奇数、Eが偶数)
         /// </summary>
-        /// <description>UPC-E(ナンバーシステム0)ではチェックデジットで選び、奇数と偶数を入れ替えて使う。</description>
         private static readonly string[] EanParities = {
             "OOOOOO", "OOEOEE", "OOEEOE", "OOEEEO", "OEOOEE", "OEEOOE", "OEEEOO", "OEOEOE", "OEOEEO", "OEEOEO",
+        };
+
+        /// <summary>
+        /// UPC-E(ナンバーシステム0)のチェックデジットで決まる、6桁のパリティ(Oが奇数、Eが偶数)
+        /// </summary>
+        private static readonly string[] UpcEParities = {
+            "EEEOOO", "EEOEOO", "EEOOEO", "EEOOOE", "EOEEOO", "EOOEEO", "EOOOEE", "EOEOEO", "EOEOOE", "EOOEOE",
         };
 
         /// <summary>
@@ -1195,12 +1193,11 @@ namespace EvvoDex.Library.Barcode
             }
             code = code.Substring(0, 6);
             CheckDigits(code, 6);
-            string parity = EanParities[checkDigit];
+            string parity = UpcEParities[checkDigit];
             List<BarElement> elements = new List<BarElement>();
             AddWidths(elements, "111", true, BarKinds.GuardBar);
             for (int i = 0; i < 6; ++i) {
-                // ナンバーシステム0はJAN13のパリティの奇数と偶数を入れ替えたもの
-                AddEanLeft(elements, code[i], parity[i] == 'O', BarKinds.Bar);
+                AddEanLeft(elements, code[i], parity[i] == 'E', BarKinds.Bar);
             }
             AddWidths(elements, "111111", false, BarKinds.GuardBar);
             return elements.ToArray();

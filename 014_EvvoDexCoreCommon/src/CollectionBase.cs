@@ -11,7 +11,7 @@ namespace EvvoDex.Core.Common
 	/// CollectionChanging と CollectionChanged を通知し、BeginUpdate と EndUpdate で複数の変更を一つにまとめられる。
 	/// </summary>
 	[Serializable]
-	public class CollectionBase<T> : Collection<T>, ISerializable
+	public class CollectionBase<T> : Collection<T>, ISerializable, IDeserializationCallback
 	{
 		[field: NonSerialized]
 		public event EventHandler CollectionChanging;
@@ -24,6 +24,8 @@ namespace EvvoDex.Core.Common
 		private int _updateCount;
 		[NonSerialized]
 		private bool _modified;
+		[NonSerialized]
+		private T[] _deserializedItems;
 
 		public CollectionBase()
 		{
@@ -33,10 +35,20 @@ namespace EvvoDex.Core.Common
 		protected CollectionBase(SerializationInfo info, StreamingContext context)
 			: this()
 		{
-			T[] items = (T[])info.GetValue("Items", typeof(T[]));
-			foreach (T item in items)
+			// 要素はまだ読み込みの途中なので、読み込みが終わってから OnDeserialization で加える。
+			_deserializedItems = (T[])info.GetValue("Items", typeof(T[]));
+		}
+
+		public virtual void OnDeserialization(object sender)
+		{
+			if (_deserializedItems != null)
 			{
-				Add(item);
+				T[] items = _deserializedItems;
+				_deserializedItems = null;
+				foreach (T item in items)
+				{
+					Add(item);
+				}
 			}
 		}
 

@@ -52,6 +52,21 @@ namespace EvvoDex.Core.Common
 
 		public abstract void DrawEllipse(Brush fill, Pen stroke, RectD rect);
 
+		/// <summary>
+		/// rect に内接する楕円の、中心から見て startPoint の向きから endPoint の向きまでの弧（isClockwise なら時計回り）。
+		/// fill があれば弧と弦の間を塗る。
+		/// </summary>
+		public abstract void DrawArc(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise);
+
+		/// <summary>DrawArc と同じ弧の扇形。</summary>
+		public abstract void DrawPie(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise);
+
+		/// <summary>DrawArc と同じ弧と、その両端を結ぶ弦。</summary>
+		public abstract void DrawChord(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise);
+
+		/// <summary>ベジェ曲線。points は 始点、制御点、制御点、終点（次の始点）… の順。</summary>
+		public abstract void DrawBeziers(Brush fill, Pen stroke, RectD rect, PointCollection points);
+
 		public abstract void DrawImage(RectD rect, ImageSource source, ImageAttributes attributes);
 
 		public abstract void DrawText(RectD rect, string text, TextFrame frame, TextFont font, TextShadow shadow);

@@ -427,6 +427,10 @@ namespace EvvoDex.Tests
             public override void EndDraw() { }
             public override void DrawLine(Pen stroke, RectD bounds, PointD point1, PointD point2) { }
             public override void DrawLines(Brush fill, Pen stroke, RectD bounds, PointCollection points) { }
+            public override void DrawArc(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
+            public override void DrawPie(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
+            public override void DrawChord(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
+            public override void DrawBeziers(Brush fill, Pen stroke, RectD rect, PointCollection points) { }
             public override void DrawRectangle(Brush fill, Pen stroke, RectD rect) { }
             public override void DrawRoundRectangle(Brush fill, Pen stroke, RectD rect, double radiusX, double radiusY) { }
             public override void DrawEllipse(Brush fill, Pen stroke, RectD rect) { }
