@@ -117,5 +117,46 @@ namespace EvvoDex.Core.Common
 		{
 			return UnitTypeConverter.ToRect(Instance.OutputUnit, unit, rect);
 		}
+
+		/// <summary>dpiX×dpiY の描画先のピクセルの点を、描画先の単位（Instance.OutputUnit）の点にする。</summary>
+		public static PointD ToOutputUnit(double dpiX, double dpiY, PointD point)
+		{
+			UnitType unit = Instance.OutputUnit;
+			return new PointD(UnitTypeConverter.ToValue(unit, UnitType.Inch, point.X / dpiX),
+							  UnitTypeConverter.ToValue(unit, UnitType.Inch, point.Y / dpiY));
+		}
+
+		/// <summary>dpiX×dpiY の描画先のピクセルの大きさを、描画先の単位の大きさにする。</summary>
+		public static SizeD ToOutputUnit(double dpiX, double dpiY, SizeD size)
+		{
+			UnitType unit = Instance.OutputUnit;
+			return new SizeD(UnitTypeConverter.ToValue(unit, UnitType.Inch, size.Width / dpiX),
+							 UnitTypeConverter.ToValue(unit, UnitType.Inch, size.Height / dpiY));
+		}
+
+		/// <summary>unit の大きさを描画先の単位に換算する。</summary>
+		public static SizeD ToOutputUnit(UnitType unit, SizeD size)
+		{
+			return UnitTypeConverter.ToSize(Instance.OutputUnit, unit, size);
+		}
+
+		/// <summary>描画先の単位の矩形を、dpiX×dpiY の描画先のピクセルにする。</summary>
+		public static RectD ToSpecifiedUnit(double dpiX, double dpiY, RectD rect)
+		{
+			return UnitTypeConverter.ToRect(dpiX, dpiY, Instance.OutputUnit, rect);
+		}
+
+		/// <summary>描画先の単位の点を、dpiX×dpiY の描画先のピクセルにする。</summary>
+		public static PointD ToSpecifiedUnit(double dpiX, double dpiY, PointD point)
+		{
+			UnitType unit = Instance.OutputUnit;
+			return new PointD(UnitTypeConverter.ToValue(dpiX, unit, point.X), UnitTypeConverter.ToValue(dpiY, unit, point.Y));
+		}
+
+		/// <summary>描画先の単位の大きさを、dpiX×dpiY の描画先のピクセルにする。</summary>
+		public static SizeD ToSpecifiedUnit(double dpiX, double dpiY, SizeD size)
+		{
+			return UnitTypeConverter.ToSize(dpiX, dpiY, Instance.OutputUnit, size);
+		}
 	}
 }

@@ -10,13 +10,13 @@ namespace EvvoDex.Core.Common
 	{
 		/// <summary>横書き（左から右）。</summary>
 		Normal,
-		/// <summary>横書き（右から左）。</summary>
+		/// <summary>文字を縦に並べる（文字列に沿わせる部品の縦の並び）。</summary>
 		Right2Left,
 		/// <summary>縦書き（行は右から左）。</summary>
 		Vertical,
 		/// <summary>縦書き（行は左から右）。</summary>
 		Vertical_Right,
-		/// <summary>右へ 90 度回した横書き。</summary>
+		/// <summary>横書き（右から左、枠の右端から並べる）。</summary>
 		Right,
 	}
 }

@@ -14,9 +14,8 @@ namespace EvvoDex.Tests
     /// <summary>
     /// The barcode parts (005 BarcodeBase, 006 CFTBarcodeBase) as the program uses them: the insert
     /// tool creates a part of a type, the property panels set the code, check digit and widths, and
-    /// the part's DefaultSize asks the barcode library to measure the symbol. Measuring is done by
-    /// the abstract library Drawing classes; their GDI+ subclasses come later, so these tests
-    /// register test-local subclasses that draw nothing. Drawing itself is not tested here.
+    /// the part's DefaultSize asks the barcode library to measure the symbol. The designers are
+    /// registered as Program.Main registers them; drawing is tested in BarcodeRenderTests.
     /// </summary>
     [Collection("License")]
     public class BarcodePartsTests
@@ -34,16 +33,16 @@ namespace EvvoDex.Tests
             CftDrawing savedCftDrawing = CftDrawing.Instance;
             double savedItfRatio = CftDrawing.ItfMarginRatio;
             ProtectKeys.License.BarcodeBase = true;
-            MeasuringDrawing.Install(new MeasuringDrawing());
-            MeasuringCftDrawing.Install(new MeasuringCftDrawing());
+            EvvoDex.Library.Barcode.Fx20.Drawing.Register();
+            EvvoDex.Library.CFTBarcode.Fx20.Drawing.Register();
             try
             {
                 action();
             }
             finally
             {
-                MeasuringDrawing.Install(savedDrawing);
-                MeasuringCftDrawing.Install(savedCftDrawing);
+                BarcodeRenderTests.SetInstance(typeof(BarcodeDrawing), savedDrawing);
+                BarcodeRenderTests.SetInstance(typeof(CftDrawing), savedCftDrawing);
                 CftDrawing.ItfMarginRatio = savedItfRatio;
                 ProtectKeys.License.BarcodeBase = saved;
             }
@@ -256,32 +255,6 @@ namespace EvvoDex.Tests
                 part.Code128Code = data;
                 Assert.Equal(SizeD.Empty, part.DefaultSize);
             });
-        }
-
-        /// <summary>Test-local 1D barcode drawing: measures through the library, draws nothing.</summary>
-        private sealed class MeasuringDrawing : BarcodeDrawing
-        {
-            public static void Install(BarcodeDrawing drawing)
-            {
-                Instance = drawing;
-            }
-
-            public override void DrawBarcode(object drawingObject, UnitType outputUnit, UnitType unit, RectD bounds, Parameter1D parameter)
-            {
-            }
-        }
-
-        /// <summary>Test-local CFT barcode drawing: measures through the library, draws nothing.</summary>
-        private sealed class MeasuringCftDrawing : CftDrawing
-        {
-            public static void Install(CftDrawing drawing)
-            {
-                Instance = drawing;
-            }
-
-            public override void DrawBarcode(object drawingObject, UnitType outputUnit, UnitType unit, RectD bounds, EvvoDex.Library.CFTBarcode.ParameterCFT1D parameter)
-            {
-            }
         }
     }
 }

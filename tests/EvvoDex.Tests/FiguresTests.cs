@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using EvvoDex.Core.Common;
@@ -7,7 +6,6 @@ using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Core.Parts.Group;
 using EvvoDex.Core.Parts.Images;
-using EvvoDex.Core.Parts.Text;
 using Xunit;
 
 namespace EvvoDex.Tests
@@ -17,45 +15,23 @@ namespace EvvoDex.Tests
     /// insert tools (ImportDrag, ImportFreeLine, ImportPolyBezier) build figures point by point,
     /// FigureProperty and the handles of Editing change their shape, Editing groups, moves,
     /// resizes, rotates and ungroups parts, and documents save and load them. Rendering goes
-    /// through Drawing.Instance, whose GDI+ implementation comes later, so these tests install a
-    /// test-local drawing that records the calls.
+    /// through the real renderer (RealRenderer, RendererTests.cs) onto a bitmap whose pixels are
+    /// checked.
     /// </summary>
     [Collection("License")]
     public class FiguresTests
     {
         private const double Eps = 1e-6;
 
-        private static void WithFigures(Action<RecordingDrawing> action)
+        private static void WithFigures(Action action)
         {
-            bool line = ProtectKeys.License.Line, rectangle = ProtectKeys.License.Rectangle;
-            bool polygon = ProtectKeys.License.Polygon, arc = ProtectKeys.License.Arc;
-            bool polyLine = ProtectKeys.License.PolyLine, polyBezier = ProtectKeys.License.PolyBezier;
-            bool image = ProtectKeys.License.ImageBase;
-            Drawing savedDrawing = Drawing.Instance;
-            ProtectKeys.License.Line = true;
-            ProtectKeys.License.Rectangle = true;
-            ProtectKeys.License.Polygon = true;
-            ProtectKeys.License.Arc = true;
-            ProtectKeys.License.PolyLine = true;
-            ProtectKeys.License.PolyBezier = true;
-            ProtectKeys.License.ImageBase = true;
-            RecordingDrawing drawing = new RecordingDrawing();
-            RecordingDrawing.Install(drawing);
-            try
-            {
-                action(drawing);
-            }
-            finally
-            {
-                RecordingDrawing.Install(savedDrawing);
-                ProtectKeys.License.Line = line;
-                ProtectKeys.License.Rectangle = rectangle;
-                ProtectKeys.License.Polygon = polygon;
-                ProtectKeys.License.Arc = arc;
-                ProtectKeys.License.PolyLine = polyLine;
-                ProtectKeys.License.PolyBezier = polyBezier;
-                ProtectKeys.License.ImageBase = image;
-            }
+            RealRenderer.Use(action);
+        }
+
+        /// <summary>Renders parts at one pixel a millimetre (25.4 dpi), scrolled by (dx, dy) mm.</summary>
+        private static System.Drawing.Bitmap Render(int width, int height, double dx, double dy, params PartsBase[] parts)
+        {
+            return RealRenderer.Render(25.4, 1, dx, dy, width, height, parts);
         }
 
         private static void AssertPoint(double x, double y, PointD point)
@@ -128,7 +104,7 @@ namespace EvvoDex.Tests
         [Fact]
         public void LineIsDrawnByItsPointsAndResetMatrixBakesTheRotation()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 Line line = new Line();
                 line.Points.Add(new PointD(10, 40));
@@ -156,8 +132,12 @@ namespace EvvoDex.Tests
                 AssertPoint(70, 70, line.EndPoint);
                 AssertRect(10, -10, 60, 80, line.Bounds);
 
-                line.Render(null);
-                Assert.Equal("DrawLine", drawing.Calls[drawing.Calls.Count - 1].Name);
+                // Drawn from (10, -10) to (70, 70), here scrolled down by 20 mm.
+                using (var drawn = Render(80, 100, 0, 20, line))
+                {
+                    Assert.True(RealRenderer.IsDark(drawn.GetPixel(40, 50)));
+                    Assert.True(RealRenderer.IsWhite(drawn.GetPixel(20, 50)));
+                }
             });
         }
 
@@ -168,7 +148,7 @@ namespace EvvoDex.Tests
         [Fact]
         public void PolyLineClosingAddsTheClosingPointAndTheFill()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 PolyLine polyLine = new PolyLine();
                 polyLine.Points.Add(new PointD(0, 0));
@@ -176,16 +156,19 @@ namespace EvvoDex.Tests
                 polyLine.Points.Add(new PointD(30, 20));
                 Assert.True(polyLine.Points.Count >= polyLine.MinimumPointCount);
 
-                polyLine.Render(null);
-                Assert.Null(drawing.Calls[0].Fill);
-                Assert.Equal(3, drawing.Calls[0].Points.Length);
+                polyLine.Fill = new SolidBrush(Colors.Red);
+                // An open line is not filled, a closed one is.
+                using (var drawn = Render(40, 30, 0, 0, polyLine))
+                    Assert.True(RealRenderer.IsWhite(drawn.GetPixel(25, 8)));
 
                 polyLine.Closed = true;
                 Assert.Equal(4, polyLine.Points.Count);
                 AssertPoint(0, 0, polyLine.Points[polyLine.Points.LastIndex]);
-                polyLine.Render(null);
-                Assert.Same(polyLine.Fill, drawing.Calls[1].Fill);
-                Assert.Equal(4, drawing.Calls[1].Points.Length);
+                using (var drawn = Render(40, 30, 0, 0, polyLine))
+                {
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(25, 8)));
+                    Assert.True(RealRenderer.IsWhite(drawn.GetPixel(8, 15)));
+                }
 
                 polyLine.Closed = false;
                 Assert.Equal(3, polyLine.Points.Count);
@@ -200,7 +183,7 @@ namespace EvvoDex.Tests
         [Fact]
         public void PolyBezierControlPointsFollowTheAnchors()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 PolyBezier bezier = new PolyBezier();
                 foreach (PointD p in new[] { new PointD(0, 0), new PointD(0, 0), new PointD(0, 0), new PointD(60, 0),
@@ -248,31 +231,34 @@ namespace EvvoDex.Tests
         [Fact]
         public void PolygonAndStarVerticesFillTheBounds()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 Polygon polygon = new Polygon();
                 polygon.Bounds = new RectD(0, 0, 100, 50);
                 polygon.Corner = 4;
-                polygon.Render(null);
-                PointD[] diamond = drawing.Calls[0].Points;
-                Assert.Equal(5, diamond.Length);
-                AssertPoint(50, 0, diamond[0]);
-                AssertPoint(100, 25, diamond[1]);
-                AssertPoint(50, 50, diamond[2]);
-                AssertPoint(0, 25, diamond[3]);
-                AssertPoint(50, 0, diamond[4]);
-                Assert.Same(polygon.Fill, drawing.Calls[0].Fill);
+                polygon.Fill = new SolidBrush(Colors.Red);
+                // The diamond's vertices are the middles of the sides, the first on top.
+                using (var drawn = Render(100, 50, 0, 0, polygon))
+                {
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(50, 3)));
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(96, 25)));
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(50, 46)));
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(4, 25)));
+                    Assert.True(RealRenderer.IsWhite(drawn.GetPixel(10, 5)));
+                    Assert.True(RealRenderer.IsWhite(drawn.GetPixel(90, 45)));
+                }
 
                 polygon.Bounds = new RectD(0, 0, 100, 100);
                 polygon.Shape = PolygonShape.Star;
                 polygon.Ratio = 50;
-                polygon.Render(null);
-                PointD[] star = drawing.Calls[1].Points;
-                Assert.Equal(9, star.Length);
-                AssertPoint(50, 0, star[0]);
-                double inner = 50 + 25 * Math.Sqrt(0.5);
-                AssertPoint(inner, 100 - inner, star[1]);
-                AssertPoint(100, 50, star[2]);
+                // The inner vertices sit at half the radius, at 45 degrees: (67.7, 32.3) on the upper right.
+                using (var drawn = Render(100, 100, 0, 0, polygon))
+                {
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(50, 5)));
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(64, 36)));
+                    Assert.True(RealRenderer.IsWhite(drawn.GetPixel(72, 28)));
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(50, 50)));
+                }
 
                 Assert.Throws<ArgumentOutOfRangeException>(() => polygon.Corner = 2);
                 Assert.Throws<ArgumentOutOfRangeException>(() => polygon.Ratio = 0);
@@ -287,7 +273,7 @@ namespace EvvoDex.Tests
         [Fact]
         public void ArcEndPointsAndAnglesFollowEachOther()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 Arc arc = new Arc();
                 arc.Bounds = new RectD(0, 0, 100, 50);
@@ -323,12 +309,13 @@ namespace EvvoDex.Tests
         [Fact]
         public void RectangleRadiusIsAShareOfTheHalfSize()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 Rectangle rectangle = new Rectangle();
                 rectangle.Bounds = new RectD(0, 0, 40, 30);
-                rectangle.Render(null);
-                Assert.Equal("DrawRectangle", drawing.Calls[0].Name);
+                rectangle.Fill = new SolidBrush(Colors.Red);
+                using (var drawn = Render(40, 30, 0, 0, rectangle))
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(2, 2)));
 
                 rectangle.RadiusSize = new SizeD(10, 6);
                 Assert.Equal(50.0, rectangle.RadiusX, 9);
@@ -336,9 +323,13 @@ namespace EvvoDex.Tests
                 rectangle.Bounds = new RectD(0, 0, 80, 60);
                 Assert.Equal(20.0, rectangle.RadiusSize.Width, 9);
                 Assert.Equal(12.0, rectangle.RadiusSize.Height, 9);
-                rectangle.Render(null);
-                Assert.Equal("DrawRoundRectangle", drawing.Calls[1].Name);
-                Assert.Equal(20.0, drawing.Calls[1].RadiusX, 9);
+                // Corners rounded by 20 x 12 mm.
+                using (var drawn = Render(80, 60, 0, 0, rectangle))
+                {
+                    Assert.True(RealRenderer.IsWhite(drawn.GetPixel(3, 3)));
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(21, 2)));
+                    Assert.True(RealRenderer.IsRed(drawn.GetPixel(2, 30)));
+                }
 
                 rectangle.RadiusSize = new SizeD(100, -5);
                 Assert.Equal(100.0, rectangle.RadiusX, 9);
@@ -354,10 +345,11 @@ namespace EvvoDex.Tests
         [Fact]
         public void GroupCarriesItsChangesToTheMembers()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 Rectangle rectangle = new Rectangle();
                 rectangle.Bounds = new RectD(0, 0, 20, 10);
+                rectangle.Fill = new SolidBrush(Colors.Red);
                 PolyLine polyLine = new PolyLine();
                 polyLine.Unit = UnitType.Point;
                 polyLine.Points.Add(new PointD(72, 72));
@@ -383,6 +375,14 @@ namespace EvvoDex.Tests
 
                 group.Bounds = new RectD(10, 5, 101.6, 50.8);
                 AssertRect(10, 5, 40, 10, rectangle.Bounds);
+                // The group draws its hidden members: the rectangle, and the line now running
+                // from (60.8, 30.4) to (111.6, 55.8).
+                using (var picture = RealRenderer.Render(254, 1, 0, 0, 1200, 600, group))
+                {
+                    Assert.True(RealRenderer.IsRed(picture.GetPixel(300, 100)));
+                    Assert.True(RealRenderer.IsDark(picture.GetPixel(862, 431)) || RealRenderer.IsDark(picture.GetPixel(862, 430)) || RealRenderer.IsDark(picture.GetPixel(862, 432)));
+                    Assert.True(RealRenderer.IsWhite(picture.GetPixel(862, 400)));
+                }
 
                 // A quarter turn about the group center (60.8, 30.4): the rectangle's center
                 // (30, 10) goes to (81.2, -0.4).
@@ -392,9 +392,6 @@ namespace EvvoDex.Tests
 
                 group.FlipType = FlipType.FlipX;
                 Assert.Equal(FlipType.FlipX, rectangle.FlipType);
-
-                group.Render(null);
-                Assert.Equal(2, drawing.Calls.Count);
 
                 RectD drawn = rectangle.RenderBounds;
                 group.Release();
@@ -411,7 +408,7 @@ namespace EvvoDex.Tests
         [Fact]
         public void FiguresAndGroupsSurviveSaveAndLoad()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 PolyBezier bezier = new PolyBezier();
                 foreach (PointD p in new[] { new PointD(0, 0), new PointD(10, 0), new PointD(20, 10), new PointD(30, 30) })
@@ -450,22 +447,26 @@ namespace EvvoDex.Tests
 
         /// <summary>
         /// Inserting an image: loading the source makes the adjusted image through the drawing and
-        /// reports one balanced change to the page, and the part draws the adjusted image.
+        /// reports one balanced change to the page, and the part draws the adjusted image (a red
+        /// picture that the two-colour adjustment turns black).
         /// </summary>
         [Fact]
         public void ImageSourceChangeRebuildsTheAdjustedImage()
         {
-            WithFigures(drawing =>
+            WithFigures(() =>
             {
                 byte[] png;
                 using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(4, 3))
                 using (MemoryStream stream = new MemoryStream())
                 {
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                        g.Clear(System.Drawing.Color.Red);
                     bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
                     png = stream.ToArray();
                 }
                 ImageBase image = new ImageBase();
                 image.Bounds = new RectD(0, 0, 40, 30);
+                image.Adjustment = new ImageAdjustment { Monochrome = MonochromeTypes.TwoColor };
                 PartsCollection page = new PartsCollection();
                 page.Add(image);
                 int changing = 0, changed = 0;
@@ -476,67 +477,15 @@ namespace EvvoDex.Tests
                 Assert.Equal(1, changing);
                 Assert.Equal(1, changed);
                 Assert.NotNull(image.AdjustmentSource);
-                Assert.Same(image.Source, drawing.AdjustedFrom);
+                Assert.Equal(4, image.AdjustmentSource.Width);
 
-                image.Render(null);
-                Assert.Same(image.AdjustmentSource, drawing.Calls[0].Image);
+                using (var drawn = Render(40, 30, 0, 0, image))
+                    Assert.True(RealRenderer.IsDark(drawn.GetPixel(20, 15)));
 
                 ImageBase copy = (ImageBase)image.Clone();
                 Assert.Equal(3, copy.Source.Height);
                 Assert.NotSame(image.Source, copy.Source);
             });
-        }
-
-        /// <summary>One recorded drawing call.</summary>
-        private sealed class DrawCall
-        {
-            public string Name;
-            public Brush Fill;
-            public PointD[] Points;
-            public double RadiusX;
-            public ImageSource Image;
-        }
-
-        /// <summary>Test-local drawing surface: records the figure calls, draws nothing.</summary>
-        private sealed class RecordingDrawing : Drawing
-        {
-            public readonly List<DrawCall> Calls = new List<DrawCall>();
-            public ImageSource AdjustedFrom;
-
-            public static void Install(Drawing drawing)
-            {
-                Instance = drawing;
-            }
-
-            public override bool IsPrinting { get { return false; } }
-            public override UnitType OutputUnit { get { return UnitType.Millimeter; } }
-            public override double DpiX { get { return 96; } }
-            public override double DpiY { get { return 96; } }
-            public override object BeginDraw(object drawingObject, UnitType unit) { return drawingObject; }
-            public override object BeginDraw(object drawingObject, UnitType unit, Matrix matrix, double opacity) { return drawingObject; }
-            public override void EndDraw() { }
-            public override void DrawLine(Pen stroke, RectD bounds, PointD point1, PointD point2) { Calls.Add(new DrawCall { Name = "DrawLine", Points = new[] { point1, point2 } }); }
-            public override void DrawLines(Brush fill, Pen stroke, RectD bounds, PointCollection points) { Calls.Add(new DrawCall { Name = "DrawLines", Fill = fill, Points = points.ToArray() }); }
-            public override void DrawArc(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { Calls.Add(new DrawCall { Name = "DrawArc", Fill = fill, Points = new[] { startPoint, endPoint } }); }
-            public override void DrawPie(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { Calls.Add(new DrawCall { Name = "DrawPie", Fill = fill, Points = new[] { startPoint, endPoint } }); }
-            public override void DrawChord(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { Calls.Add(new DrawCall { Name = "DrawChord", Fill = fill, Points = new[] { startPoint, endPoint } }); }
-            public override void DrawBeziers(Brush fill, Pen stroke, RectD rect, PointCollection points) { Calls.Add(new DrawCall { Name = "DrawBeziers", Fill = fill, Points = points.ToArray() }); }
-            public override void DrawRectangle(Brush fill, Pen stroke, RectD rect) { Calls.Add(new DrawCall { Name = "DrawRectangle", Fill = fill }); }
-            public override void DrawRoundRectangle(Brush fill, Pen stroke, RectD rect, double radiusX, double radiusY) { Calls.Add(new DrawCall { Name = "DrawRoundRectangle", Fill = fill, RadiusX = radiusX }); }
-            public override void DrawEllipse(Brush fill, Pen stroke, RectD rect) { Calls.Add(new DrawCall { Name = "DrawEllipse", Fill = fill }); }
-            public override void DrawImage(RectD rect, ImageSource source, ImageAttributes attributes) { Calls.Add(new DrawCall { Name = "DrawImage", Image = source }); }
-            public override void DrawText(RectD rect, string text, TextFrame frame, TextFont font, TextShadow shadow) { }
-            public override void DrawTypeAlign(UnitType unit, RectD bounds, TextFrame frame, TextFont font, TextShadow shadow, AlignStyle alignStyle, TypeAlignCharacterDirection charDir, PointD basePoint, PointD[] alignData, CollectionBase<CharacterInfo> characterInfos) { }
-            public override void MakeCharacterInfoPre(ref CollectionBase<CharacterInfo> characterInfos, string text, TextFrame frame, TextFont font, UnitType unit) { }
-            public override SizeD GetTextSize(string text, UnitType unit, TextFont font, TextDirection direction) { return SizeD.Empty; }
-
-            public override ImageSource GetAdjustmentSource(ImageSource source, ImageAdjustment adjustment, int size)
-            {
-                AdjustedFrom = source;
-                return source.Clone();
-            }
-
-            public override IEnumerable<string> GetFontNames() { return new string[0]; }
         }
     }
 }

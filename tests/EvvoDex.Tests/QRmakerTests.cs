@@ -1,43 +1,21 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using EvvoDex.Core.Common;
-using EvvoDex.Core.Parts.Text;
 using EvvoDex.Library.Barcode;
 using QRMAKERADLib;
 using Xunit;
-using Brush = EvvoDex.Core.Common.Brush;
-using Drawing = EvvoDex.Core.Common.Drawing;
-using Pen = EvvoDex.Core.Common.Pen;
 
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The BarcodeAd element (001) drawn through the QRmaker replacement (stubs/QRmakerAd, ZXing.Net):
-    /// Render pushes the element's options into the shared control and draws its image, on screen
-    /// from Picture and when printing from the PNG that CreateQrMetaFile writes. The GDI+ renderer
-    /// comes later, so these tests install a test-local drawing that hands Render a bitmap's Graphics.
+    /// The BarcodeAd element (001) drawn through the QRmaker replacement (stubs/QRmakerAd, ZXing.Net)
+    /// and the real renderer (RealRenderer, RendererTests.cs): Render pushes the element's options into
+    /// the shared control and draws its image, on screen from Picture and when printing (a page finer
+    /// than the screen) from the PNG that CreateQrMetaFile writes.
     /// </summary>
     [Collection("License")]
     public class QRmakerTests
     {
-        private static void WithBarcodeAd(bool printing, double dpi, Action action)
-        {
-            bool saved = ProtectKeys.License.BarcodeAd;
-            Drawing savedDrawing = Drawing.Instance;
-            ProtectKeys.License.BarcodeAd = true;
-            BitmapDrawing.Install(new BitmapDrawing(printing, dpi));
-            try
-            {
-                action();
-            }
-            finally
-            {
-                BitmapDrawing.Install(savedDrawing);
-                ProtectKeys.License.BarcodeAd = saved;
-            }
-        }
-
         /// <summary>
         /// Sizes the part to its symbol (DefaultSize, as the insert tool does), renders it on a white
         /// page of the given dpi and decodes what was drawn.
@@ -48,13 +26,8 @@ namespace EvvoDex.Tests
             part.Bounds = new RectD(5, 5, Math.Max(symbol.Width, 10), Math.Max(symbol.Height, 10));
             int width = (int)((part.Bounds.Width + 10) / 25.4 * dpi);
             int height = (int)((part.Bounds.Height + 10) / 25.4 * dpi);
-            using (var page = new Bitmap(width, height))
+            using (Bitmap page = RealRenderer.Render(dpi, 1, 0, 0, width, height, part))
             {
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    g.Clear(System.Drawing.Color.White);
-                    part.Render(g);
-                }
                 var reader = new ZXing.BarcodeReader();
                 reader.Options.TryHarder = true;
                 // GS1 data reads back with "]C1" for the leading FNC1 and GS (0x1D) for the others.
@@ -64,11 +37,11 @@ namespace EvvoDex.Tests
         }
 
         [Theory]
-        [InlineData(false, 96)]
-        [InlineData(true, 300)]
-        public void QrCodeDrawnByBarcodeAdDecodesToItsInput(bool printing, double dpi)
+        [InlineData(96)]
+        [InlineData(300)]
+        public void QrCodeDrawnByBarcodeAdDecodesToItsInput(double dpi)
         {
-            WithBarcodeAd(printing, dpi, () =>
+            RealRenderer.Use(() =>
             {
                 var part = new BarcodeAd();
                 part.CodeType = enumCodeType.QRCode;
@@ -85,7 +58,7 @@ namespace EvvoDex.Tests
         [Fact]
         public void Gs1_128FromTheGs1ToolEncodesTheAisWithFnc1()
         {
-            WithBarcodeAd(false, 96, () =>
+            RealRenderer.Use(() =>
             {
                 // ImportParts sets vGS1_128 on the field the GS1 tool makes; AIs written in
                 // parentheses become fields after a leading FNC1, separated by FNC1.
@@ -103,7 +76,7 @@ namespace EvvoDex.Tests
         [Fact]
         public void SymbologyZxingCannotWriteReportsFailureAndDrawsNothing()
         {
-            WithBarcodeAd(false, 96, () =>
+            RealRenderer.Use(() =>
             {
                 var part = new BarcodeAd();
                 part.CodeType = enumCodeType.MicroQRCode;
@@ -130,51 +103,6 @@ namespace EvvoDex.Tests
             {
                 ProtectKeys.License.BarcodeAd = saved;
             }
-        }
-
-        /// <summary>
-        /// Test-local drawing surface: Render gets the page's own Graphics (pixels, no transform);
-        /// nothing else is drawn.
-        /// </summary>
-        private sealed class BitmapDrawing : Drawing
-        {
-            private readonly bool _printing;
-            private readonly double _dpi;
-
-            public BitmapDrawing(bool printing, double dpi)
-            {
-                _printing = printing;
-                _dpi = dpi;
-            }
-
-            public static void Install(Drawing drawing)
-            {
-                Instance = drawing;
-            }
-
-            public override bool IsPrinting { get { return _printing; } }
-            public override UnitType OutputUnit { get { return UnitType.Pixel; } }
-            public override double DpiX { get { return _dpi; } }
-            public override double DpiY { get { return _dpi; } }
-            public override object BeginDraw(object drawingObject, UnitType unit) { return drawingObject; }
-            public override object BeginDraw(object drawingObject, UnitType unit, Matrix matrix, double opacity) { return drawingObject; }
-            public override void EndDraw() { }
-            public override void DrawLine(Pen stroke, RectD bounds, PointD point1, PointD point2) { }
-            public override void DrawLines(Brush fill, Pen stroke, RectD bounds, PointCollection points) { }
-            public override void DrawArc(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
-            public override void DrawPie(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
-            public override void DrawChord(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
-            public override void DrawBeziers(Brush fill, Pen stroke, RectD rect, PointCollection points) { }
-            public override void DrawRectangle(Brush fill, Pen stroke, RectD rect) { }
-            public override void DrawRoundRectangle(Brush fill, Pen stroke, RectD rect, double radiusX, double radiusY) { }
-            public override void DrawEllipse(Brush fill, Pen stroke, RectD rect) { }
-            public override void DrawImage(RectD rect, ImageSource source, ImageAttributes attributes) { }
-            public override void DrawText(RectD rect, string text, TextFrame frame, TextFont font, TextShadow shadow) { }
-            public override void DrawTypeAlign(UnitType unit, RectD bounds, TextFrame frame, TextFont font, TextShadow shadow, AlignStyle alignStyle, TypeAlignCharacterDirection charDir, PointD basePoint, PointD[] alignData, CollectionBase<CharacterInfo> characterInfos) { }
-            public override void MakeCharacterInfoPre(ref CollectionBase<CharacterInfo> characterInfos, string text, TextFrame frame, TextFont font, UnitType unit) { }
-            public override SizeD GetTextSize(string text, UnitType unit, TextFont font, TextDirection direction) { return new SizeD(0, 0); }
-            public override ImageSource GetAdjustmentSource(ImageSource source, ImageAdjustment adjustment, int size) { return source; }
-            public override IEnumerable<string> GetFontNames() { return new string[0]; }
         }
     }
 }

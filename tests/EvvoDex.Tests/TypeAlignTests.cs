@@ -12,30 +12,19 @@ namespace EvvoDex.Tests
     /// The type-align text part (004) through the calls the program makes: the insert tool makes a
     /// TypeAlign and sizes it, TypeAlignProperty sets the text and style and calls
     /// TypalStyleChanged(true, true), Editing resizes by handle (Resize on the preview, Resized on
-    /// the original), and documents save and load it. Laying out measures glyphs through
-    /// Drawing.Instance, whose GDI+ implementation comes later, so these tests install a
-    /// test-local drawing whose every glyph is 10 wide and 12 high.
+    /// the original), and documents save and load it. Laying out measures the glyphs of the
+    /// default font through the real renderer (Drawing.Instance), so the tests take the cells'
+    /// widths from the part itself, and use ideographs (all one em wide) where equal steps matter.
     /// </summary>
     [Collection("License")]
     public class TypeAlignTests
     {
         private const double Eps = 1e-6;
 
+        /// <summary>Runs action with the real renderer registered and the licences on.</summary>
         private static void WithTypeAlign(Action action)
         {
-            bool saved = ProtectKeys.License.TypeAlign;
-            Drawing savedDrawing = Drawing.Instance;
-            ProtectKeys.License.TypeAlign = true;
-            FixedGlyphDrawing.Install(new FixedGlyphDrawing());
-            try
-            {
-                action();
-            }
-            finally
-            {
-                FixedGlyphDrawing.Install(savedDrawing);
-                ProtectKeys.License.TypeAlign = saved;
-            }
+            RealRenderer.Use(action);
         }
 
         /// <summary>A part as the insert tool and the property panel leave it.</summary>
@@ -70,21 +59,31 @@ namespace EvvoDex.Tests
             {
                 TypeAlign part = MakePart("ABCDE", AlignStyle.LineCenter);
 
-                // The default size is the measured text, 50 x 12, so the line is 50 long, tilted
-                // 23 degrees up to the right, and five cells 10 wide fill it with no gaps.
+                // The default size is the measured text, so the line is as long as the five
+                // cells together, tilted 23 degrees up to the right, and the cells fill it in
+                // text order with no gaps: each foot sits at the middle of its own stretch.
                 Assert.True(part.IsAlignCurve);
                 Assert.Equal(5, part.CharacterInfos.Count);
                 PointD start = part.AlignData[0];
                 PointD end = part.AlignData[1];
+                double total = 0;
+                foreach (CharacterInfo info in part.CharacterInfos)
+                {
+                    Assert.True(info.Bounds.Width > 0);
+                    total += info.Bounds.Width;
+                }
+                Assert.Equal(total, Distance(start, end), 6);
+                double along = 0;
                 for (int i = 0; i < 5; i++)
                 {
                     CharacterInfo info = part.CharacterInfos[i];
-                    double f = (5 + 10 * i) / 50.0;
+                    Assert.Equal("ABCDE".Substring(i, 1), info.Text);
+                    double f = (along + info.Bounds.Width / 2) / total;
                     PointD foot = Foot(info);
                     Assert.Equal(start.X + (end.X - start.X) * f, foot.X, 6);
                     Assert.Equal(start.Y + (end.Y - start.Y) * f, foot.Y, 6);
                     Assert.Equal(0, AngleDiff(info.Angle, -23), 6);
-                    Assert.Equal(10, info.Bounds.Width, 6);
+                    along += info.Bounds.Width;
                 }
 
                 // The part keeps its top left; BasePoint maps every turned cell into Bounds.
@@ -106,7 +105,8 @@ namespace EvvoDex.Tests
         /// Arcs and circles: every character stands on the circle, they advance in the arc's
         /// direction (rising angles for ArcDown and CircleOut, falling for ArcUp and CircleIn)
         /// by equal steps, each turned along the arc, and the middle one sits upright at the
-        /// middle of the path (the top or the bottom of the circle).
+        /// middle of the path (the top or the bottom of the circle). Ideographs are all one em
+        /// wide, so the steps are equal.
         /// </summary>
         [Theory]
         [InlineData(AlignStyle.ArcDown, 270.0, 1)]
@@ -117,7 +117,7 @@ namespace EvvoDex.Tests
         {
             WithTypeAlign(() =>
             {
-                TypeAlign part = MakePart("ABCDE", style);
+                TypeAlign part = MakePart("一二三四五", style);
                 RectD ellipse = new RectD(part.AlignData[0], new SizeD(part.AlignData[1]));
                 double r = ellipse.Width / 2;
                 Assert.Equal(ellipse.Width, ellipse.Height, 9);
@@ -146,28 +146,33 @@ namespace EvvoDex.Tests
         }
 
         /// <summary>
-        /// The bent line: 50 long, bent upwards in its middle. The middle character straddles the
-        /// bend and leans along the chord (level here); the others follow their legs at -30 and
-        /// +30 degrees, all 10 apart along the path.
+        /// The bent line: as long as the five cells, bent upwards in its middle. The middle
+        /// character straddles the bend and leans along the chord (level here); the others follow
+        /// their legs at -30 and +30 degrees, all one cell (one em) apart along the path.
         /// </summary>
         [Fact]
         public void BentLineTurnsTheCharacterOverTheBendAlongTheChord()
         {
             WithTypeAlign(() =>
             {
-                TypeAlign part = MakePart("ABCDE", AlignStyle.LineRight);
+                TypeAlign part = MakePart("一二三四五", AlignStyle.LineRight);
                 double[] angles = { -30, -30, 0, 30, 30 };
                 PointD start = part.AlignData[0];
                 PointD bend = part.AlignData[1];
                 PointD end = part.AlignData[2];
+                double cell = part.CharacterInfos[0].Bounds.Width;
+                double leg = Distance(start, bend);
+                Assert.Equal(2.5 * cell, leg, 6);
+                Assert.Equal(leg, Distance(bend, end), 6);
                 for (int i = 0; i < 5; i++)
                 {
                     CharacterInfo info = part.CharacterInfos[i];
+                    Assert.Equal(cell, info.Bounds.Width, 6);
                     Assert.Equal(0, AngleDiff(info.Angle, angles[i]), 6);
-                    double d = 5 + 10 * i;
-                    PointD expected = d <= 25
-                        ? new PointD(start.X + (bend.X - start.X) * d / 25, start.Y + (bend.Y - start.Y) * d / 25)
-                        : new PointD(bend.X + (end.X - bend.X) * (d - 25) / 25, bend.Y + (end.Y - bend.Y) * (d - 25) / 25);
+                    double d = cell * (i + 0.5);
+                    PointD expected = d <= leg
+                        ? new PointD(start.X + (bend.X - start.X) * d / leg, start.Y + (bend.Y - start.Y) * d / leg)
+                        : new PointD(bend.X + (end.X - bend.X) * (d - leg) / leg, bend.Y + (end.Y - bend.Y) * (d - leg) / leg);
                     Assert.Equal(expected.X, Foot(info).X, 6);
                     Assert.Equal(expected.Y, Foot(info).Y, 6);
                 }
@@ -199,8 +204,8 @@ namespace EvvoDex.Tests
                     PointD d = BezierDerivative(p, t);
                     Assert.Equal(0, AngleDiff(info.Angle, Angles.RadianToDegree(Math.Atan2(d.Y, d.X))), 2);
                 }
-                Assert.Equal(5, Distance(p[0], Foot(part.CharacterInfos[0])), 1);
-                Assert.Equal(5, Distance(p[3], Foot(part.CharacterInfos[4])), 1);
+                Assert.Equal(part.CharacterInfos[0].Bounds.Width / 2, Distance(p[0], Foot(part.CharacterInfos[0])), 1);
+                Assert.Equal(part.CharacterInfos[4].Bounds.Width / 2, Distance(p[3], Foot(part.CharacterInfos[4])), 1);
             });
         }
 
@@ -407,53 +412,5 @@ namespace EvvoDex.Tests
         }
 
         #endregion
-
-        /// <summary>
-        /// Test-local drawing surface: every glyph is 10 wide and 12 high; nothing is drawn.
-        /// </summary>
-        private sealed class FixedGlyphDrawing : Drawing
-        {
-            public static void Install(Drawing drawing)
-            {
-                Instance = drawing;
-            }
-
-            public override bool IsPrinting { get { return false; } }
-            public override UnitType OutputUnit { get { return UnitType.Millimeter; } }
-            public override double DpiX { get { return 96; } }
-            public override double DpiY { get { return 96; } }
-            public override object BeginDraw(object drawingObject, UnitType unit) { return drawingObject; }
-            public override object BeginDraw(object drawingObject, UnitType unit, Matrix matrix, double opacity) { return drawingObject; }
-            public override void EndDraw() { }
-            public override void DrawLine(Pen stroke, RectD bounds, PointD point1, PointD point2) { }
-            public override void DrawLines(Brush fill, Pen stroke, RectD bounds, PointCollection points) { }
-            public override void DrawArc(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
-            public override void DrawPie(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
-            public override void DrawChord(Brush fill, Pen stroke, RectD rect, PointD startPoint, PointD endPoint, bool isClockwise) { }
-            public override void DrawBeziers(Brush fill, Pen stroke, RectD rect, PointCollection points) { }
-            public override void DrawRectangle(Brush fill, Pen stroke, RectD rect) { }
-            public override void DrawRoundRectangle(Brush fill, Pen stroke, RectD rect, double radiusX, double radiusY) { }
-            public override void DrawEllipse(Brush fill, Pen stroke, RectD rect) { }
-            public override void DrawImage(RectD rect, ImageSource source, ImageAttributes attributes) { }
-            public override void DrawText(RectD rect, string text, TextFrame frame, TextFont font, TextShadow shadow) { }
-            public override void DrawTypeAlign(UnitType unit, RectD bounds, TextFrame frame, TextFont font, TextShadow shadow, AlignStyle alignStyle, TypeAlignCharacterDirection charDir, PointD basePoint, PointD[] alignData, CollectionBase<CharacterInfo> characterInfos) { }
-
-            public override void MakeCharacterInfoPre(ref CollectionBase<CharacterInfo> characterInfos, string text, TextFrame frame, TextFont font, UnitType unit)
-            {
-                characterInfos.Clear();
-                for (int i = 0; i < text.Length; i++)
-                {
-                    characterInfos.Add(new CharacterInfo(text.Substring(i, 1), new RectD(10 * i, 0, 10, 12)));
-                }
-            }
-
-            public override SizeD GetTextSize(string text, UnitType unit, TextFont font, TextDirection direction)
-            {
-                return new SizeD(10 * text.Length, 12);
-            }
-
-            public override ImageSource GetAdjustmentSource(ImageSource source, ImageAdjustment adjustment, int size) { return source; }
-            public override IEnumerable<string> GetFontNames() { return new string[0]; }
-        }
     }
 }
