@@ -668,12 +668,7 @@ namespace EvvoDex.Template
 			//バー種別に応じて黒白比取得
 			switch(barTypeID)
 			{
-				case CFT.BarcodeTypes.CH_CODABAR:
-				case CFT.BarcodeTypes.CH_CODABAR_MOD:
-				case CFT.BarcodeTypes.CH_CODE39:
-				case CFT.BarcodeTypes.CH_CODE39_MOD:
-				case CFT.BarcodeTypes.CH_INDUSTRIAL:
-				case CFT.BarcodeTypes.CH_INDUSTRIAL_MOD:
+				case CFT.BarcodeTypes.Code39:
 					// Four element widths in a 1:2:3:4 ratio of the narrow bar. Example: black1 =
 					// 3 gives blacks 3,6,9,12, and with an add of 1, whites 4,7,10,13.
 					blacks[0] = (int)black1;
@@ -687,9 +682,8 @@ namespace EvvoDex.Template
 					whites[3] = blacks[3] + iBarValueAddWhile;//変位ならば、0
 					break;
 
-				case CFT.BarcodeTypes.CH_INTERLEAVED:
-				case CFT.BarcodeTypes.CH_INTERLEAVED_MOD:
-				case CFT.BarcodeTypes.CH_NW7:
+				case CFT.BarcodeTypes.Itf:
+				case CFT.BarcodeTypes.Nw7:
                     blacks[0] = (int)black1;
                     // Two-width symbologies use a 2.5 wide-to-narrow ratio, truncated toward zero.
                     // Example: black1 = 3 gives 7. Entries 2 and 3 are zero because only two

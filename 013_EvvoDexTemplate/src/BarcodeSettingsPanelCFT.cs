@@ -64,15 +64,13 @@ namespace EvvoDex.Template
 			// parts must not be null, because its BarcodeType is read here.
 			switch(parts.BarcodeType)
 			{
-				case BarcodeTypes.AUTOCODE128A:
-				case BarcodeTypes.AUTOCODE128B:
-				case BarcodeTypes.AUTOCODE128C:
+				case BarcodeTypes.Code128:
 				case BarcodeTypes.Code39:
-				case BarcodeTypes.I2of5:
-				case BarcodeTypes.NW7:
-				case BarcodeTypes.POSTNET:
-				case BarcodeTypes.EAN8:
-				case BarcodeTypes.EAN13:
+				case BarcodeTypes.Itf:
+				case BarcodeTypes.Nw7:
+				case BarcodeTypes.Customer:
+				case BarcodeTypes.Jan8:
+				case BarcodeTypes.Jan13:
 					// The child controls are replaced only for the listed types. Any other type
 					// leaves the current content in place.
 					this.Controls.Clear();
@@ -89,15 +87,13 @@ namespace EvvoDex.Template
 				
 				switch (this._parts.BarcodeType)
 				{
-					case BarcodeTypes.AUTOCODE128A:
-					case BarcodeTypes.AUTOCODE128B:
-					case BarcodeTypes.AUTOCODE128C:
+					case BarcodeTypes.Code128:
 					case BarcodeTypes.Code39: 
-					case BarcodeTypes.I2of5:
-					case BarcodeTypes.NW7:
-					case BarcodeTypes.POSTNET:
-					case BarcodeTypes.EAN8:
-					case BarcodeTypes.EAN13:
+					case BarcodeTypes.Itf:
+					case BarcodeTypes.Nw7:
+					case BarcodeTypes.Customer:
+					case BarcodeTypes.Jan8:
+					case BarcodeTypes.Jan13:
 						// Set before Initialize so the 1D panel already has the value while it
 						// loads.
 						this._barcode1DPanel.partsEditables = this.partsEditables;

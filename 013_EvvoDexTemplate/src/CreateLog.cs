@@ -53,10 +53,10 @@ namespace EvvoDex.Template
                 // ファイルへの出力
                 if (logListener == null)
                     logListener = new TextWriterTraceListener(createPath);
-                Trace.Listeners.Add(logListener);
+                System.Diagnostics.Trace.Listeners.Add(logListener);
                 // AutoFlush makes every Trace write flush straight away, so each line reaches the
                 // file without waiting for a close.
-                Trace.AutoFlush = true;
+                System.Diagnostics.Trace.AutoFlush = true;
             }
             catch
             {
@@ -107,7 +107,7 @@ namespace EvvoDex.Template
             try
             {
                 // Trace.WriteLine goes to every registered Trace listener, not only this file.
-                Trace.WriteLine(log);
+                System.Diagnostics.Trace.WriteLine(log);
             }
             catch (Exception)
             {

@@ -16,6 +16,7 @@ namespace EvvoDex.Template
     using EvvoDex.Template.Parts;
     using EvvoDex.Template.Properties;
     using EvvoDex.Template.Tools;
+    using ConfigSettings = EvvoDex.Core.Parts.Frames.ConfigSettings;
 
     public partial class DataFrameProperty : UserControl
     {

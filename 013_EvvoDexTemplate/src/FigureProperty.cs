@@ -7,6 +7,7 @@ using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Template.Tools;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Template
 {

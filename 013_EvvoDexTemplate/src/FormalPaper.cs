@@ -39,7 +39,7 @@ namespace EvvoDex.Template
             //pX̖O͐iXig
             this.name = _systemPaper.ProductName;
             //P͖ʒuŌŒʒu
-            this.unit = UnitType.PIXEL;
+            this.unit = UnitType.Pixel;
             this.width = _systemPaper.SheetWidth;
             this.height = _systemPaper.SheetLength;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EvvoDex.Library.Controls;
-using EvvoDex.Template.Controls;
 using EvvoDex.Template.Database;
 using EvvoDex.Template.Properties;
 using EvvoDex.Template.Common;

@@ -15,7 +15,7 @@ namespace EvvoDex.Template
     /// </summary>
 	public partial class HatchBrushPanel : UserControl
 	{
-		private const UnitType _defaultUnit = UnitType.mm;
+		private const UnitType _defaultUnit = UnitType.Millimeter;
 
 		private bool _initializing;
 		private HatchBrush _brush;

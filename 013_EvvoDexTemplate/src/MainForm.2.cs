@@ -10,7 +10,6 @@ using System.Security;
 using System.Windows.Forms;
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Common;
-using EvvoDex.Core.Parts.ArtText;
 using EvvoDex.Core.Parts.Barcode;
 using EvvoDex.Core.Parts.CFTBarcode;
 using EvvoDex.Core.Parts.Frames;
@@ -20,7 +19,6 @@ using EvvoDex.Template.Database;
 using EvvoDex.Template.Documents;
 using EvvoDex.Template.Printing;
 using EvvoDex.Template.Tools;
-using EvvoDex.Library.BarcodeAd;
 using Microsoft.Win32;
 using EvvoDex.Library.Barcode;
 using EvvoDex.Library.Controls;
@@ -28,10 +26,11 @@ using EvvoDex.Library.CFTBarcode.Fx20;
 using EvvoDex.Core.Drawing.Fx20;
 using EvvoDex.Library.ExpressionParser;
 using EvvoDex.Library.Barcode.Fx20;
-using EvvoDex.Library.Database;
 using EvvoDex.Library.Image;
 using EvvoDex.Template.Properties;
-using DBAccess.Data;
+using Brush = System.Drawing.Brush;
+using Brushes = System.Drawing.Brushes;
+using FontStyle = System.Drawing.FontStyle;
 
 namespace EvvoDex.Template
 {

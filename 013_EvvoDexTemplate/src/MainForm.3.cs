@@ -14,22 +14,16 @@ namespace EvvoDex.Template
     using System.Windows.Forms;
     using EvvoDex.Core;
     using EvvoDex.Core.Common;
-    using EvvoDex.Core.Common.IO;
     using EvvoDex.Core.Drawing;
-    using EvvoDex.Core.Parts.ArtText;
     using EvvoDex.Core.Parts.Barcode;
     using EvvoDex.Core.Parts.Frames;
-    using EvvoDex.Core.Parts.Paper;
     using EvvoDex.Core.Parts.Tables;
     using EvvoDex.Template.Common;
     using EvvoDex.Template.Database;
     using EvvoDex.Template.Documents;
-    using EvvoDex.Template.Image;
     using EvvoDex.Template.Printing;
     using EvvoDex.Template.Properties;
     using EvvoDex.Template.Tools;
-    using EvvoDex.Template.Layouts;
-    using EvvoDex.Image;
     #endregion
 
     /// <summary>
@@ -493,8 +487,11 @@ namespace EvvoDex.Template
             int num = 0;
             foreach (Process p in Process.GetProcesses())
             {
-                if (p.ProcessName == Resources.LabelSEProcess || p.ProcessName == Resources.LabelLITEProcess
-                    || p.ProcessName == Resources.ImageSEProcess || p.ProcessName == Resources.ImageLITEProcess)
+                // A process that ends while the list is read has no name any more; it is not counted.
+                string name;
+                try { name = p.ProcessName; } catch (InvalidOperationException) { continue; }
+                if (name == Resources.LabelSEProcess || name == Resources.LabelLITEProcess
+                    || name == Resources.ImageSEProcess || name == Resources.ImageLITEProcess)
                 {
                     num++;
                 }
@@ -879,11 +876,11 @@ namespace EvvoDex.Template
                     this.toolStripNumeric.Value = 1;
                     if (caller)
                     {
-                        AppShareCommand.thEndMessage = this.dbImportFinishViewForm;
+                        AppShareCommand.thEndMessage = dbImportFinishViewForm;
                     }
                     else
                     {
-                        AppShareCommand.thEndMessage = this.dbImportFinish;
+                        AppShareCommand.thEndMessage = dbImportFinish;
                     }
                 }
 

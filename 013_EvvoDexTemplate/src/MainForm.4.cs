@@ -7,15 +7,12 @@ using System.IO;
 using System.Windows.Forms;
 
 using EvvoDex.Core;
-using EvvoDex.Core.Database;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Barcode;
 using EvvoDex.Library.Barcode;
 using EvvoDex.Core.Parts.CFTBarcode;
 using EvvoDex.Library.CFTBarcode;
-using EvvoDex.Core.Parts.ArtText;
-using EvvoDex.Library.ArtTextR;
 using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Library.Controls;
 using EvvoDex.Template.Common;

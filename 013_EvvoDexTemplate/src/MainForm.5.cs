@@ -8,12 +8,9 @@ using EvvoDex.Template.Common;
 using EvvoDex.Template.CftDrawing.Fx20;
 using EvvoDex.Template.Database;
 using EvvoDex.Template.Documents;
-using EvvoDex.Template.Print;
-using EvvoDex.Template.ViewParts;
 using EvvoDex.Core.Parts.Group;
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Frames;
-using EvvoDex.Template.Various;
 
 namespace EvvoDex.Template
 {

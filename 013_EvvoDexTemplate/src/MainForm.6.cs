@@ -48,7 +48,7 @@ namespace EvvoDex.Template {
 			try {
 				foreach (PartsBase parts in allParts) {
 					if (parts.Selected) {
-						IEditable editable = parts.Editables;
+						int editable = parts.Editables;
 
 						// プロパティ設定確認・パーツ保持
 						if (areaBounds.IsEmpty) {

@@ -535,7 +535,7 @@ namespace EvvoDex.Template
             }
             catch (Exception exception)
             {
-                CreateDebug.WriteLine(TraceLevel.Error, "FormTabRename() Error {0}", new object[] { exception.Message });
+                CreateDebug.WriteLine(TraceLevel.Error, "FormTabRename() Error {0}", exception.Message);
             }
         }
 
@@ -562,7 +562,7 @@ namespace EvvoDex.Template
             }
             catch (Exception exception)
             {
-                CreateDebug.WriteLine(TraceLevel.Error, "MainForm.cs FormTabDelete() Error!!! {0}", new object[] { exception.Message });
+                CreateDebug.WriteLine(TraceLevel.Error, "MainForm.cs FormTabDelete() Error!!! {0}", exception.Message);
             }
         }
 

@@ -14,16 +14,8 @@ using EvvoDex.Library.Controls;
 using EvvoDex.Template.Common;
 using EvvoDex.Template.CftDrawing.Fx20;
 using EvvoDex.Template.Database;
-using EvvoDex.Template.Database.Common;
-using EvvoDex.Template.Database.DataBase;
 using EvvoDex.Template.Documents;
-using EvvoDex.Template.EnvironmentSettings;
-using EvvoDex.Template.Imports;
-using EvvoDex.Template.Imports.Common;
-using EvvoDex.Template.Imports.Forms;
-using EvvoDex.Template.License;
 using EvvoDex.Template.Printing;
-using EvvoDex.Template.Printing.Procedure;
 using EvvoDex.Template.Tools;
 
 namespace EvvoDex.Template
@@ -532,14 +524,6 @@ namespace EvvoDex.Template
         static extern bool GetWindowInfo(IntPtr hWnd, ref WINDOWINFO pwInfo);
         #endregion
 
-        private ViewHost ActiveViewHost
-        {
-            get
-            {
-                // This returns null when the tab control has no selected tab.
-                return (ViewHost)this.tabControl.SelectedTab;
-            }
-        }
 
         /// <summary>
         /// ウォーターマークを表示するメソッド
@@ -592,7 +576,7 @@ namespace EvvoDex.Template
             // The drawing unit and colour palette are set before InitializeComponent. This way,
             // any designer-created control that reads them during initialisation sees millimetres
             // and the loaded palette.
-            Drawing.Register(UnitType.mm);
+            CftDrawing.Fx20.Drawing.Register(UnitType.Millimeter);
             ColorPalette.Load();
             InitializeComponent();
             // Only the CARD_SE edition runs the demo-mode check. It runs before SetTitle, so the

@@ -13,6 +13,7 @@ using EvvoDex.Core.Parts.Frames;
 using Brush = EvvoDex.Core.Common.Brush;
 using SolidBrush = EvvoDex.Core.Common.SolidBrush;
 using Brushes = EvvoDex.Core.Common.Brushes;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Template {
     /// <summary>

@@ -9,6 +9,7 @@ using EvvoDex.Library.Barcode;
 using EvvoDex.Library.CFTBarcode;
 using EvvoDex.Library.ExpressionParser;
 using EvvoDex.Core.Parts;
+using Drawing = EvvoDex.Core.Common.Drawing;
 
 namespace EvvoDex.Template
 {
@@ -45,6 +46,9 @@ namespace EvvoDex.Template
 
         // scroll manage timer
         private Timer _scrollTimer = null;
+
+        // Mono lays out at once inside the AutoScroll setters; OnLayout must not re-enter UpdateViewSettings then.
+        private bool _inViewUpdate = false;
 
         #endregion
 
@@ -891,7 +895,7 @@ namespace EvvoDex.Template
                 }
             }
 
-            this.UpdateViewSettings();
+            if (!_inViewUpdate) this.UpdateViewSettings();
         }
 
         protected override void OnClientSizeChanged(EventArgs e)
@@ -1040,6 +1044,7 @@ namespace EvvoDex.Template
             _scrollPosition.X = (int)desktopScrollCurrent.X;
             _scrollPosition.Y = (int)desktopScrollCurrent.Y;
 
+            _inViewUpdate = true;
             switch (this.ZoomType)
             {
                 case ZoomType.Ratio:
@@ -1053,10 +1058,11 @@ namespace EvvoDex.Template
                     break;
             }
 
-            this.AutoScrollPosition = new Point((int)desktopScrollCurrent.X, (int)desktopScrollCurrent.Y);
-
             this.AutoScroll = false;
             this.AutoScroll = true;
+            _inViewUpdate = false;
+
+            this.AutoScrollPosition = new Point((int)desktopScrollCurrent.X, (int)desktopScrollCurrent.Y);
 
             this.OnMatrixChanged();
         }

@@ -9,9 +9,6 @@ using System.Diagnostics;
 using System.ComponentModel;
 
 using EvvoDex.Template.Documents;
-using EvvoDex.Template.Layouts;
-using EvvoDex.Template.Layouts.Headers;
-using EvvoDex.Template.Tables;
 using EvvoDex.Template.Printing;
 
 namespace EvvoDex.Template

@@ -7,9 +7,7 @@ using System.Diagnostics;
 using System.Reflection;
 
 using EvvoDex.Core.Common;
-using EvvoDex.Library.BarcodeAd;
 using EvvoDex.Library.Image;
-using EvvoDex.Library.Database;
 using EvvoDex.Template.Common;
 using System.Threading;      //マルチスレッドのために追加by監査ログ
 using System.Runtime.InteropServices;

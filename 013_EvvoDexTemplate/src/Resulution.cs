@@ -1,4 +1,3 @@
-using EvvoDex.Library.Exp;
 using EvvoDex.Template.Printing;
 
 using System;

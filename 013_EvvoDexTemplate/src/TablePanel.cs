@@ -5,6 +5,7 @@ using EvvoDex.Core.Common;
 using EvvoDex.Template.Parts;
 using EvvoDex.Core.Parts;
 using EvvoDex.Template;
+using ConfigSettings = EvvoDex.Core.Parts.Tables.ConfigSettings;
 
 namespace EvvoDex.Template
 {

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Common;
 using EvvoDex.Template.Common;
-using EvvoDex.Core.Parts.Guiders;
 using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Template.Parts;
 using Pen = EvvoDex.Core.Common.Pen;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Template
 {

@@ -7,6 +7,7 @@ namespace EvvoDex.Template
 	using EvvoDex.Core.Common;
 	using EvvoDex.Core.Parts;
 	using EvvoDex.Core.Parts.Text;
+	using Color = System.Drawing.Color;
 
 	/// <summary>
 	/// Side-panel editor for one TypeAlign part, with tabs for text and alignment, fill, stroke,

@@ -113,6 +113,22 @@ namespace EvvoDex.Core.Common
 			return new SizeD(size.Width * M11 + size.Height * M21, size.Width * M12 + size.Height * M22);
 		}
 
+		/// <summary>矩形の四隅を変換し、それらを囲む矩形を返す。</summary>
+		public RectD Transform(RectD rect)
+		{
+			PointD[] corners = { rect.TopLeft, rect.TopRight, rect.BottomRight, rect.BottomLeft };
+			Transform(corners);
+			double left = corners[0].X, top = corners[0].Y, right = left, bottom = top;
+			foreach (PointD p in corners)
+			{
+				left = Math.Min(left, p.X);
+				top = Math.Min(top, p.Y);
+				right = Math.Max(right, p.X);
+				bottom = Math.Max(bottom, p.Y);
+			}
+			return RectD.FromLTRB(left, top, right, bottom);
+		}
+
 		/// <summary>配列の点をその場で変換する。</summary>
 		public void Transform(PointD[] points)
 		{

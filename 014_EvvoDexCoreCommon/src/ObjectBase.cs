@@ -43,6 +43,12 @@ namespace EvvoDex.Core.Common
 		{
 		}
 
+		/// <summary>保存するデータの版。</summary>
+		public Version CurrentVersion
+		{
+			get { return new Version(1, 0); }
+		}
+
 		/// <summary>
 		/// 子オブジェクトのイベントハンドラを作る。コンストラクタから呼ばれる。
 		/// </summary>

@@ -37,6 +37,14 @@ namespace EvvoDex.Core.Common
 		{
 		}
 
+		/// <summary>
+		/// 原点に置いた size の大きさの矩形。
+		/// </summary>
+		public RectD(SizeD size)
+			: this(0.0, 0.0, size.Width, size.Height)
+		{
+		}
+
 		public static RectD FromLTRB(double left, double top, double right, double bottom)
 		{
 			return new RectD(left, top, right - left, bottom - top);
@@ -69,6 +77,12 @@ namespace EvvoDex.Core.Common
 		public PointD BottomLeft { get { return new PointD(Left, Bottom); } }
 		public PointD BottomRight { get { return new PointD(Right, Bottom); } }
 		public PointD Center { get { return new PointD(_x + _width / 2.0, _y + _height / 2.0); } }
+
+		/// <summary>幅の半分。</summary>
+		public double RadiusX { get { return _width / 2.0; } }
+
+		/// <summary>高さの半分。</summary>
+		public double RadiusY { get { return _height / 2.0; } }
 
 		public bool IsEmpty { get { return _width <= 0.0 || _height <= 0.0; } }
 

@@ -35,6 +35,7 @@ namespace EvvoDex.Core.Common
 			return new SizeD(sz1.Width + sz2.Width, sz1.Height + sz2.Height);
 		}
 
+		public static explicit operator PointD(SizeD size) { return new PointD(size.Width, size.Height); }
 		public static SizeD operator +(SizeD sz1, SizeD sz2) { return Add(sz1, sz2); }
 		public static SizeD operator -(SizeD sz1, SizeD sz2) { return new SizeD(sz1.Width - sz2.Width, sz1.Height - sz2.Height); }
 		public static bool operator ==(SizeD a, SizeD b) { return a._width == b._width && a._height == b._height; }

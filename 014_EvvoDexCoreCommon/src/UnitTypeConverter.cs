@@ -41,6 +41,14 @@ namespace EvvoDex.Core.Common
 			return value * dpi / PerInch(from);
 		}
 
+		/// <summary>
+		/// dpi のデバイスピクセルの値を to の単位に換算する。
+		/// </summary>
+		public static double ToValue(UnitType to, double dpi, double pixels)
+		{
+			return pixels * PerInch(to) / dpi;
+		}
+
 		public static SizeD ToSize(UnitType to, UnitType from, SizeD size)
 		{
 			return new SizeD(ToValue(to, from, size.Width), ToValue(to, from, size.Height));

@@ -177,22 +177,7 @@ namespace EvvoDex.Core.Parts
 		/// <summary>変換した後の境界の矩形（Unit の単位）。</summary>
 		public RectD RenderBounds
 		{
-			get
-			{
-				Matrix matrix = RenderMatrix;
-				RectD bounds = Bounds;
-				PointD[] corners = { bounds.TopLeft, bounds.TopRight, bounds.BottomRight, bounds.BottomLeft };
-				matrix.Transform(corners);
-				double left = corners[0].X, top = corners[0].Y, right = left, bottom = top;
-				foreach (PointD p in corners)
-				{
-					left = Math.Min(left, p.X);
-					top = Math.Min(top, p.Y);
-					right = Math.Max(right, p.X);
-					bottom = Math.Max(bottom, p.Y);
-				}
-				return RectD.FromLTRB(left, top, right, bottom);
-			}
+			get { return RenderMatrix.Transform(Bounds); }
 		}
 
 		#endregion

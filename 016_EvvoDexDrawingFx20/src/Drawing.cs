@@ -126,7 +126,8 @@ namespace EvvoDex.Core.Drawing.Fx20
 			state.Graphics = g;
 			state.Saved = g.Save();
 			state.Unit = unit;
-			state.Opacity = outerOpacity * opacity;
+			// 不透明度は 0～1 に収める（1 を超える値は不透明として扱う）。
+			state.Opacity = Math.Max(0.0, Math.Min(1.0, outerOpacity * opacity));
 
 			// 外側の変換の平行移動は outerUnit の値なので unit の値に直し、その前に部品の変換をかける。
 			float[] e = g.Transform.Elements;

@@ -17,8 +17,6 @@ using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Core.Parts.Tables;
 using EvvoDex.Library.Controls;
 
-using EvvoDex.Library.BarcodeAd;
-using EvvoDex.Library.Database;
 using EvvoDex.Library.Barcode;
 using EvvoDex.Library.CFTBarcode.Fx20;
 
@@ -91,6 +89,8 @@ namespace EvvoDex.Template.Common
 		/// プレビュー表示Form（メイン、余白画面）の呼び出しを識別する
 		/// </summary>
 		public static PreviewFrom from = PreviewFrom.Main;
+		/// <summary>編集画面（メイン画面）からのプレビュー</summary>
+		public const PreviewFrom EDITVIEW = PreviewFrom.Main;
 		#endregion
 
 		/// <summary>印刷用画像変換失敗メッセージが表示されたことを示す</summary>

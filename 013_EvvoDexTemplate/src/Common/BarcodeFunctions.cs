@@ -7,6 +7,7 @@ using EvvoDex.Library.ExpressionParser;
 using EvvoDex.Template.Documents;
 using EvvoDex.Template.Parts;
 using EvvoDex.Library.Barcode;
+using Drawing = EvvoDex.Core.Common.Drawing;
 
 namespace EvvoDex.Template.Common
 {
@@ -280,7 +281,7 @@ namespace EvvoDex.Template.Common
                     // Pens.Red is a shared instance, so setting its width here affects every other
                     // user of Pens.Red.
                     Pen errorPen = Pens.Red;
-                    errorPen.SetPenWidth(UnitType.Mm, 0.1);
+                    errorPen.SetPenWidth(UnitType.Millimeter, 0.1);
 
                     graphic.BeginDraw(obj, unit);
 

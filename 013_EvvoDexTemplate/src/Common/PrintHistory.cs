@@ -45,7 +45,7 @@ namespace EvvoDex.Template.Common
         {
             try
             {
-                PrintHistory.HistoryAdderCollection.RemoveAt(index);
+                HistoryAdderCollection.RemoveAt(index);
             }
             catch (ArgumentOutOfRangeException e)
             {
@@ -62,8 +62,8 @@ namespace EvvoDex.Template.Common
         {
             try
             {
-                PrintHistory.HistoryAdderCollection.RemoveAt(index);
-                PrintHistory.HistoryAdderCollection.Insert(index, history);
+                HistoryAdderCollection.RemoveAt(index);
+                HistoryAdderCollection.Insert(index, history);
             }
             catch (ArgumentOutOfRangeException e)
             {

@@ -3,6 +3,7 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 
 using EvvoDex.Core.Common;
+using ItemChangingEventHandler = System.EventHandler;
 
 namespace EvvoDex.Template.Common
 {

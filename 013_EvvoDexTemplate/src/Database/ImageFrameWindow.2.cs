@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using EvvoDex.Core;
-using EvvoDex.Core.Templates;
-using EvvoDex.Core.Barcode;
 using EvvoDex.Core.Drawing;
 using EvvoDex.Library.Controls;
 using DBAccess;

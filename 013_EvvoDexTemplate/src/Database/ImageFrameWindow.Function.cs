@@ -7,7 +7,6 @@ using System.Diagnostics;
 
 using EvvoDex.Core.Parts.CFTBarcode;
 using EvvoDex.Core.Parts.Frames;
-using EvvoDex.Library.BarcodeAd;
 using EvvoDex.Library.Barcode;
 using EvvoDex.Library.ExpressionParser;
 using EvvoDex.Library.Image;
@@ -541,9 +540,9 @@ namespace EvvoDex.Template.Database
         private string AndOrCheck()
         {
             if (this.andRadioButton.Checked == true)
-                {return QueryDefine.ConditionKind[(int)QueryDefine.ConditionKindList.And];}
+                {return QueryDefine.ConditionKind[(int)QueryDefine.Kind.And];}
             else
-                { return QueryDefine.ConditionKind[(int)QueryDefine.ConditionKindList.Or]; }
+                { return QueryDefine.ConditionKind[(int)QueryDefine.Kind.Or]; }
         }
 
         /// <summary>

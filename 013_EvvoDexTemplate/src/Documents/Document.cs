@@ -12,7 +12,6 @@ using System.Windows.Forms;
 
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
-using EvvoDex.Core.Parts.ArtText;
 using EvvoDex.Core.Parts.Barcode;
 using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Core.Parts.Tables;
@@ -33,6 +32,11 @@ namespace EvvoDex.Template.Documents
             PER_FORM = 0,   // 面毎
             PER_RECORD,     // レコード毎
             COUNT
+        }
+
+        // プレビュー終了時の条件（PrintMaterial.EndType の値）。PAGE は既定値の 0（ページ毎）
+        public static class PRINT_END_TYPE {
+            public const EvvoDex.Template.Printing.PreviewEnd PAGE = 0;
         }
 
         private bool convertDoc = false;
@@ -1501,7 +1505,7 @@ namespace EvvoDex.Template.Documents
             if (rForm.ShowDialog() == DialogResult.OK)
             {
                 int index = 0;
-                if (RCollection.IsRegistedClient(rForm.Rep.Client, out index))
+                if (RCollection.IsRegistedClient(rForm.Rep.Client, ref index))
                 {
                     RCollection.RemoveAt(index);
                     RCollection.Insert(index, rForm.Rep);

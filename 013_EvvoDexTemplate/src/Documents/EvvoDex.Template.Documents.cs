@@ -7,7 +7,6 @@ using System.Security.Policy;
 using System.Xml.Serialization;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
-using EvvoDex.Core.Parts.ArtText;
 using EvvoDex.Core.Parts.Barcode;
 using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Core.Parts.Tables;

@@ -570,7 +570,7 @@ namespace EvvoDex.Template.Parts
 				if( !isExist )
 				{
 				    // s吶掉
-					base.Font.Name = ConfigSettings.TextFont.DefaultName;
+					base.Font.Name = EvvoDex.Core.Common.ConfigSettings.TextFont.DefaultName;
 				}
 				this._dataType = (DataTypes) info.GetValue( "DataType" , typeof( DataTypes ) );
 				this._emptyMode = (EmptyModes) info.GetValue( "EmptyMode" , typeof( EmptyModes ) );
@@ -754,7 +754,7 @@ namespace EvvoDex.Template.Parts
 			{
 				// hHJECilΏۂ̏ꍇr[hƂ̍IɑςP1Wmy
 				// hHJECilΏۂ̏ꍇr[hƂ̍IɑςP1W
-				if( this.BarcodeType == BarcodeTypes.Codabar)
+				if( this.BarcodeType == BarcodeTypes.Nw7)
 				{
                     // Codabar wraps the code in the chosen start and end characters (A to D).
                     // IsValidCode rejects letters, so these must be added after validation, not
@@ -785,7 +785,7 @@ namespace EvvoDex.Template.Parts
 		{
 			// These two types check only the upper length limit, and they check it for every data
 			// type, before the early return for non-fixed data below.
-			if (this.BarcodeType == BarcodeTypes.Col4State || this.BarcodeType == BarcodeTypes.RowMatrix)
+			if (this.BarcodeType == BarcodeTypes.Code128 || this.BarcodeType == BarcodeTypes.Ean128)
 			{
 				if (strCode.Length > barCodeIputInfo[(int)BarcodeType].maxCodeLen)
 					return false;
@@ -793,7 +793,7 @@ namespace EvvoDex.Template.Parts
 
 			// Codabar data may contain digits and symbols but no letters, because the letters A to
 			// D are reserved for the start and end characters.
-			if ( this.BarcodeType == BarcodeTypes.Codabar)
+			if ( this.BarcodeType == BarcodeTypes.Nw7)
 			{
 				foreach (char c in strCode)
 				{
@@ -1046,7 +1046,7 @@ namespace EvvoDex.Template.Parts
 			// ڐł͏bȂ
 			if (ret
 				&& !char.IsControl(inputChar)							// ȊO
-				&& nowLength >= this.barCodeIputInfo[(int)this.BarcodeType].maxCodeLen	// ͉
+				&& nowLength >= barCodeIputInfo[(int)this.BarcodeType].maxCodeLen	// ͉
 				&& selectionLength == 0)								// ㏑ĂȂ
 			{
 				ret = false;
@@ -1077,7 +1077,7 @@ namespace EvvoDex.Template.Parts
 
 		public override void Render(object drawingObject)
 		{
-			if( this.BarcodeType == BarcodeTypes.ITF )
+			if( this.BarcodeType == BarcodeTypes.Itf )
 			{
                 // The base margin is set while modification tracking is suppressed, so drawing
                 // does not mark the document as changed; the previous flag is put back afterwards.

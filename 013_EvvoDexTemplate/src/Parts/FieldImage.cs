@@ -13,7 +13,6 @@ using Parameter = EvvoDex.Template.Common;
 using Properties = EvvoDex.Template.Properties;
 using Parts = EvvoDex.Core.Parts;
 using normal = EvvoDex.Library.Image;
-using normalColor = EvvoDex.Library.Image.ColorImage;
 namespace EvvoDex.Template.Parts
 {
     /// <summary>『フィールドに挿入した画像の情報』を表現するクラスです。

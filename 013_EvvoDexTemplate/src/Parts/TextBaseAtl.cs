@@ -14,6 +14,7 @@ using EvvoDex.Template.CftDrawing.Fx20;
 using EvvoDex.Template.Common;
 using Drawing = EvvoDex.Template.CftDrawing.Fx20.Drawing;
 using Brush = EvvoDex.Core.Common.Brush;
+using FontStyle = EvvoDex.Core.Common.FontStyle;
 
 namespace EvvoDex.Template.Parts {
     #region Class TextBaseAtl テキスト テンプレート用
@@ -621,7 +622,7 @@ namespace EvvoDex.Template.Parts {
             Bitmap bitmap = new Bitmap(1, 1);
             Graphics gPdfImage = Graphics.FromImage(bitmap);
             Drawing drawing = (Drawing)Drawing.Instance;
-            gPdfImage.PageUnit = drawing.ToGraphicsUnit(this.Unit);
+            gPdfImage.PageUnit = Drawing.ToGraphicsUnit(this.Unit);
             //開始
             drawing.BeginDraw(gPdfImage, this.Unit, this.RenderMatrix, this.Opacity);
             RectD rt =  drawing.GetTextBounds(this.Bounds, this.Text, DataKind, this.Frame,

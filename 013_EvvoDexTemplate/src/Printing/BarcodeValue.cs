@@ -51,7 +51,7 @@ namespace EvvoDex.Template.Printing
                 {
                     //以下ループのときに使用する一枚のレイアウトの全パーツ
                     Layout layout = nowPage.LayoutList[lyCnt];
-                    PartsManager parMng = layout.PartsList;
+                    PartsCollection parMng = layout.PartsList;
                     for (int pCnt = 0; pCnt < parMng.Count; pCnt++)
                     {
                         PartsBase parts = parMng[pCnt];

@@ -1,7 +1,6 @@
 namespace EvvoDex.Template.Printing
 {
     using EvvoDex.Core.Common;
-    using EvvoDex.Core.Common.Line;
     using EvvoDex.Core.Drawing;
     using EvvoDex.Core.Parts;
     using EvvoDex.Core.Parts.Barcode;
@@ -11,16 +10,9 @@ namespace EvvoDex.Template.Printing
     using EvvoDex.Library.Barcode;
     using EvvoDex.Library.CFTBarcode;
     using EvvoDex.Library.Controls;
-    using EvvoDex.Library.Control;
-    using EvvoDex.Library.Database;
-    using EvvoDex.Library.Global;
-    using EvvoDex.Library.Misc;
     using EvvoDex.Template.Common;
-    using EvvoDex.Template.Datasets;
     using EvvoDex.Template.Documents;
-    using EvvoDex.Template.Paper;
     using EvvoDex.Template.Properties;
-    using EvvoDex.Template.Templates;
     using EvvoDex.Template.Tools;
     using Microsoft.VisualBasic;
     using System;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvvoDex.Template.Documents;
+using EvvoDex.Template.Common;
 
 namespace EvvoDex.Template.Printing
 {

@@ -19,6 +19,7 @@ using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Core.Parts.Group;
 using EvvoDex.Core.Parts.Tables;
 using Matrix = EvvoDex.Core.Common.Matrix;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace EvvoDex.Template.Tools
 {
@@ -855,7 +856,7 @@ namespace EvvoDex.Template.Tools
 							control.Refresh();
 							Graphics g = control.CreateGraphics();
 							System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Blue);
-							pen.DashStyle = DashStyle.Dash;
+							pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 							g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
 							pen.Dispose();
 							g.Dispose();
@@ -1045,6 +1046,7 @@ namespace EvvoDex.Template.Tools
 				(int)Math.Round(rect.Width, 0, MidpointRounding.AwayFromZero), 
 				(int)Math.Round(rect.Height, 0, MidpointRounding.AwayFromZero)
 			);
+			ControlPaint.DrawReversibleFrame(ViewControl.RectangleToScreen(rt), System.Drawing.Color.Black, System.Windows.Forms.FrameStyle.Dashed);
 			// 点線の枠線で四角形作成
 			IntPtr hdc = g.GetHdc();
 			// A dotted pen with a width of 0.
@@ -2820,7 +2822,7 @@ namespace EvvoDex.Template.Tools
 						// DragOver updates it and DragDrop applies it.
 						ViewControl.DoDragDrop(RectangleF.Empty, DragDropEffects.Move);
 						//矩形の領域開始位置を記録
-						Manager.SetPastePoint(ConvertToSpecifiedUnit(UnitType.mm, e.Location), true);
+						Manager.SetPastePoint(ConvertToSpecifiedUnit(UnitType.Millimeter, e.Location), true);
 					}
 					break;
 				case ToolAction.Move:
@@ -4184,6 +4186,11 @@ namespace EvvoDex.Template.Tools
 						tarbase.VertLineInfos = sarget.VertLineInfos;
 					}
 					sarget.Dispose();
+					break;
+				case ToolAction.AreaBegin:
+				case ToolAction.AreaDrag:
+				case ToolAction.GuideImport:
+				case ToolAction.GuideMove:
 					break;
 				default:
 					throw new NotSupportedException();

@@ -196,7 +196,7 @@ namespace EvvoDex.Template.Tools{
 					if(fi.DataType==EvvoDex.Template.Common.DataTypes.Fix &&
 					   fi.Source.Width!=0 &&
 					   fi.Source.Height!=0 &&
-					   fi.FitFrame!=EvvoDex.Template.Common.CFxPARTSfitPicture.Fit){				
+					   (int)fi.FitFrame!=(int)EvvoDex.Template.Common.CFxPARTSfitPicture.Fit){				
 						ret=false;
 					}
 				}

@@ -3,6 +3,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
     using EvvoDex.Core.Common;
     using System;
     using System.Drawing;
+    using Color = System.Drawing.Color;
     using System.Runtime.Serialization;
     using System.Security.Permissions;
 

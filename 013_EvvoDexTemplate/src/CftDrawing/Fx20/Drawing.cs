@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.IO;
 using EvvoDex.Library.CFTBarcode;
 using EvvoDex.Library.Barcode;
-using EvvoDex.Library.Database;
 using EvvoDex.Library.ExpressionParser;
 using EvvoDex.Template.Common;
 using EvvoDex.Library.Image;
@@ -28,8 +27,8 @@ using EvvoDex.Core.Common;
 using EvvoDex.Core;
 using System.Runtime.Serialization.Formatters.Soap;
 using Microsoft.VisualBasic;
-using EvvoDex.Library.BarcodeAd;
 using System.Windows.Forms;
+using FontStyle = System.Drawing.FontStyle;
 
 namespace EvvoDex.Template.CftDrawing.Fx20
 {
@@ -166,6 +165,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 				f.Fill = fill;
 				f.Stroke = stroke;
+				frame = f;
 			}
 
 			if (font != null)
@@ -181,6 +181,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 				f.Fill = fill;
 				f.Stroke = stroke;
+				font = f;
 			}
 
 			base.DrawText(rect, text, frame, font, shadow);
@@ -1574,8 +1575,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 			// Style bits passed to OtfSup.CreateFont: 1 for bold, 2 for italic, 4 for vertical.
 			int textStyle = 0;
-			if ((font.Style & GSCommon.TextStyle.Bold) != 0) textStyle |= 1;
-			if ((font.Style & GSCommon.TextStyle.Italic) != 0) textStyle |= 2;
+			if ((font.Style & GSCommon.FontStyle.Bold) != 0) textStyle |= 1;
+			if ((font.Style & GSCommon.FontStyle.Italic) != 0) textStyle |= 2;
 			if (frame.Direction == TextDirection.Vertical) textStyle |= 4;
 
 			// While the HDC is held, the Graphics must not be used. Every return path below
@@ -1770,11 +1771,11 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 			if (frame.Direction == TextDirection.Normal)
 			{
-				frameLength -= (float)frame._mergin.Left + (float)frame._mergin.Right;
+				frameLength -= (float)frame.Mergin.Left + (float)frame.Mergin.Right;
 			}
 			else
 			{
-				frameLength -= (float)frame._mergin.Top + (float)frame._mergin.Bottom;
+				frameLength -= (float)frame.Mergin.Top + (float)frame.Mergin.Bottom;
 			}
 
 			// Measurement uses a leading-aligned copy, so alignment offsets do not count toward
@@ -2508,8 +2509,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			if (pw == 0) pw = 1;
 
 			int textStyle = 0;
-			if ((font.Style & GSCommon.TextStyle.Bold) != 0) textStyle |= 1;
-			if ((font.Style & GSCommon.TextStyle.Italic) != 0) textStyle |= 2;
+			if ((font.Style & GSCommon.FontStyle.Bold) != 0) textStyle |= 1;
+			if ((font.Style & GSCommon.FontStyle.Italic) != 0) textStyle |= 2;
 			if (frame.Direction == TextDirection.Vertical) textStyle |= 4;
 
 			IntPtr workPtr = g.GetHdc();
@@ -2826,11 +2827,11 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 			if (frame.Direction == TextDirection.Normal)
 			{
-				frameLength -= (float)frame._mergin.Left + (float)frame._mergin.Right;
+				frameLength -= (float)frame.Mergin.Left + (float)frame.Mergin.Right;
 			}
 			else
 			{
-				frameLength -= (float)frame._mergin.Top + (float)frame._mergin.Bottom;
+				frameLength -= (float)frame.Mergin.Top + (float)frame.Mergin.Bottom;
 			}
 
 			TextFrame frame2 = frame.Clone();
@@ -3584,8 +3585,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 			//SetFont処理
 			int textStyle = 0;
-			if ((font.Style & GSCommon.TextStyle.Bold) != 0) textStyle |= 1;
-			if ((font.Style & GSCommon.TextStyle.Italic) != 0) textStyle |= 2;
+			if ((font.Style & GSCommon.FontStyle.Bold) != 0) textStyle |= 1;
+			if ((font.Style & GSCommon.FontStyle.Italic) != 0) textStyle |= 2;
 			if (frame.Direction == TextDirection.Vertical) textStyle |= 4;
 
 			IntPtr workPtr = g.GetHdc();
@@ -3698,8 +3699,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 			//SetFont処理
 			int textStyle = 0;
-			if ((font.Style & GSCommon.TextStyle.Bold) != 0) textStyle |= 1;
-			if ((font.Style & GSCommon.TextStyle.Italic) != 0) textStyle |= 2;
+			if ((font.Style & GSCommon.FontStyle.Bold) != 0) textStyle |= 1;
+			if ((font.Style & GSCommon.FontStyle.Italic) != 0) textStyle |= 2;
 			if (frame.Direction == TextDirection.Vertical) textStyle |= 4;
 			Bitmap Img = new Bitmap(1, 1);
 			// The scratch bitmap takes g's resolution, so pixel coordinates from the HDC match the
@@ -3801,8 +3802,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 			//SetFont処理
 			int textStyle = 0;
-			if ((font.Style & GSCommon.TextStyle.Bold) != 0) textStyle |= 1;
-			if ((font.Style & GSCommon.TextStyle.Italic) != 0) textStyle |= 2;
+			if ((font.Style & GSCommon.FontStyle.Bold) != 0) textStyle |= 1;
+			if ((font.Style & GSCommon.FontStyle.Italic) != 0) textStyle |= 2;
 			if (direction == TextDirection.Vertical) textStyle |= 4;
 
 			IntPtr workPtr = workGrp.GetHdc();

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+
+namespace EvvoDex.Template.Authority
+{
+    /// <summary>
+    /// 権限管理(ユーザー ID・パスワードの項目と、項目ごとの表示・編集の許可)を設定する画面です。
+    /// </summary>
+    public partial class AuthoritySettingForm : Form
+    {
+        private AuthorityManagement aManage;
+        private List<string> dbColumns = new List<string>();
+        private DataTable table = new DataTable();
+        private bool isModified;
+
+        /// <summary>
+        /// 権限管理の設定画面を作ります。
+        /// </summary>
+        /// <param name="authority">現在の権限管理</param>
+        public AuthoritySettingForm(AuthorityManagement authority)
+        {
+            InitializeComponent();
+            this.aManage = (authority != null) ? authority : new AuthorityManagement();
+        }
+
+        /// <summary>
+        /// 設定した権限管理
+        /// </summary>
+        public AuthorityManagement AManage
+        {
+            get { return aManage; }
+        }
+
+        /// <summary>
+        /// 名刺作成支援ツールから取り込んだ直後の設定かどうか
+        /// </summary>
+        public bool CardToolImport { get; set; }
+
+        /// <summary>
+        /// データベースの項目名
+        /// </summary>
+        public List<string> DbColumns
+        {
+            get { return dbColumns; }
+            set { dbColumns = (value != null) ? value : new List<string>(); }
+        }
+
+        /// <summary>
+        /// データベース(抽出で外れた行も含む)
+        /// </summary>
+        public DataTable Table
+        {
+            get { return table; }
+            set { table = (value != null) ? value : new DataTable(); }
+        }
+
+        /// <summary>
+        /// 設定が変更されたかどうか
+        /// </summary>
+        public bool IsModified
+        {
+            get { return isModified; }
+        }
+
+        private void AuthoritySettingForm_Load(object sender, EventArgs e)
+        {
+            this.managementCheckBox.Checked = this.aManage.ManagementMode;
+            this.idComboBox.Items.AddRange(this.dbColumns.ToArray());
+            this.passComboBox.Items.Add(NoPassColumn);
+            this.passComboBox.Items.AddRange(this.dbColumns.ToArray());
+
+            string idColumn = this.aManage.GetIdColumnName();
+            if (idColumn != null && this.idComboBox.Items.Contains(idColumn))
+            {
+                this.idComboBox.SelectedItem = idColumn;
+            }
+            string passColumn = this.aManage.GetPassColumnName();
+            this.passComboBox.SelectedItem = (passColumn != null && this.passComboBox.Items.Contains(passColumn)) ? passColumn : NoPassColumn;
+
+            List<string> visible = this.aManage.GetVisibleColumns();
+            List<string> editable = this.aManage.GetEditableColumns();
+            foreach (string column in this.dbColumns)
+            {
+                this.columnsDataGridView.Rows.Add(column, visible.Contains(column), editable.Contains(column));
+            }
+            this.UpdateControlState();
+        }
+
+        /// <summary>パスワードの項目を使わないときの表示</summary>
+        private const string NoPassColumn = "(なし)";
+
+        private void UpdateControlState()
+        {
+            bool enabled = this.managementCheckBox.Checked;
+            this.idComboBox.Enabled = enabled;
+            this.passComboBox.Enabled = enabled;
+            this.adminPassTextBox.Enabled = enabled;
+            this.columnsDataGridView.Enabled = enabled;
+        }
+
+        private void managementCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            this.UpdateControlState();
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            this.columnsDataGridView.EndEdit();
+            if (this.managementCheckBox.Checked && this.idComboBox.SelectedItem == null)
+            {
+                MessageBox.Show("ユーザー ID の項目を選んでください。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            this.ApplySettings();
+            this.isModified = true;
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        /// <summary>
+        /// 画面の設定を権限管理に書き込みます。
+        /// </summary>
+        private void ApplySettings()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using EvvoDex.Core.Parts.CFTBarcode;
+using EvvoDex.Core.Parts.Frames;
+using EvvoDex.Template.Common;
+using EvvoDex.Template.Parts;
+
+namespace EvvoDex.Template
+{
+    /// <summary>
+    /// CFT バーコード枠の共通設定（種類、データの種類、データ、差し込み項目）を行うパネルです。
+    /// </summary>
+    public partial class BarcodeCommonPanelCFT : UserControl
+    {
+        #region メンバ変数
+
+        /// <summary>
+        /// Initialize がコントロールに値を設定している間 true。変更ハンドラはパーツに書き戻さない。
+        /// </summary>
+        private bool _initializing;
+
+        private DataFrame _parts;
+        private FieldBarcodeCft _barcode;
+        private string[] _columnNames;
+        private List<string> oneLineData;
+
+        #endregion
+
+        /// <summary>
+        /// 一行データ（マクロ ウィザードに渡す現在の行）
+        /// </summary>
+        public List<string> OneLineData
+        {
+            get { return this.oneLineData; }
+            set { this.oneLineData = value; }
+        }
+
+        public BarcodeCommonPanelCFT()
+        {
+            InitializeComponent();
+
+            // 項目は列挙値そのもの。SelectedItem に列挙値を設定し、そのままキャストして戻せる。
+            BarcodePanelsCommon.SetEnumItems(this.typeComboBox, typeof(BarcodeTypes));
+        }
+
+        #region メソッド
+
+        /// <summary>
+        /// 枠の内部パーツ（FieldBarcodeCft）の内容をコントロールに設定します。
+        /// </summary>
+        /// <param name="parts">バーコード枠</param>
+        /// <param name="columnNames">差し込み項目の一覧（"1: 名前" の形）。null なら一覧は空。</param>
+        public void Initialize(DataFrame parts, string[] columnNames)
+        {
+            this._initializing = true;
+
+            this._parts = parts;
+            this._columnNames = columnNames;
+            this._barcode = parts.InternalParts as FieldBarcodeCft;
+
+            this.typeComboBox.SelectedItem = this._barcode.BarcodeType;
+
+            BarcodePanelsCommon.SetColumnNames(this.insertionListBox, columnNames);
+            this.insertionListBox.SelectedIndex = -1;
+
+            this.fixRadioButton.Checked = false;
+            this.macroRadioButton.Checked = false;
+            this.insertRadioButton.Checked = false;
+
+            switch (this._barcode.DataType)
+            {
+                case DataTypes.Fix:
+                    this.fixRadioButton.Checked = true;
+                    this.codeTextBox.Text = this._barcode.FixedText;
+                    break;
+                case DataTypes.Macro:
+                    this.macroRadioButton.Checked = true;
+                    this.codeTextBox.Text = this._barcode.MacroExpression;
+                    break;
+                default:
+                    this.insertRadioButton.Checked = true;
+                    this.insertionListBox.SelectedIndex = BarcodePanelsCommon.GetColumnListIndex(parts, columnNames);
+                    break;
+            }
+
+            this.maskControls();
+
+            this._initializing = false;
+        }
+
+        /// <summary>
+        /// 外部からテキストボックスにフォーカスを当てたい時に使用する。
+        /// </summary>
+        public void SetCaret()
+        {
+            this.codeTextBox.Focus();
+            this.codeTextBox.SelectionStart = this.codeTextBox.Text.Length;
+        }
+
+        #endregion
+
+        #region 外部からのイベント
+
+        private void typeComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this._initializing) { return; }
+
+            // バーコードの種類の変更（既定のバー幅、枠サイズ、設定ページの再表示）は issue 12 の仕事。
+            throw new NotImplementedException();
+        }
+
+        private void radioButtons_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this._initializing) { return; }
+
+            RadioButton radio = sender as RadioButton;
+            if (radio == null || !radio.Checked) { return; }
+
+            this._initializing = true;
+            this._parts.BeginUpdate();
+            if (radio == this.fixRadioButton)
+            {
+                this._barcode.DataType = DataTypes.Fix;
+                this.codeTextBox.Text = this._barcode.FixedText;
+            }
+            else if (radio == this.macroRadioButton)
+            {
+                this._barcode.DataType = DataTypes.Macro;
+                this.codeTextBox.Text = this._barcode.MacroExpression;
+            }
+            else
+            {
+                this._barcode.DataType = DataTypes.Variable;
+            }
+            this._barcode.UpdateCode();
+            this._parts.EndUpdate(true);
+            this._initializing = false;
+
+            this.maskControls();
+        }
+
+        private void codeTextBox_TextChanged(object sender, EventArgs e)
+        {
+            if (this._initializing) { return; }
+
+            if (this._barcode.DataType == DataTypes.Fix)
+            {
+                this._barcode.FixedText = this.codeTextBox.Text;
+            }
+            else if (this._barcode.DataType == DataTypes.Macro)
+            {
+                this._barcode.MacroExpression = this.codeTextBox.Text;
+            }
+        }
+
+        private void codeTextBox_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // 固定データだけ、種類ごとの入力制限（桁数、数字のみ）で入力を絞る。
+            if (this._barcode == null || this._barcode.DataType != DataTypes.Fix) { return; }
+            if ((int)this._barcode.BarcodeType >= FieldBarcodeCft.barCodeIputInfo.Length) { return; }
+
+            if (!this._barcode.isValidChar(e.KeyChar, this.codeTextBox.TextLength, this.codeTextBox.SelectionLength))
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void insertionListBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this._initializing) { return; }
+
+            if (this.insertionListBox.SelectedItem != null)
+            {
+                this._parts.ColumnName = BarcodePanelsCommon.GetColumnName(this.insertionListBox.SelectedItem.ToString());
+            }
+        }
+
+        private void wizardButton_Click(object sender, EventArgs e)
+        {
+            Dialogs.MacroWizardDialog wizardDlg = new Dialogs.MacroWizardDialog();
+            wizardDlg.ColumnNames = this._columnNames;
+            wizardDlg.OneLineData = this.OneLineData;
+            wizardDlg.MacroExpression = this.codeTextBox.Text;
+            wizardDlg.FieldNames = this._barcode.FieldNames;
+            wizardDlg.FieldDatas = this._barcode.FieldDatas;
+
+            // OK なら TextChanged 経由で MacroExpression に書き込まれる。
+            if (wizardDlg.ShowDialog() == DialogResult.OK)
+            {
+                this.codeTextBox.Text = wizardDlg.MacroExpression;
+            }
+        }
+
+        #endregion
+
+        #region 内部の処理
+
+        /// <summary>
+        /// データの種類に合わせて、データ欄か差し込み項目欄のどちらかを表示します。
+        /// </summary>
+        private void maskControls()
+        {
+            bool fixMode = (this._barcode.DataType == DataTypes.Fix || this._barcode.DataType == DataTypes.Macro);
+
+            this.dataGroupBox.Visible = fixMode;
+            this.dataGroupBox.Enabled = fixMode;
+            this.insertionGroupBox.Visible = !fixMode;
+            this.insertionGroupBox.Enabled = !fixMode;
+
+            this.wizardButton.Visible = (this._barcode.DataType == DataTypes.Macro);
+        }
+
+        #endregion
+    }
+}

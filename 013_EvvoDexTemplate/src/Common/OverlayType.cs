@@ -1,0 +1,13 @@
+namespace EvvoDex.Template.Common
+{
+    /// <summary>
+    /// オーバーレイの種類です。
+    /// </summary>
+    public enum OverlayType
+    {
+        /// <summary>
+        /// マスク
+        /// </summary>
+        Mask,
+    }
+}

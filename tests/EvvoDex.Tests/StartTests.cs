@@ -1,0 +1,119 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Xunit;
+
+namespace EvvoDex.Tests
+{
+    /// <summary>
+    /// Starts the program the way a user does (mono EvvoDex.Template.exe, no arguments) on the test's
+    /// display, waits for the main window with its new untitled card document, asks it to close the way a
+    /// window manager does (WM_DELETE_WINDOW), and checks the clean exit and the saved settings.
+    /// Needs xdotool to find the window.
+    /// </summary>
+    public class StartTests
+    {
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref XClientMessageEvent e);
+        [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct XClientMessageEvent
+        {
+            public int type;
+            public IntPtr serial;
+            public int send_event;
+            public IntPtr display;
+            public IntPtr window;
+            public IntPtr message_type;
+            public int format;
+            public IntPtr l0, l1, l2, l3, l4;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
+            public IntPtr[] pad;
+        }
+
+        private static string Run(string file, string arguments)
+        {
+            var info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = Process.Start(info))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        private static long FindWindow(string titlePart)
+        {
+            foreach (string id in Run("xdotool", "search --onlyvisible --name \"\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (Run("xdotool", "getwindowname " + id).Contains(titlePart))
+                {
+                    return long.Parse(id.Trim());
+                }
+            }
+            return 0;
+        }
+
+        private static void RequestClose(long window)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            var e = new XClientMessageEvent
+            {
+                type = 33, // ClientMessage
+                window = new IntPtr(window),
+                message_type = XInternAtom(display, "WM_PROTOCOLS", false),
+                format = 32,
+                l0 = XInternAtom(display, "WM_DELETE_WINDOW", false),
+                pad = new IntPtr[12],
+            };
+            XSendEvent(display, new IntPtr(window), false, IntPtr.Zero, ref e);
+            XFlush(display);
+            XCloseDisplay(display);
+        }
+
+        [Fact]
+        public void ProgramStartsIntoAnUntitledCardDocumentAndClosesCleanly()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "evvodex-start-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            var info = new ProcessStartInfo("mono", "EvvoDex.Template.exe")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+            };
+            info.EnvironmentVariables["HOME"] = home;
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process program = Process.Start(info))
+            {
+                try
+                {
+                    long window = 0;
+                    for (int i = 0; i < 120 && window == 0 && !program.HasExited; i++)
+                    {
+                        Thread.Sleep(500);
+                        window = FindWindow("無題 - カード作成");
+                    }
+                    Assert.NotEqual(0, window);
+
+                    RequestClose(window);
+                    Assert.True(program.WaitForExit(30000), "the program did not close");
+                    Assert.Equal(0, program.ExitCode);
+                }
+                finally
+                {
+                    if (!program.HasExited)
+                    {
+                        program.Kill();
+                    }
+                }
+            }
+            Assert.Single(Directory.GetFiles(home, "UserSettings.xml", SearchOption.AllDirectories));
+            Directory.Delete(home, true);
+        }
+    }
+}
