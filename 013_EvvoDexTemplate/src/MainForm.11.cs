@@ -852,7 +852,22 @@ namespace EvvoDex.Template
         /// </summary>
         protected virtual void OnFileOpen()
         {
-            throw new NotImplementedException();
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Title = string.IsNullOrEmpty(Resources.DialogOpenDocumentTitle) ? "開く" : Resources.DialogOpenDocumentTitle;
+                dialog.Filter = Files.GetOpenFilter();
+                dialog.CheckFileExists = true;
+                dialog.Multiselect = false;
+                if (_document != null && !string.IsNullOrEmpty(_document.PathName))
+                {
+                    dialog.InitialDirectory = Path.GetDirectoryName(_document.PathName);
+                }
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                OpenDocumentFile(dialog.FileName);
+            }
         }
 
         /// <summary>
@@ -861,7 +876,21 @@ namespace EvvoDex.Template
         /// <returns>保存した場合 true</returns>
         protected virtual bool OnFileSave(DOC_TYPE docType)
         {
-            throw new NotImplementedException();
+            if (_document == null)
+            {
+                return false;
+            }
+
+            // 保存先が無い(新規)、または読み取り専用のドキュメントは名前を付けて保存します。
+            if (string.IsNullOrEmpty(_document.PathName) || Path.GetExtension(_document.PathName) == string.Empty)
+            {
+                return OnFileSaveAs(docType);
+            }
+            if (_document.ReadOnly)
+            {
+                return OnFileSaveAs(DOC_TYPE.COPY_SE);
+            }
+            return SaveDocument(_document.PathName, docType);
         }
 
         /// <summary>
@@ -870,7 +899,165 @@ namespace EvvoDex.Template
         /// <returns>保存した場合 true</returns>
         protected virtual bool OnFileSaveAs(DOC_TYPE docType)
         {
-            throw new NotImplementedException();
+            if (_document == null)
+            {
+                return false;
+            }
+
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Title = string.IsNullOrEmpty(Resources.DialogSaveDocumentTitle) ? "名前を付けて保存" : Resources.DialogSaveDocumentTitle;
+                dialog.Filter = Files.GetSaveFilter();
+                dialog.DefaultExt = Files.GetDocExtension().TrimStart('.').ToLower();
+                dialog.AddExtension = true;
+                dialog.OverwritePrompt = true;
+                dialog.FileName = GetDocumentName(_document);
+                if (!string.IsNullOrEmpty(_document.PathName) && Path.GetExtension(_document.PathName) != string.Empty)
+                {
+                    dialog.InitialDirectory = Path.GetDirectoryName(_document.PathName);
+                }
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return false;
+                }
+
+                string path = Path.GetFullPath(dialog.FileName);
+                // 別に開いているドキュメントのファイルには保存できません。
+                Document openDoc = binder.GetDoc(path);
+                binder.ActivePath = _document.PathName;
+                if (openDoc != null && !IsSamePath(path, _document.PathName))
+                {
+                    MessageBox.Show(this, path + Environment.NewLine + "は別のドキュメントとして開かれているため、保存できません。",
+                        Resources.Message_Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                return SaveDocument(path, docType);
+            }
+        }
+
+        /// <summary>
+        /// 現在のドキュメントを指定されたパスに保存し、保存先をドキュメントのパスにします。
+        /// 読み取り専用のドキュメント(COPY_SE)は元のファイルには触れず、新しいファイルを複製として保存します。
+        /// </summary>
+        /// <param name="path">保存先</param>
+        /// <param name="docType">保存の種類</param>
+        /// <returns>保存した場合 true</returns>
+        private bool SaveDocument(string path, DOC_TYPE docType)
+        {
+            bool roleCheck = true;
+            _toolManager.DeleteEmptyParts(ref roleCheck);
+            ChangeDocNeedBackUp();
+
+            string oldPath = _document.PathName;
+            bool samePath = IsSamePath(path, oldPath);
+            bool copy = docType == DOC_TYPE.COPY_SE || _document.ReadOnly;
+            if (copy && samePath)
+            {
+                // 読み取り専用のファイルには上書きしません。
+                return OnFileSaveAs(DOC_TYPE.COPY_SE);
+            }
+
+            // 開いている間ファイルに付けている読み取り専用属性を、書き込みの間だけ外します。
+            if (samePath)
+            {
+                SetReadOnlyAttribute(path, false);
+            }
+            else if (File.Exists(path) && (File.GetAttributes(path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+            {
+                MessageBox.Show(this, path + Environment.NewLine + "は読み取り専用のため、保存できません。",
+                    Resources.Message_Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            _document.SetProductCord();
+            bool readOnly = _document.ReadOnly;
+            _document.ReadOnly = false;
+            Cursor oldCursor = Cursor.Current;
+            Cursor.Current = Cursors.WaitCursor;
+            bool saved;
+            try
+            {
+                saved = Files.SaveDocumentFile(path, _document);
+            }
+            finally
+            {
+                Cursor.Current = oldCursor;
+            }
+            if (!saved)
+            {
+                _document.ReadOnly = readOnly;
+                if (samePath)
+                {
+                    SetReadOnlyAttribute(path, true);
+                }
+                return false;
+            }
+
+            // 元のファイル(自分が開いていたもの)の属性を戻し、保存先を開いている状態にします。
+            if (!samePath && !copy)
+            {
+                ReadAttribCancellation(_document);
+            }
+            SetReadOnlyAttribute(path, true);
+
+            _document.PathName = path;
+            _document.Name = Path.GetFileName(path);
+            InitModified();
+            if (!samePath)
+            {
+                if (!binder.ReplaceDoc(_document.Clone(), oldPath))
+                {
+                    binder.AddDoc(_document.Clone());
+                }
+            }
+            binder.AddDoc(_document.Clone());
+            binder.ActivePath = path;
+
+            SetCurrentDirectoryByDocPath(path);
+            _document.SysCurrentPath = Environment.CurrentDirectory;
+            UpdateRecentFiles(path);
+            DocItemUpdate(_document);
+            SetTitle();
+            return true;
+        }
+
+        /// <summary>
+        /// 二つのパスが同じファイルを指すかどうか
+        /// </summary>
+        private static bool IsSamePath(string path1, string path2)
+        {
+            if (string.IsNullOrEmpty(path1) || string.IsNullOrEmpty(path2))
+            {
+                return false;
+            }
+            try
+            {
+                return string.Equals(Path.GetFullPath(path1), Path.GetFullPath(path2), StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 開いているドキュメントのファイルに読み取り専用属性を付けます(他の起動からは読み取り専用で開かれます)。
+        /// </summary>
+        private static void SetReadOnlyAttribute(string path, bool readOnly)
+        {
+            try
+            {
+                if (!File.Exists(path))
+                {
+                    return;
+                }
+                FileAttributes attributes = File.GetAttributes(path);
+                File.SetAttributes(path, readOnly ? attributes | FileAttributes.ReadOnly : attributes & ~FileAttributes.ReadOnly);
+            }
+            catch (Exception except)
+            {
+                CreateDebug.WriteLine(TraceLevel.Error, "MainForm::SetReadOnlyAttribute() catch Exception, msg:\"{0}\"", except.Message);
+            }
         }
 
         /// <summary>
@@ -903,7 +1090,102 @@ namespace EvvoDex.Template
         /// <param name="path">開くファイルへのパス</param>
         private DocOpenResult OpenDocumentFile(string path)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+            {
+                MessageBox.Show(this, string.Format("{0}{1}が見つかりません。", path, Environment.NewLine),
+                    Resources.Message_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return DocOpenResult.NOT_OPENED;
+            }
+            path = Path.GetFullPath(path);
+
+            // 既に開いているドキュメントはそのドキュメントに切り替えます。
+            if (_document != null && IsSamePath(path, _document.PathName))
+            {
+                return DocOpenResult.OPENED;
+            }
+            for (int i = 0; i < binder.DocCollection.Count; i++)
+            {
+                if (IsSamePath(path, binder.DocCollection[i].PathName))
+                {
+                    DocItemUpdate(_document);
+                    docSelectToolStripComboBox.SelectedIndex = i;
+                    return DocOpenResult.OPENED;
+                }
+            }
+
+            string message = string.Empty;
+            Document document;
+            Cursor oldCursor = Cursor.Current;
+            Cursor.Current = Cursors.WaitCursor;
+            try
+            {
+                document = Files.LoadDocumentFile(path, ref message, _propertyManager);
+            }
+            finally
+            {
+                Cursor.Current = oldCursor;
+            }
+            if (document == null)
+            {
+                MessageBox.Show(this, string.IsNullOrEmpty(message) ? Resources.Message_DamagedFile : message,
+                    Resources.Message_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return DocOpenResult.NOT_OPENED;
+            }
+
+            // ラベル版は製品コードを確認します(名刺版はファイルのヘッダで確認済み)。
+            if ((Program.pType == PRODUCT_TYPE.LABEL_CREATE_SE || Program.pType == PRODUCT_TYPE.LABEL_CREATE_LITE)
+                && !document.CheckProductCord(document.Decrypt(document.ProductCode)))
+            {
+                document.Dispose();
+                MessageBox.Show(this, Resources.Message_DamagedFile, Resources.Message_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return DocOpenResult.NOT_OPENED;
+            }
+
+            // 古いバージョンで作られたドキュメントの互換性を確認します。
+            if (ManagingVersion.CompatibilityCheck(document, document.CManager) == EvvoDex.Template.ProgramControl.CompatibilityResult.Return)
+            {
+                document.Dispose();
+                MessageBox.Show(this, "このバージョンでは開けないドキュメントです。", Resources.Message_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return DocOpenResult.NOT_OPENED;
+            }
+
+            // 読み取り専用属性のファイル(他で開かれているファイル)は読み取り専用で開き、
+            // そうでなければ開いている間ファイルに読み取り専用属性を付けます。
+            document.ReadOnly = (File.GetAttributes(path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
+            if (!document.ReadOnly)
+            {
+                SetReadOnlyAttribute(path, true);
+            }
+            if (document.FrameTable == null)
+            {
+                document.FrameTable = new FrameTable();
+            }
+
+            // 編集中のドキュメントはバインダに保存しておきます(ドキュメントの切り替え用)。
+            if (_document != null)
+            {
+                bool roleCheck = true;
+                _toolManager.DeleteEmptyParts(ref roleCheck);
+                ChangeDocNeedBackUp();
+                binder.AddDoc(_document.Clone());
+                BackGroundClear(_document);
+            }
+
+            ResetDocument();
+            SetCurrentDirectoryByDocPath(path);
+            document.SysCurrentPath = Environment.CurrentDirectory;
+            _document = document;
+            AppShareCommand.activeDoc = _document;
+            AppShareCommand.nowDoc = _document;
+            SetDBReference();
+            ResetDocSequence();
+            InitModified();
+
+            binder.AddDoc(_document.Clone());
+            DocItemUpdate(_document);
+            UpdateRecentFiles(path);
+            ChangeCtrlEnableForDBType();
+            return DocOpenResult.OPENED;
         }
 
         /// <summary>
@@ -922,7 +1204,18 @@ namespace EvvoDex.Template
         /// </summary>
         private string GetDocumentName(Document document)
         {
-            throw new NotImplementedException();
+            if (document == null)
+            {
+                return string.Empty;
+            }
+            string name = !string.IsNullOrEmpty(document.PathName) && Path.GetExtension(document.PathName) != string.Empty
+                ? Path.GetFileName(document.PathName)
+                : document.Name;
+            if (string.IsNullOrEmpty(name))
+            {
+                name = GetNewDocumentName();
+            }
+            return Path.GetFileNameWithoutExtension(name);
         }
 
         /// <summary>
@@ -1180,7 +1473,21 @@ namespace EvvoDex.Template
         /// </summary>
         private void BackGroundClear(Document document)
         {
-            throw new NotImplementedException();
+            if (document == null)
+            {
+                return;
+            }
+            // 切り替えで手放すドキュメント(バインダには複製が残る)の背景画像の縮小画像の情報を捨てます。
+            foreach (Page page in document.Pages)
+            {
+                foreach (Layout layout in page.LayoutList)
+                {
+                    if (layout.BackGround != null)
+                    {
+                        layout.BackGround.ImgParam.Clear();
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -1625,7 +1932,51 @@ namespace EvvoDex.Template
         /// </summary>
         private List<DataFrame> SetDBColmuns()
         {
-            throw new NotImplementedException();
+            // 差込項目(データの列の見出し)
+            dbColmuns.Clear();
+            FrameTable table = _dataWindow.Table;
+            if (table != null && table.DataTable != null)
+            {
+                foreach (System.Data.DataColumn column in table.DataTable.Columns)
+                {
+                    dbColmuns.Add(string.IsNullOrEmpty(column.Caption) ? column.ColumnName : column.Caption);
+                }
+            }
+
+            // 列に関連付くデータフレーム(グループの中も含む)
+            List<DataFrame> dataFrames = new List<DataFrame>();
+            if (_document != null)
+            {
+                foreach (Page page in _document.Pages)
+                {
+                    foreach (Layout layout in page.LayoutList)
+                    {
+                        CollectDataFrames(layout.PartsList, dataFrames);
+                    }
+                }
+            }
+            return dataFrames;
+        }
+
+        /// <summary>
+        /// 列名の付いたデータフレームを集めます。
+        /// </summary>
+        private static void CollectDataFrames(EvvoDex.Core.Parts.PartsCollection partsList, List<DataFrame> dataFrames)
+        {
+            foreach (EvvoDex.Core.Parts.PartsBase parts in partsList)
+            {
+                EvvoDex.Core.Parts.Group.GroupBase group = parts as EvvoDex.Core.Parts.Group.GroupBase;
+                if (group != null)
+                {
+                    CollectDataFrames(group.PartsList, dataFrames);
+                    continue;
+                }
+                DataFrame dataFrame = parts as DataFrame;
+                if (dataFrame != null && !string.IsNullOrEmpty(dataFrame.ColumnName))
+                {
+                    dataFrames.Add(dataFrame);
+                }
+            }
         }
 
         /// <summary>
@@ -1633,7 +1984,27 @@ namespace EvvoDex.Template
         /// </summary>
         private void NameIntervalConnect(List<DataFrame> dataFrames, List<string> columns)
         {
-            throw new NotImplementedException();
+            FrameTable table = _dataWindow.Table;
+            if (table == null || dataFrames == null || columns == null)
+            {
+                return;
+            }
+            // 列がデータにあるフレームだけを今のデータにつなぎます(無い列の名前はそのまま残します)。
+            foreach (DataFrame dataFrame in dataFrames)
+            {
+                if (!columns.Contains(dataFrame.ColumnName))
+                {
+                    continue;
+                }
+                try
+                {
+                    dataFrame.FrameTable = table.Clone();
+                }
+                catch (Exception except)
+                {
+                    CreateDebug.WriteLine(TraceLevel.Error, "MainForm::NameIntervalConnect() catch Exception, msg:\"{0}\"", except.Message);
+                }
+            }
         }
 
         /// <summary>

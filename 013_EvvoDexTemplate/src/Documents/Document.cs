@@ -26,7 +26,7 @@ using EvvoDex.Template.Tools;
 
 namespace EvvoDex.Template.Documents
 {
-    [Serializable] public class Document : ObjectBase, IDisposable
+    [Serializable] public class Document : ObjectBase, IDisposable, IDeserializationCallback
     {
         public enum PRINT_TURN_TYPE {
             PER_FORM = 0,   // 面毎
@@ -918,7 +918,8 @@ namespace EvvoDex.Template.Documents
                     _frameTable = (FrameTable)info.GetValue("FrameTable", typeof(FrameTable));
                     LoadFieldImages(info);
                 }
-                Pages.Copy((PageCollection)info.GetValue("Pages", typeof(PageCollection)));
+                // フォームの並びは読み込みが終わってから OnDeserialization で移す。
+                _loadedPages = (PageCollection)info.GetValue("Pages", typeof(PageCollection));
                 Authority = (AuthorityManagement)info.GetValue("Authority", typeof(AuthorityManagement));
                 ColorTables = (CftDrawing.Fx20.InsertColorTable)info.GetValue("ColorTable", typeof(CftDrawing.Fx20.InsertColorTable));
 
@@ -998,7 +999,7 @@ namespace EvvoDex.Template.Documents
                     GuideSnap = (bool)info.GetValue("GuideSnap", typeof(bool));
                     GuideStyle = (DashStyle)info.GetValue("GuideStyle", typeof(DashStyle));
                     GuideColor = (EvvoDex.Core.Common.Color)info.GetValue("GuideColor", typeof(EvvoDex.Core.Common.Color));
-                    GuideBars.Copy((GuideBarCollection)info.GetValue("GuideBars", typeof(GuideBarCollection)));
+                    _loadedGuideBars = (GuideBarCollection)info.GetValue("GuideBars", typeof(GuideBarCollection));
                     RecordInfoArray = (String[])info.GetValue("RecordInfoArray", typeof(String[]));
                 }
                 catch
@@ -1063,6 +1064,33 @@ namespace EvvoDex.Template.Documents
             }
             // event handler
             SetEventHandler();
+        }
+
+        [NonSerialized]
+        private PageCollection _loadedPages;
+        [NonSerialized]
+        private GuideBarCollection _loadedGuideBars;
+
+        /// <summary>
+        /// 読み込みが終わったとき：読み込んだフォームと補助線の並びを自分の並びに移す。
+        /// </summary>
+        public virtual void OnDeserialization(object sender)
+        {
+            if (_loadedPages != null)
+            {
+                PageCollection loaded = _loadedPages;
+                _loadedPages = null;
+                loaded.OnDeserialization(sender);
+                Pages.Copy(loaded);
+                loaded.Clear();
+            }
+            if (_loadedGuideBars != null)
+            {
+                GuideBarCollection loaded = _loadedGuideBars;
+                _loadedGuideBars = null;
+                loaded.OnDeserialization(sender);
+                GuideBars.Copy(loaded);
+            }
         }
 
         // when serialize

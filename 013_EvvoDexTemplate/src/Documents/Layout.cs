@@ -10,7 +10,7 @@ using System.Windows.Forms;
 namespace EvvoDex.Template.Documents
 {
     [Serializable]
-    public class Layout : ObjectBase, IDisposable
+    public class Layout : ObjectBase, IDisposable, IDeserializationCallback
     {
         private EventHandler partsList_CollectionChanging_EventHandler;
         private EventHandler partsList_CollectionChangingCancel_EventHandler;
@@ -116,7 +116,26 @@ namespace EvvoDex.Template.Documents
             if (ver >= new Version(1, 0))
             {
                 this.BackGround = (BackGround)info.GetValue("BackGround", typeof(BackGround));
-                this.PartsList.Copy((PartsCollection)info.GetValue("PartsList", typeof(PartsCollection)));
+                // 部品の並びは読み込みが終わってから OnDeserialization で移す。
+                _loadedPartsList = (PartsCollection)info.GetValue("PartsList", typeof(PartsCollection));
+            }
+        }
+
+        [NonSerialized]
+        private PartsCollection _loadedPartsList;
+
+        /// <summary>
+        /// 読み込みが終わったとき：読み込んだ部品の並びを自分の並びに移す。
+        /// </summary>
+        public virtual void OnDeserialization(object sender)
+        {
+            if (_loadedPartsList != null)
+            {
+                PartsCollection loaded = _loadedPartsList;
+                _loadedPartsList = null;
+                loaded.OnDeserialization(sender);
+                this.PartsList.Copy(loaded);
+                loaded.Clear();
             }
         }
 

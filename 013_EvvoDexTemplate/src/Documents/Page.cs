@@ -34,7 +34,7 @@ namespace EvvoDex.Template.Documents
     /// Page
     /// </summary>
 	[Serializable]
-    public class Page : ObjectBase, IDisposable
+    public class Page : ObjectBase, IDisposable, IDeserializationCallback
     {
         #region VARIABLE
         string[] recordInfoArray = new string[] { string.Empty, string.Empty, string.Empty, string.Empty, string.Empty };
@@ -137,10 +137,30 @@ namespace EvvoDex.Template.Documents
                 Paper = (Paper)info.GetValue("Paper", typeof(Paper));
                 Landscape = (bool)info.GetValue("Landscape", typeof(bool));
                 _sameLayout = (bool)info.GetValue("SameLayout", typeof(bool));
-                LayoutList.Copy((LayoutCollection)info.GetValue("LayoutList", typeof(LayoutCollection)));
+                // レイアウトの並びは読み込みが終わってから OnDeserialization で移す。
+                _loadedLayoutList = (LayoutCollection)info.GetValue("LayoutList", typeof(LayoutCollection));
                 Id = (string)info.GetValue("Id", typeof(string));
             }
             SetEventHandler();
+        }
+
+        [NonSerialized]
+        private LayoutCollection _loadedLayoutList;
+
+        /// <summary>
+        /// 読み込みが終わったとき：読み込んだレイアウトの並びを自分の並びに移し、イベントを付ける。
+        /// </summary>
+        public virtual void OnDeserialization(object sender)
+        {
+            if (_loadedLayoutList != null)
+            {
+                LayoutCollection loaded = _loadedLayoutList;
+                _loadedLayoutList = null;
+                loaded.OnDeserialization(sender);
+                LayoutList.Copy(loaded);
+                loaded.Clear();
+                SetEventHandler();
+            }
         }
 
         /// <summary>

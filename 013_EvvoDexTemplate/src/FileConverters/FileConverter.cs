@@ -17,7 +17,10 @@ namespace EvvoDex.Template.FileConverters
         /// <returns>変換したフォーム配置設計図</returns>
         public Document Convert(Stream stream, int fileType, ref int errCode)
         {
-            throw new System.NotImplementedException();
+            // 旧形式(LP1/IC2/ICD)の中身の並びはこのソースのどこにも記されていないため、変換できる形式はありません。
+            // 呼び出し元(Files.OldFormatFileRead)はこの例外から「対応していないファイル形式です。」を表示します。
+            errCode = (int)ErrorCode.NotSupportFormat;
+            throw new FileConverterException(ErrorCode.NotSupportFormat);
         }
     }
 }

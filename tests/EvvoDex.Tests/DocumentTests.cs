@@ -1,0 +1,299 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using EvvoDex.Core.Common;
+using EvvoDex.Core.Parts;
+using EvvoDex.Core.Parts.Text;
+using EvvoDex.Template;
+using EvvoDex.Template.Documents;
+using EvvoDex.Template.FileConverters;
+using Xunit;
+using Rectangle = EvvoDex.Core.Parts.Figures.Rectangle;
+
+namespace EvvoDex.Tests
+{
+    /// <summary>
+    /// Documents saved and opened through Files (the calls OnFileSave/OpenDocumentFile make), in
+    /// the binary and the SOAP format that Settings.Document_FileFormat chooses; a file that is
+    /// not a document; and the form (tab) jobs of MainForm.
+    /// </summary>
+    [Collection("License")]
+    public class DocumentTests
+    {
+        private static ApplicationSettingsBase AppSettings
+        {
+            get
+            {
+                Type type = typeof(Files).Assembly.GetType("EvvoDex.Template.Properties.Settings");
+                return (ApplicationSettingsBase)type.GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null, null);
+            }
+        }
+
+        /// <summary>Program.pType (internal): the edition SetProduct chooses.</summary>
+        internal static PRODUCT_TYPE ProductType
+        {
+            get { return (PRODUCT_TYPE)ProgramType.GetField("pType").GetValue(null); }
+            set { ProgramType.GetField("pType").SetValue(null, value); }
+        }
+
+        private static Type ProgramType
+        {
+            get { return typeof(Files).Assembly.GetType("EvvoDex.Template.Program"); }
+        }
+
+        /// <summary>Runs action as the card edition with the real renderer and the part licences on.</summary>
+        private static void WithCard(FileFormatType format, Action action)
+        {
+            PRODUCT_TYPE savedType = ProductType;
+            object savedFormat = AppSettings["Document_FileFormat"];
+            ProductType = PRODUCT_TYPE.CARD_SE;
+            AppSettings["Document_FileFormat"] = format;
+            try
+            {
+                RealRenderer.Use(action);
+            }
+            finally
+            {
+                AppSettings["Document_FileFormat"] = savedFormat;
+                ProductType = savedType;
+            }
+        }
+
+        private static string TempPath()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "evvodex-doc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, "card" + Files.GetDocExtension().ToLowerInvariant());
+        }
+
+        private static Document MakeDocument()
+        {
+            Document document = new Document();
+            document.Name = "card";
+            Page page = new Page();
+            page.Name = "表面";
+            page.Id = "0";
+            document.Pages.Add(page);
+
+            TextBase text = new TextBase();
+            text.Text = "山田 太郎";
+            text.Bounds = new RectD(10, 12, 40, 8);
+            Rectangle rect = new Rectangle();
+            rect.Bounds = new RectD(5, 6, 70, 30);
+            page.LayoutList[0].PartsList.Add(text);
+            page.LayoutList[0].PartsList.Add(rect);
+            return document;
+        }
+
+        private static void AssertSameForms(Document expected, Document actual)
+        {
+            Assert.Equal(expected.Pages.Count, actual.Pages.Count);
+            for (int p = 0; p < expected.Pages.Count; p++)
+            {
+                Assert.Equal(expected.Pages[p].Name, actual.Pages[p].Name);
+                Assert.Equal(expected.Pages[p].LayoutList.Count, actual.Pages[p].LayoutList.Count);
+                Assert.Equal(expected.Pages[p].Paper.Width, actual.Pages[p].Paper.Width, 6);
+                Assert.Equal(expected.Pages[p].Paper.Length, actual.Pages[p].Paper.Length, 6);
+                Assert.Equal(expected.Pages[p].Paper.LabelList.Count, actual.Pages[p].Paper.LabelList.Count);
+                Assert.DoesNotContain(null, actual.Pages[p].Paper.LabelList);
+                PartsCollection want = expected.Pages[p].LayoutList[0].PartsList;
+                PartsCollection got = actual.Pages[p].LayoutList[0].PartsList;
+                Assert.Equal(want.Count, got.Count);
+                for (int i = 0; i < want.Count; i++)
+                {
+                    Assert.Equal(want[i].GetType(), got[i].GetType());
+                    Assert.Equal(want[i].Bounds.X, got[i].Bounds.X, 6);
+                    Assert.Equal(want[i].Bounds.Y, got[i].Bounds.Y, 6);
+                    Assert.Equal(want[i].Bounds.Width, got[i].Bounds.Width, 6);
+                    Assert.Equal(want[i].Bounds.Height, got[i].Bounds.Height, 6);
+                    if (want[i] is TextBase)
+                    {
+                        Assert.Equal(((TextBase)want[i]).Text, ((TextBase)got[i]).Text);
+                    }
+                }
+            }
+        }
+
+        private static void SaveAndOpen(FileFormatType format)
+        {
+            WithCard(format, () =>
+            {
+                string path = TempPath();
+                try
+                {
+                    Document document = MakeDocument();
+                    Assert.True(Files.SaveDocumentFile(path, document));
+
+                    string message = string.Empty;
+                    Document opened = Files.LoadDocumentFile(path, ref message, null);
+                    Assert.True(opened != null, message);
+                    Assert.Equal(string.Empty, message);
+                    AssertSameForms(document, opened);
+                    Assert.Equal(path, opened.PathName);
+                    Assert.False(opened.IsModified);
+
+                    // the parts of the opened document still report their changes to the document
+                    opened.Pages[0].LayoutList[0].PartsList.RemoveAt(0);
+                    Assert.True(opened.IsModified);
+                }
+                finally
+                {
+                    Directory.Delete(Path.GetDirectoryName(path), true);
+                }
+            });
+        }
+
+        [Fact]
+        public void SavedDocumentOpensWithTheSameFormsInBinary()
+        {
+            SaveAndOpen(FileFormatType.Binary);
+        }
+
+        [Fact]
+        public void SavedDocumentOpensWithTheSameFormsInSoap()
+        {
+            SaveAndOpen(FileFormatType.Text);
+        }
+
+        [Fact]
+        public void BinaryAndSoapFilesDiffer()
+        {
+            WithCard(FileFormatType.Text, () =>
+            {
+                string path = TempPath();
+                try
+                {
+                    Assert.True(Files.SaveDocumentFile(path, MakeDocument()));
+                    string head = File.ReadAllText(path).TrimStart();
+                    Assert.StartsWith("<SOAP-ENV:Envelope", head);
+                }
+                finally
+                {
+                    Directory.Delete(Path.GetDirectoryName(path), true);
+                }
+            });
+        }
+
+        [Fact]
+        public void FileThatIsNoDocumentIsReportedAndNotOpened()
+        {
+            WithCard(FileFormatType.Binary, () =>
+            {
+                string path = TempPath();
+                try
+                {
+                    File.WriteAllText(path, "this is not a card design");
+                    string message = string.Empty;
+                    Document opened = Files.LoadDocumentFile(path, ref message, null);
+                    Assert.Null(opened);
+                    Assert.StartsWith("このファイルを認識できません。", message);
+                }
+                finally
+                {
+                    Directory.Delete(Path.GetDirectoryName(path), true);
+                }
+            });
+        }
+
+        [Fact]
+        public void DocumentOfAnotherProductIsRefusedByItsHeader()
+        {
+            string path = null;
+            WithCard(FileFormatType.Binary, () =>
+            {
+                path = TempPath();
+                ProductType = PRODUCT_TYPE.LABEL_CREATE_SE;
+                Assert.True(Files.SaveDocumentFile(path, MakeDocument()));
+                ProductType = PRODUCT_TYPE.CARD_SE;
+                try
+                {
+                    string message = string.Empty;
+                    Assert.Null(Files.LoadDocumentFile(path, ref message, null));
+                    Assert.NotEqual(string.Empty, message);
+                }
+                finally
+                {
+                    Directory.Delete(Path.GetDirectoryName(path), true);
+                }
+            });
+        }
+
+        private static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                Array.ConvertAll(args, a => a.GetType()), null);
+            return method.Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static string[] TabTexts(TabControl tabControl)
+        {
+            string[] texts = new string[tabControl.TabPages.Count];
+            for (int i = 0; i < texts.Length; i++)
+            {
+                texts[i] = tabControl.TabPages[i].Text;
+            }
+            return texts;
+        }
+
+        private static string[] PageNames(Document document)
+        {
+            string[] names = new string[document.Pages.Count];
+            for (int i = 0; i < names.Length; i++)
+            {
+                names[i] = document.Pages[i].Name;
+            }
+            return names;
+        }
+
+        /// <summary>
+        /// File > New, then the form menu: insert, copy (each after the selected tab, selecting the
+        /// new one) and delete (the steps FormTabDelete takes after its Yes), with the tab list
+        /// following the document's forms. MainForm is not shown (its Shown handler would open the
+        /// test host's arguments as files).
+        /// </summary>
+        [Fact]
+        public void InsertCopyAndDeleteFormChangeTheTabList()
+        {
+            WithCard(FileFormatType.Binary, () =>
+            {
+                using (MainForm form = new MainForm())
+                {
+                    TabControl tabControl = Field<TabControl>(form, "tabControl");
+                    Call(form, "OnFileNew");
+                    Document document = Field<Document>(form, "_document");
+                    Assert.Equal(new[] { "表面" }, TabTexts(tabControl));
+                    Assert.Equal(TabTexts(tabControl), PageNames(document));
+
+                    Call(form, "FormTabInsert");
+                    document = Field<Document>(form, "_document");
+                    Assert.Equal(2, tabControl.TabCount);
+                    Assert.Equal(1, tabControl.SelectedIndex);
+                    Assert.Equal(TabTexts(tabControl), PageNames(document));
+                    Assert.NotEqual(document.Pages[0].Id, document.Pages[1].Id);
+
+                    tabControl.SelectedIndex = 0;
+                    Call(form, "FormTabCopy");
+                    Assert.Equal(3, tabControl.TabCount);
+                    Assert.Equal(1, tabControl.SelectedIndex);
+                    Assert.Equal(TabTexts(tabControl), PageNames(document));
+                    Assert.Equal(3, new System.Collections.Generic.HashSet<string>(PageNames(document)).Count);
+
+                    // FormTabDelete after its confirmation: the selected tab and its form go.
+                    Page copied = document.Pages[1];
+                    Call(form, "RemoveTabPage", tabControl.SelectedTab);
+                    document.Pages.Remove(copied);
+                    Assert.Equal(2, tabControl.TabCount);
+                    Assert.DoesNotContain(copied, document.Pages);
+                    Assert.Equal(TabTexts(tabControl), PageNames(document));
+                }
+            });
+        }
+    }
+}
