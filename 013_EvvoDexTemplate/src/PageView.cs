@@ -1140,6 +1140,21 @@ namespace EvvoDex.Template
             g.Restore(saveState);
         }
 
+        protected override bool IsInputKey(Keys keyData)
+        {
+            // The arrow keys move the selected parts or scroll the view (PreviewKeyDown); they
+            // must stay in the view instead of moving the focus to the next control.
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Up:
+                case Keys.Down:
+                case Keys.Left:
+                case Keys.Right:
+                    return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             if (Control.ModifierKeys == Keys.Control)

@@ -221,8 +221,8 @@ namespace EvvoDex.Core.Parts
 		/// <summary>グループ解除の前に属していたグループの番号（0 はなし）。</summary>
 		public uint ReGroupID { get { return _reGroupID; } set { SetProperty(ref _reGroupID, value); } }
 
-		/// <summary>プロパティを他の部品と連動させるなら真。</summary>
-		public bool IsPropertyLink { get { return _isPropertyLink; } set { SetProperty(ref _isPropertyLink, value); } }
+		/// <summary>プロパティを他の部品と連動させるなら真。画面の状態なので、変えても変更として通知しない。</summary>
+		public bool IsPropertyLink { get { return _isPropertyLink; } set { _isPropertyLink = value; } }
 
 		#endregion
 

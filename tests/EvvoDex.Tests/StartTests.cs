@@ -11,8 +11,10 @@ namespace EvvoDex.Tests
     /// Starts the program the way a user does (mono EvvoDex.Template.exe, no arguments) on the test's
     /// display, waits for the main window with its new untitled card document, asks it to close the way a
     /// window manager does (WM_DELETE_WINDOW), and checks the clean exit and the saved settings.
-    /// Needs xdotool to find the window.
+    /// Needs xdotool to find the window. In the sequential collection, because the program uses the
+    /// same temporary folders as the tests that save documents.
     /// </summary>
+    [Collection("License")]
     public class StartTests
     {
         [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);

@@ -1882,7 +1882,10 @@ namespace EvvoDex.Template.Tools
 					}
 				}
 			}
-			tempList.Copy(parts2);
+			// CollectionBase.Copy takes a collection, not an array.
+			PartsCollection ordered = new PartsCollection();
+			ordered.AddRange(parts2);
+			tempList.Copy(ordered);
 		}
 		/// <summary>
 		/// 部品を後ろへ移動します
@@ -1911,7 +1914,10 @@ namespace EvvoDex.Template.Tools
 					}
 				}
 			}
-			tempList.Copy(parts2);
+			// CollectionBase.Copy takes a collection, not an array.
+			PartsCollection ordered = new PartsCollection();
+			ordered.AddRange(parts2);
+			tempList.Copy(ordered);
 		}
 		/// <summary>
 		/// 部品を後ろに移動します
