@@ -285,6 +285,8 @@ namespace EvvoDex.Template
 
                 if (Common.AppShareCommand.activeDoc == null)
                 {
+                    // Files are written straight into it, so it must exist here too.
+                    Directory.CreateDirectory(path);
                     return path;
                 }
 
