@@ -308,7 +308,10 @@ namespace EvvoDex.Template
             foreach (Process p in Process.GetProcessesByName(myProcess.ProcessName))
             {
                 //メインウインドウを持つプロセスのみが対象
-                if (!p.MainWindowHandle.Equals(IntPtr.Zero))
+                // A process that ends while the list is read has no window any more; it is not counted.
+                IntPtr handle;
+                try { handle = p.MainWindowHandle; } catch (InvalidOperationException) { continue; }
+                if (!handle.Equals(IntPtr.Zero))
                 {
                     cnt++;
                 }
