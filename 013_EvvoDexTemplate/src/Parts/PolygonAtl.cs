@@ -195,40 +195,6 @@ namespace EvvoDex.Template.Parts
         }
         #endregion
 
-        #region GetVertices
-        /// <summary>
-        /// 頂点（Unit の単位、真上の頂点から時計回り）。星形は外側とへこみの頂点が交互に並びます。
-        /// 頂点の外接矩形が Bounds に一致するように引き伸ばします（Polygon と同じ形）。
-        /// </summary>
-        private PointD[] GetVertices()
-        {
-            bool star = this.Shape == PolygonShape.Star;
-            int count = star ? this.Corner * 2 : this.Corner;
-            PointD[] vertices = new PointD[count];
-            double minX = double.MaxValue, minY = double.MaxValue;
-            double maxX = double.MinValue, maxY = double.MinValue;
-            for (int i = 0; i < count; i++)
-            {
-                double angle = -Math.PI / 2.0 + 2.0 * Math.PI * i / count;
-                double radius = (star && i % 2 == 1) ? this.Ratio / 100.0 : 1.0;
-                PointD vertex = new PointD(radius * Math.Cos(angle), radius * Math.Sin(angle));
-                vertices[i] = vertex;
-                minX = Math.Min(minX, vertex.X);
-                minY = Math.Min(minY, vertex.Y);
-                maxX = Math.Max(maxX, vertex.X);
-                maxY = Math.Max(maxY, vertex.Y);
-            }
-            RectD bounds = this.Bounds;
-            double scaleX = maxX > minX ? bounds.Width / (maxX - minX) : 0.0;
-            double scaleY = maxY > minY ? bounds.Height / (maxY - minY) : 0.0;
-            for (int i = 0; i < count; i++)
-            {
-                vertices[i] = new PointD(bounds.X + (vertices[i].X - minX) * scaleX, bounds.Y + (vertices[i].Y - minY) * scaleY);
-            }
-            return vertices;
-        }
-        #endregion
-
         #region GetThumbInfo, ReplaceThumbInfo
         /// <summary>
         /// 対象のサムネイル情報を返します。なければ作って加えます。

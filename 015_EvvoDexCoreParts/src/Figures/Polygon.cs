@@ -100,7 +100,7 @@ namespace EvvoDex.Core.Parts.Figures
 		/// <summary>
 		/// 頂点（Unit の単位、真上の頂点から時計回り）。星形は外側とへこみの頂点が交互に並ぶ。
 		/// </summary>
-		private PointD[] GetVertices()
+		protected PointD[] GetVertices()
 		{
 			bool star = _shape == PolygonShape.Star;
 			int count = star ? _corner * 2 : _corner;
