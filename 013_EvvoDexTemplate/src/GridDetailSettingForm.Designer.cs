@@ -71,7 +71,6 @@ namespace EvvoDex.Template
             this.numericInterval.Name = "numericInterval";
             this.numericInterval.Size = new System.Drawing.Size(80, 19);
             this.numericInterval.TabIndex = 3;
-            this.numericInterval.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericInterval.Value = new decimal(new int[] { 5, 0, 0, 0 });
             // 
             // labelUnit

@@ -76,7 +76,6 @@ namespace EvvoDex.Template
             this.numericPosition.Name = "numericPosition";
             this.numericPosition.Size = new System.Drawing.Size(80, 19);
             this.numericPosition.TabIndex = 2;
-            this.numericPosition.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericPosition.ValueChanged += new System.EventHandler(this.numericPosition_ValueChanged);
             // 
             // labelUnit

@@ -194,7 +194,11 @@ namespace EvvoDex.Template
         /// <summary>
         /// 表示用画像の品質
         /// </summary>
-        public ThumbnailQuality ImageQuality { get; set; }
+        public ThumbnailQuality ImageQuality
+        {
+            get { return ImageSourceOperator.imageQuality; }
+            set { ImageSourceOperator.imageQuality = value; }
+        }
 
         /// <summary>
         /// 画像の印刷用データを縮小し始める大きさ（バイト）

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
@@ -44,7 +45,7 @@ namespace EvvoDex.Tests
         }
 
         /// <summary>Runs action as the card edition with the real renderer and the part licences on.</summary>
-        private static void WithCard(FileFormatType format, Action action)
+        internal static void WithCard(FileFormatType format, Action action)
         {
             PRODUCT_TYPE savedType = ProductType;
             object savedFormat = AppSettings["Document_FileFormat"];
@@ -76,6 +77,14 @@ namespace EvvoDex.Tests
             page.Name = "表面";
             page.Id = "0";
             document.Pages.Add(page);
+            // A sheet of two labels: the labels must come back from the file.
+            SheetLabel label = new SheetLabel();
+            label.Width = Paper.CardWidth;
+            label.Length = Paper.CardLength;
+            label.Locations.Add(new PointD(10, 10));
+            label.Locations.Add(new PointD(10, 70));
+            page.Paper.SurfacesType = 1;
+            page.Paper.LabelList = new List<SheetLabel> { label };
 
             TextBase text = new TextBase();
             text.Text = "山田 太郎";
@@ -220,14 +229,14 @@ namespace EvvoDex.Tests
             });
         }
 
-        private static object Call(object target, string name, params object[] args)
+        internal static object Call(object target, string name, params object[] args)
         {
             MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
                 Array.ConvertAll(args, a => a.GetType()), null);
             return method.Invoke(target, args);
         }
 
-        private static T Field<T>(object target, string name)
+        internal static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }

@@ -21,7 +21,7 @@ namespace EvvoDex.Tests
     [Collection("License")]
     public class EditingTests
     {
-        private sealed class Desk : IDisposable
+        internal sealed class Desk : IDisposable
         {
             public readonly ToolManager Manager = new ToolManager();
             public readonly ViewHost Host = new ViewHost();
@@ -67,7 +67,7 @@ namespace EvvoDex.Tests
             }
         }
 
-        private static void OnDesk(Action<Desk> action)
+        internal static void OnDesk(Action<Desk> action)
         {
             RealRenderer.Use(() =>
             {
@@ -76,7 +76,7 @@ namespace EvvoDex.Tests
             });
         }
 
-        private static void AssertRect(double x, double y, double width, double height, RectD rect)
+        internal static void AssertRect(double x, double y, double width, double height, RectD rect)
         {
             Assert.Equal(x, rect.X, 6);
             Assert.Equal(y, rect.Y, 6);

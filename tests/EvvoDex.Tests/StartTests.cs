@@ -78,11 +78,12 @@ namespace EvvoDex.Tests
             XCloseDisplay(display);
         }
 
-        [Fact]
-        public void ProgramStartsIntoAnUntitledCardDocumentAndClosesCleanly()
+        /// <summary>
+        /// Starts the program with the given HOME, runs whileOpen on its main window, closes it as the
+        /// window manager does and checks that it ended cleanly.
+        /// </summary>
+        private static void RunProgram(string home, Action<long> whileOpen)
         {
-            string home = Path.Combine(Path.GetTempPath(), "evvodex-start-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
             var info = new ProcessStartInfo("mono", "EvvoDex.Template.exe")
             {
                 UseShellExecute = false,
@@ -101,6 +102,7 @@ namespace EvvoDex.Tests
                         window = FindWindow("無題 - カード作成");
                     }
                     Assert.NotEqual(0, window);
+                    whileOpen(window);
 
                     RequestClose(window);
                     Assert.True(program.WaitForExit(30000), "the program did not close");
@@ -114,7 +116,46 @@ namespace EvvoDex.Tests
                     }
                 }
             }
+        }
+
+        private static string NewHome()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "evvodex-start-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            return home;
+        }
+
+        [Fact]
+        public void ProgramStartsIntoAnUntitledCardDocumentAndClosesCleanly()
+        {
+            string home = NewHome();
+            RunProgram(home, window => { });
             Assert.Single(Directory.GetFiles(home, "UserSettings.xml", SearchOption.AllDirectories));
+            Directory.Delete(home, true);
+        }
+
+        /// <summary>
+        /// View > Toolbar > Insert hides the insert toolbar; the next start shows it hidden, and closing
+        /// that start keeps it so.
+        /// </summary>
+        [Fact]
+        public void AToolbarHiddenFromTheViewMenuStaysHiddenAfterARestart()
+        {
+            string home = NewHome();
+            RunProgram(home, window =>
+            {
+                Run("xdotool", "windowfocus --sync " + window);
+                foreach (string key in new[] { "alt+v", "t", "i" })
+                {
+                    Run("xdotool", "key " + key);
+                    Thread.Sleep(500);
+                }
+            });
+            string file = Directory.GetFiles(home, "UserSettings.xml", SearchOption.AllDirectories)[0];
+            Assert.Contains("<ToolbarImportVisible>False</ToolbarImportVisible>", File.ReadAllText(file));
+            RunProgram(home, window => { });
+            Assert.Contains("<ToolbarImportVisible>False</ToolbarImportVisible>", File.ReadAllText(file));
+            Assert.Contains("<ToolbarLayoutVisible>True</ToolbarLayoutVisible>", File.ReadAllText(file));
             Directory.Delete(home, true);
         }
     }

@@ -42,7 +42,6 @@ namespace EvvoDex.Template.Dialogs
             this.numericPosition.Name = "numericPosition";
             this.numericPosition.Size = new System.Drawing.Size(120, 19);
             this.numericPosition.TabIndex = 1;
-            this.numericPosition.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // labelUnit
             // 

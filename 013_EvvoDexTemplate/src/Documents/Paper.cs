@@ -14,7 +14,7 @@ namespace EvvoDex.Template.Documents
     /// 新しい用紙はカード（85.60 × 53.98 mm、一面）です。
     /// </summary>
     [Serializable]
-    public class Paper : ObjectBase, IDisposable
+    public class Paper : ObjectBase, IDisposable, IDeserializationCallback
     {
         #region 定数
 
@@ -252,8 +252,24 @@ namespace EvvoDex.Template.Documents
                 _margins = (double[])info.GetValue("Margins", typeof(double[]));
                 _edgeless = (EDGELESS)info.GetValue("Edgeless", typeof(EDGELESS));
                 _surfacesType = info.GetInt32("SurfacesType");
-                _labelList.AddRange((SheetLabel[])info.GetValue("LabelList", typeof(SheetLabel[])));
+                // ラベルの並びは読み込みが終わってから OnDeserialization で移す（要素がまだ埋まっていないことがある）。
+                _loadedLabels = (SheetLabel[])info.GetValue("LabelList", typeof(SheetLabel[]));
                 _decos.AddRange((FormdataDeco[])info.GetValue("Decos", typeof(FormdataDeco[])));
+            }
+        }
+
+        [NonSerialized]
+        private SheetLabel[] _loadedLabels;
+
+        /// <summary>
+        /// 読み込みが終わったとき：読み込んだラベルを自分の並びに移す。
+        /// </summary>
+        public virtual void OnDeserialization(object sender)
+        {
+            if (_loadedLabels != null)
+            {
+                _labelList.AddRange(_loadedLabels);
+                _loadedLabels = null;
             }
         }
 

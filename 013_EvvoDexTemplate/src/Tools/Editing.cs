@@ -2821,7 +2821,9 @@ namespace EvvoDex.Template.Tools
 							}
 						}
 					}
-					if (_toolAction == ToolAction.None)
+					// After a guide drag the button is already up: Windows ends this drag at once, Mono would
+					// wait for the next click, so the area drag starts only while the button is held.
+					if (_toolAction == ToolAction.None && Control.MouseButtons != MouseButtons.None)
 					{
 						_toolAction = ToolAction.AreaBegin;
 						// An area drag runs through drag-and-drop with a RectangleF payload.
