@@ -135,7 +135,8 @@ namespace EvvoDex.Core.Common
 		}
 
 		/// <summary>
-		/// 子オブジェクトを value に取り替える（一つの変更として）。
+		/// 子オブジェクトを value に取り替える（一つの変更として）。中身が同じ複製への取り替えは変更として通知しない
+		/// （描画のたびに色を解決した複製を入れ直す呼び出し元がある）。
 		/// </summary>
 		protected void SetChild<T>(ref T field, T value) where T : ObjectBase
 		{
@@ -143,12 +144,74 @@ namespace EvvoDex.Core.Common
 				throw new ArgumentNullException("value");
 			if (value == field)
 				return;
-			BeginUpdate();
+			bool changed = !SameContent(field, value);
+			if (changed)
+				BeginUpdate();
 			if (field != null)
 				DetachChild(field);
 			field = value;
 			AttachChild(field);
-			EndUpdate(true);
+			if (changed)
+				EndUpdate(true);
+		}
+
+		/// <summary>
+		/// a と b が同じ型で、保存するデータ（GetObjectData）がすべて同じなら true。GetObjectData を持たない型は比べない（false）。
+		/// </summary>
+		private static bool SameContent(ObjectBase a, ObjectBase b)
+		{
+			if (a == null || b == null || a.GetType() != b.GetType())
+				return false;
+			if (a.GetType().GetMethod("GetObjectData", new Type[] { typeof(SerializationInfo), typeof(StreamingContext) }).DeclaringType == typeof(ObjectBase))
+				return false;
+			SerializationInfo ia = new SerializationInfo(a.GetType(), new FormatterConverter());
+			SerializationInfo ib = new SerializationInfo(b.GetType(), new FormatterConverter());
+			StreamingContext context = new StreamingContext(StreamingContextStates.Clone);
+			a.GetObjectData(ia, context);
+			b.GetObjectData(ib, context);
+			if (ia.MemberCount != ib.MemberCount)
+				return false;
+			System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
+			foreach (SerializationEntry entry in ib)
+				values[entry.Name] = entry.Value;
+			foreach (SerializationEntry entry in ia)
+			{
+				object other;
+				if (!values.TryGetValue(entry.Name, out other) || !SameValue(entry.Value, other))
+					return false;
+			}
+			return true;
+		}
+
+		private static bool SameValue(object x, object y)
+		{
+			if (x is ObjectBase || y is ObjectBase)
+				return x == y || SameContent(x as ObjectBase, y as ObjectBase);
+			byte[] bx = x as byte[], by = y as byte[];
+			if (bx != null && by != null)
+			{
+				if (bx.Length != by.Length)
+					return false;
+				for (int i = 0; i < bx.Length; i++)
+				{
+					if (bx[i] != by[i])
+						return false;
+				}
+				return true;
+			}
+			Array ax = x as Array, ay = y as Array;
+			if (ax != null || ay != null)
+			{
+				if (ax == null || ay == null || ax.Length != ay.Length || ax.GetType() != ay.GetType())
+					return false;
+				for (int i = 0; i < ax.Length; i++)
+				{
+					if (!SameValue(ax.GetValue(i), ay.GetValue(i)))
+						return false;
+				}
+				return true;
+			}
+			return object.Equals(x, y);
 		}
 
 		protected virtual void OnChanging(EventArgs e)

@@ -365,6 +365,81 @@ namespace EvvoDex.Core.Drawing.Fx20
 			}
 		}
 
+		private static Bitmap _pixelBitmap;
+		private static Graphics _pixelGraphics;
+
+		/// <summary>ピクセル単位で文字を測る Graphics（TextLock の中で使う）。</summary>
+		private static Graphics PixelGraphics
+		{
+			get
+			{
+				if (_pixelGraphics == null)
+				{
+					_pixelBitmap = new Bitmap(1, 1);
+					_pixelGraphics = Graphics.FromImage(_pixelBitmap);
+					_pixelGraphics.PageUnit = GraphicsUnit.Pixel;
+				}
+				return _pixelGraphics;
+			}
+		}
+
+		/// <summary>g のページ単位で 1 デバイスピクセルの長さ（横、縦）。</summary>
+		private static SizeF PageUnitsPerPixel(Graphics g)
+		{
+			double unitsPerInch;
+			switch (g.PageUnit)
+			{
+				case GraphicsUnit.Point: unitsPerInch = 72.0; break;
+				case GraphicsUnit.Inch: unitsPerInch = 1.0; break;
+				case GraphicsUnit.Document: unitsPerInch = 300.0; break;
+				case GraphicsUnit.Millimeter: unitsPerInch = 25.4; break;
+				default: return new SizeF(1.0f / g.PageScale, 1.0f / g.PageScale);
+			}
+			return new SizeF((float)(unitsPerInch / g.DpiX / g.PageScale), (float)(unitsPerInch / g.DpiY / g.PageScale));
+		}
+
+		/// <summary>
+		/// g.MeasureCharacterRanges と同じ測り方で、結果を g のページ単位で返す。libgdiplus はページ単位に
+		/// かかわらずデバイスのピクセルで、しかも整数に丸めて測るので、GlyphReferenceSize のピクセルの文字で測って直す。
+		/// </summary>
+		protected static Region[] MeasureCharacterRanges(Graphics g, string text, Font font, RectangleF layout, StringFormat format)
+		{
+			SizeF unit = PageUnitsPerPixel(g);
+			float scale = GlyphReferenceSize / (font.SizeInPoints * g.DpiY / 72.0f);
+			RectangleF box = new RectangleF(layout.X / unit.Width * scale, layout.Y / unit.Height * scale,
+				layout.Width / unit.Width * scale, layout.Height / unit.Height * scale);
+			lock (TextLock)
+			{
+				using (Font reference = new Font(font.FontFamily, GlyphReferenceSize, font.Style, GraphicsUnit.Pixel))
+				{
+					Region[] regions = PixelGraphics.MeasureCharacterRanges(text, reference, box, format);
+					for (int i = 0; i < regions.Length; i++)
+					{
+						RectangleF b = regions[i].GetBounds(PixelGraphics);
+						regions[i].Dispose();
+						regions[i] = new Region(new RectangleF(b.X * unit.Width / scale, b.Y * unit.Height / scale,
+							b.Width * unit.Width / scale, b.Height * unit.Height / scale));
+					}
+					return regions;
+				}
+			}
+		}
+
+		/// <summary>g.MeasureString(text, font) を g のページ単位で（MeasureCharacterRanges と同じ測り方）。</summary>
+		protected static SizeF MeasureString(Graphics g, string text, Font font)
+		{
+			SizeF unit = PageUnitsPerPixel(g);
+			float scale = GlyphReferenceSize / (font.SizeInPoints * g.DpiY / 72.0f);
+			lock (TextLock)
+			{
+				using (Font reference = new Font(font.FontFamily, GlyphReferenceSize, font.Style, GraphicsUnit.Pixel))
+				{
+					SizeF size = PixelGraphics.MeasureString(text, reference);
+					return new SizeF(size.Width * unit.Width / scale, size.Height * unit.Height / scale);
+				}
+			}
+		}
+
 		#endregion
 
 		#region Fonts
@@ -499,9 +574,6 @@ namespace EvvoDex.Core.Drawing.Fx20
 		/// </summary>
 		private sealed class GlyphFace
 		{
-			private static Bitmap _measureBitmap;
-			private static Graphics _measureGraphics;
-
 			private readonly FontFamily _family;
 			private readonly FontStyle _style;
 			private readonly Font _font;
@@ -535,17 +607,11 @@ namespace EvvoDex.Core.Drawing.Fx20
 					double advance;
 					if (_advances.TryGetValue(s, out advance))
 						return advance;
-					if (_measureGraphics == null)
-					{
-						_measureBitmap = new Bitmap(1, 1);
-						_measureGraphics = Graphics.FromImage(_measureBitmap);
-						_measureGraphics.PageUnit = GraphicsUnit.Pixel;
-					}
 					_format.SetMeasurableCharacterRanges(new CharacterRange[] { new CharacterRange(0, s.Length) });
-					Region[] regions = _measureGraphics.MeasureCharacterRanges(s, _font, new RectangleF(0.0f, 0.0f, 1.0e6f, 1.0e6f), _format);
+					Region[] regions = PixelGraphics.MeasureCharacterRanges(s, _font, new RectangleF(0.0f, 0.0f, 1.0e6f, 1.0e6f), _format);
 					advance = 0.0;
 					if (regions.Length > 0)
-						advance = regions[0].GetBounds(_measureGraphics).Width / GlyphReferenceSize;
+						advance = regions[0].GetBounds(PixelGraphics).Width / GlyphReferenceSize;
 					foreach (Region region in regions)
 						region.Dispose();
 					_advances[s] = advance;

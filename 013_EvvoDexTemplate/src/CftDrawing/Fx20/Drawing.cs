@@ -3073,7 +3073,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			}
 
 			CharacterRange[] range = new CharacterRange[] { new CharacterRange(0, 1) };
-			RectangleF boundary = new RectangleF(PointF.Empty, g.MeasureString(text, drawFont));
+			RectangleF boundary = new RectangleF(PointF.Empty, MeasureString(g, text, drawFont));
 			// The measuring box is twice the text's height, presumably so MeasureCharacterRanges
 			// does not clip glyphs that extend below the measured string.
 			boundary.Height = boundary.Height * 2.0f;
@@ -3179,7 +3179,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 					range[0].Length = characterLength;
 
 					stringFormat.SetMeasurableCharacterRanges(range);
-					Region region = g.MeasureCharacterRanges(work, drawFont, boundary, stringFormat)[0];
+					Region region = MeasureCharacterRanges(g, work, drawFont, boundary, stringFormat)[0];
 
 					RectangleF bounds = region.GetBounds(g);
 					region.Dispose();
@@ -3348,7 +3348,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			// RangeをもとにしてRegionを作成する
 			CharacterRange[] range = new CharacterRange[] { new CharacterRange(0, 1) };
 			// Regionで描画に使う矩形の基本形みたいなもの
-			RectangleF boundary = new RectangleF(PointF.Empty, g.MeasureString(str, drawFont));
+			RectangleF boundary = new RectangleF(PointF.Empty, MeasureString(g, str, drawFont));
 
 			// 文字の平均の高さを求める
 			string workString = str;
@@ -3375,7 +3375,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 				range[0].Length = characterLength;
 
 				stringFormat.SetMeasurableCharacterRanges(range);
-				Region region = g.MeasureCharacterRanges(work, drawFont, boundary, stringFormat)[0];
+				Region region = MeasureCharacterRanges(g, work, drawFont, boundary, stringFormat)[0];
 
 				RectangleF bounds = region.GetBounds(g);
 				region.Dispose();
@@ -3451,7 +3451,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 				range[0].Length = characterLength;
 
 				stringFormat.SetMeasurableCharacterRanges(range);
-				Region region = g.MeasureCharacterRanges(work, drawFont, boundary, stringFormat)[0];
+				Region region = MeasureCharacterRanges(g, work, drawFont, boundary, stringFormat)[0];
 
 				RectangleF bounds = region.GetBounds(g);
 				region.Dispose();
@@ -3499,7 +3499,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 				range[0].Length = characterLength;
 
 				stringFormat.SetMeasurableCharacterRanges(range);
-				Region region = g.MeasureCharacterRanges(work, drawFont, boundary, stringFormat)[0];
+				Region region = MeasureCharacterRanges(g, work, drawFont, boundary, stringFormat)[0];
 
 				RectangleF bounds = region.GetBounds(g);
 				region.Dispose();
