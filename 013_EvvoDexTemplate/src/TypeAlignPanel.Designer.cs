@@ -68,7 +68,7 @@ namespace EvvoDex.Template
 			this.typalText.Multiline = true;
 			this.typalText.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this.typalText.AcceptsReturn = true;
-			this.typalText.TextChanged += new System.EventHandler(this.value_Changed);
+			this.typalText.Leave += new System.EventHandler(this.value_Changed);
 			// 
 			// groupBox2
 			// 

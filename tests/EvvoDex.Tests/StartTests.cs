@@ -135,6 +135,38 @@ namespace EvvoDex.Tests
         }
 
         /// <summary>
+        /// Without the protect key, Insert > Text shows the protect-key message; once it is closed the
+        /// program goes on and closes cleanly.
+        /// </summary>
+        [Fact]
+        public void InsertTextWithoutTheProtectKeyShowsTheMessage()
+        {
+            string home = NewHome();
+            RunProgram(home, window =>
+            {
+                Run("xdotool", "windowfocus --sync " + window);
+                foreach (string key in new[] { "alt+i", "t" })
+                {
+                    Run("xdotool", "key " + key);
+                    Thread.Sleep(500);
+                }
+                long message = 0;
+                for (int i = 0; i < 20 && message == 0; i++)
+                {
+                    Thread.Sleep(250);
+                    message = FindWindow("EvvoDex.Template");
+                }
+                Assert.NotEqual(0, message);
+                Run("xdotool", "windowfocus --sync " + message);
+                Run("xdotool", "key Return");
+                for (int i = 0; i < 20 && FindWindow("EvvoDex.Template") != 0; i++)
+                    Thread.Sleep(250);
+                Assert.Equal(0, FindWindow("EvvoDex.Template"));
+            });
+            Directory.Delete(home, true);
+        }
+
+        /// <summary>
         /// View > Toolbar > Insert hides the insert toolbar; the next start shows it hidden, and closing
         /// that start keeps it so.
         /// </summary>
@@ -148,7 +180,7 @@ namespace EvvoDex.Tests
                 foreach (string key in new[] { "alt+v", "t", "i" })
                 {
                     Run("xdotool", "key " + key);
-                    Thread.Sleep(500);
+                    Thread.Sleep(800);
                 }
             });
             string file = Directory.GetFiles(home, "UserSettings.xml", SearchOption.AllDirectories)[0];

@@ -18,19 +18,19 @@ namespace EvvoDex.Tests
     [Collection("License")]
     public class ViewTests
     {
-        private static ViewHost ActiveViewHost(MainForm form)
+        internal static ViewHost ActiveViewHost(MainForm form)
         {
             return (ViewHost)typeof(MainForm).GetProperty("ActiveViewHost", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form, null);
         }
 
         /// <summary>A menu item clicked as the user clicks it.</summary>
-        private static void Click(MainForm form, string item)
+        internal static void Click(MainForm form, string item)
         {
             DocumentTests.Field<ToolStripMenuItem>(form, item).PerformClick();
         }
 
         /// <summary>A new card in MainForm (not shown), with the given action on its view.</summary>
-        private static void OnNewCard(Action<MainForm, ViewHost> action)
+        internal static void OnNewCard(Action<MainForm, ViewHost> action)
         {
             DocumentTests.WithCard(FileFormatType.Binary, () =>
             {
@@ -81,9 +81,8 @@ namespace EvvoDex.Tests
         }
 
         /// <summary>A left-button drag on the page view between two points in millimetres.</summary>
-        private static void Drag(EditingTests.Desk desk, PointF from, PointF to)
+        internal static void Drag(PageView view, PointF from, PointF to)
         {
-            PageView view = desk.Host.ViewControl;
             Mouse(view, "OnMouseDown", view.TransformPointToClient(from));
             Mouse(view, "OnMouseMove", view.TransformPointToClient(to));
             Mouse(view, "OnMouseUp", view.TransformPointToClient(to));
@@ -107,7 +106,7 @@ namespace EvvoDex.Tests
                     settings.GridSnap = true;
                     settings.GridInterval = 5;
                     settings.GuideSnap = false;
-                    Drag(desk, new PointF(12, 12), new PointF(15.2f, 15.6f));
+                    Drag(desk.Host.ViewControl, new PointF(12, 12), new PointF(15.2f, 15.6f));
                     EditingTests.AssertRect(15, 15, 20, 10, desk.Manager.PartsList[0].Bounds);
 
                     // A horizontal guide at 40 mm catches the bottom edge dragged to 39.5 mm.
@@ -117,7 +116,7 @@ namespace EvvoDex.Tests
                     desk.Manager.GuideClear(false);
                     desk.Manager.GuideAdd(true, false);
                     desk.Manager.GuideBars[0].Location = new PointF(0, 40);
-                    Drag(desk, new PointF(17, 17), new PointF(17, 31.5f));
+                    Drag(desk.Host.ViewControl, new PointF(17, 17), new PointF(17, 31.5f));
                     EditingTests.AssertRect(15, 30, 20, 10, desk.Manager.PartsList[0].Bounds);
                     desk.Manager.GuideClear(false);
                 });
