@@ -92,11 +92,11 @@ namespace EvvoDex.Template.Parts
 
         #region Constructors
         /// <summary>
-        /// 塗りなしの背景を作ります。
+        /// 画像のない画像の塗りの背景を作ります（背景の設定パネルがこの塗りに画像を読み込みます）。
         /// </summary>
         public BackGround()
         {
-            this._fill = Brushes.Transparent;
+            this._fill = new ImageBrush();
             AttachChild(this._fill);
         }
 
