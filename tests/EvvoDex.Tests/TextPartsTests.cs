@@ -23,7 +23,7 @@ namespace EvvoDex.Tests
     [Collection("License")]
     public class TextPartsTests
     {
-        private static T Find<T>(Control parent) where T : Control
+        internal static T Find<T>(Control parent) where T : Control
         {
             foreach (Control child in parent.Controls)
             {
@@ -35,7 +35,7 @@ namespace EvvoDex.Tests
         }
 
         /// <summary>Lets the form's timers run (the property area follows the selection after one).</summary>
-        private static void Pump()
+        internal static void Pump()
         {
             for (int i = 0; i < 5; i++)
             {
@@ -45,7 +45,7 @@ namespace EvvoDex.Tests
         }
 
         /// <summary>The page painted as the page view paints it.</summary>
-        private static void Paint(PageView view)
+        internal static void Paint(PageView view)
         {
             using (Bitmap bitmap = new Bitmap(Math.Max(1, view.ClientSize.Width), Math.Max(1, view.ClientSize.Height)))
             using (Graphics g = Graphics.FromImage(bitmap))

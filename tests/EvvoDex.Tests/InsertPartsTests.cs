@@ -1,0 +1,166 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using EvvoDex.Core.Common;
+using EvvoDex.Core.Parts;
+using EvvoDex.Core.Parts.Frames;
+using EvvoDex.Template;
+using EvvoDex.Template.CustomPaper;
+using EvvoDex.Template.Documents;
+using EvvoDex.Template.Parts;
+using EvvoDex.Template.Tools;
+using Xunit;
+
+namespace EvvoDex.Tests
+{
+    /// <summary>
+    /// The insert jobs of figures and images and the paper files (jobs.md 28, 31, 44) from MainForm's
+    /// Insert menu onto a new card, with the part licences on.
+    /// </summary>
+    [Collection("License")]
+    public class InsertPartsTests
+    {
+        private static PartsBase Only(MainForm form)
+        {
+            return Assert.Single(DocumentTests.Field<ToolManager>(form, "_toolManager").PartsList);
+        }
+
+        private static void Press(PageView view, PointF at, int clicks)
+        {
+            MethodInfo down = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            Point p = view.TransformPointToClient(at);
+            down.Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, p.X, p.Y, 0) });
+        }
+
+        [Theory]
+        [InlineData("menuImportFigureLine", typeof(LineAtl))]
+        [InlineData("menuImportFigureEllipse", typeof(EllipseAtl))]
+        [InlineData("menuImportFigureRectangle", typeof(RectangleAtl))]
+        [InlineData("menuImportFigurePolygon", typeof(PolygonAtl))]
+        [InlineData("menuImportFigureArc", typeof(ArcAtl))]
+        public void EachDragFigureToolCreatesItsPartOverTheDraggedArea(string item, Type type)
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ViewTests.Click(form, item);
+                ViewTests.Drag(host.ViewControl, new PointF(10, 10), new PointF(40, 30));
+                // An arc takes a second drag that opens it from the top of its bounds.
+                if (type == typeof(ArcAtl))
+                    ViewTests.Drag(host.ViewControl, new PointF(25, 10), new PointF(40, 20));
+                PartsBase part = Only(form);
+                Assert.IsType(type, part);
+                Assert.InRange(part.Bounds.X, 9.5, 10.5);
+                Assert.InRange(part.Bounds.Y, 9.5, 10.5);
+                Assert.InRange(part.Bounds.Right, 39.5, 40.5);
+                Assert.InRange(part.Bounds.Bottom, 29.5, 30.5);
+            });
+        }
+
+        [Fact]
+        public void ThePolyLineToolTakesTheClickedPointsUntilADoubleClick()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ViewTests.Click(form, "menuImportFigurePolyLine");
+                Press(host.ViewControl, new PointF(10, 10), 1);
+                Press(host.ViewControl, new PointF(30, 10), 1);
+                Press(host.ViewControl, new PointF(30, 25), 1);
+                Press(host.ViewControl, new PointF(30, 25), 2);
+                PolyLineAtl line = Assert.IsType<PolyLineAtl>(Only(form));
+                Assert.Equal(3, line.Points.Count);
+                Assert.InRange(line.Points[1].X, 29.5, 30.5);
+                Assert.InRange(line.Points[2].Y, 24.5, 25.5);
+            });
+        }
+
+        [Fact]
+        public void TheFigurePanelSetsThePolygonCornersAndTheRectangleRadius()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ViewTests.Click(form, "menuImportFigurePolygon");
+                ViewTests.Drag(host.ViewControl, new PointF(10, 10), new PointF(40, 30));
+                PolygonAtl polygon = Assert.IsType<PolygonAtl>(Only(form));
+                TextPartsTests.Pump();
+                FigureProperty panel = TextPartsTests.Find<FigureProperty>(DocumentTests.Field<EvvoDex.Template.PropertyManager>(form, "_propertyManager"));
+                DocumentTests.Field<NumericUpDown>(panel, "shapeNumber").Value = 7;
+                Assert.Equal(7, polygon.Corner);
+
+                ViewTests.Click(form, "menuImportFigureRectangle");
+                ViewTests.Drag(host.ViewControl, new PointF(50, 10), new PointF(80, 30));
+                RectangleAtl rectangle = Assert.IsType<RectangleAtl>(DocumentTests.Field<ToolManager>(form, "_toolManager").PartsList[1]);
+                TextPartsTests.Pump();
+                DocumentTests.Field<NumericUpDown>(panel, "shapeRadiusX").Value = 4;
+                Assert.True(rectangle.RadiusX > 0);
+            });
+        }
+
+        [Fact]
+        public void AnImageFittedVerticallyTakesTheImagesAspectAtTheFrameHeight()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "evvodex-image-" + Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap bitmap = new Bitmap(200, 100))
+                bitmap.Save(path, ImageFormat.Png);
+            try
+            {
+                ViewTests.OnNewCard((form, host) =>
+                {
+                    ViewTests.Click(form, "menuImportImage");
+                    ViewTests.Drag(host.ViewControl, new PointF(10, 10), new PointF(40, 30));
+                    DataFrame frame = Assert.IsType<DataFrame>(Only(form));
+                    FieldImage image = Assert.IsType<FieldImage>(frame.InternalParts);
+                    Assert.True(image.Source.Load(path));
+                    image.FitFrame = EvvoDex.Template.Common.FitFrameMode.vertically;
+                    TextPartsTests.Paint(host.ViewControl);
+                    Assert.Equal(frame.Bounds.Height * 2, frame.Bounds.Width, 3);
+                });
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void CustomPaperWrittenNextToTheDocumentIsReadBack()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "evvodex-paper-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                Paper paper = new Paper();
+                paper.ProductName = "名刺 10面";
+                paper.Width = 210;
+                paper.Length = 297;
+                paper.SurfacesType = 1;
+                SheetLabel label = new SheetLabel();
+                label.Width = 91;
+                label.Length = 55;
+                label.Locations.Add(new PointD(14, 11));
+                label.Locations.Add(new PointD(105, 11));
+                paper.LabelList.Add(label);
+                CustomPaperIOInfo info = new CustomPaperIOInfo();
+                info.CustomPaperList.Add(paper);
+                string document = Path.Combine(dir, "card.icd");
+                new CustomPaperIO(info, document).Selealize();
+
+                CustomPaperIOInfo read = new CustomPaperIO(new CustomPaperIOInfo(), document).Deserialize();
+                Paper back = Assert.Single(read.CustomPaperList);
+                Assert.Equal("名刺 10面", back.ProductName);
+                Assert.Equal(210, back.Width);
+                Assert.Equal(1, back.SurfacesType);
+                SheetLabel backLabel = Assert.Single(back.LabelList);
+                Assert.Equal(91, backLabel.Width);
+                Assert.Equal(2, backLabel.Locations.Count);
+                Assert.Equal(105, backLabel.Locations[1].X);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
