@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
+using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Template;
 using EvvoDex.Template.CustomPaper;
@@ -59,20 +60,46 @@ namespace EvvoDex.Tests
             });
         }
 
-        [Fact]
-        public void ThePolyLineToolTakesTheClickedPointsUntilADoubleClick()
+        [Theory]
+        [InlineData("menuImportFigurePolyLine", typeof(PolyLineAtl))]
+        [InlineData("menuImportFigurePolyBezier", typeof(PolyBezierAtl))]
+        public void PointToolsTakeTheClickedPointsUntilADoubleClick(string item, Type type)
         {
             ViewTests.OnNewCard((form, host) =>
             {
-                ViewTests.Click(form, "menuImportFigurePolyLine");
+                ViewTests.Click(form, item);
                 Press(host.ViewControl, new PointF(10, 10), 1);
                 Press(host.ViewControl, new PointF(30, 10), 1);
                 Press(host.ViewControl, new PointF(30, 25), 1);
                 Press(host.ViewControl, new PointF(30, 25), 2);
-                PolyLineAtl line = Assert.IsType<PolyLineAtl>(Only(form));
-                Assert.Equal(3, line.Points.Count);
-                Assert.InRange(line.Points[1].X, 29.5, 30.5);
-                Assert.InRange(line.Points[2].Y, 24.5, 25.5);
+                PointBase figure = (PointBase)Only(form);
+                Assert.IsType(type, figure);
+                Assert.InRange(figure.Points[0].X, 9.5, 10.5);
+                Assert.InRange(figure.Points[figure.Points.Count - 1].Y, 24.5, 25.5);
+            });
+        }
+
+        [Fact]
+        public void TheFreeLineToolFollowsTheDraggedPath()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ViewTests.Click(form, "menuImportFigureFreeLine");
+                PageView view = host.ViewControl;
+                Press(view, new PointF(10, 10), 1);
+                MethodInfo move = typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic);
+                MethodInfo up = typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                Point p = Point.Empty;
+                foreach (PointF at in new[] { new PointF(20, 15), new PointF(30, 12), new PointF(40, 20) })
+                {
+                    p = view.TransformPointToClient(at);
+                    move.Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 0, p.X, p.Y, 0) });
+                }
+                up.Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+                PointBase line = Assert.IsAssignableFrom<PointBase>(Only(form));
+                Assert.True(line.Points.Count >= 3);
+                Assert.InRange(line.Bounds.Right, 39.5, 40.5);
+                Assert.InRange(line.Bounds.Bottom, 19.5, 20.5);
             });
         }
 
@@ -116,6 +143,34 @@ namespace EvvoDex.Tests
                     image.FitFrame = EvvoDex.Template.Common.FitFrameMode.vertically;
                     TextPartsTests.Paint(host.ViewControl);
                     Assert.Equal(frame.Bounds.Height * 2, frame.Bounds.Width, 3);
+                });
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AnImageFileDroppedOnThePageBecomesAnImageFrameAtTheDropPoint()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "evvodex-drop-" + Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap bitmap = new Bitmap(40, 40))
+                bitmap.Save(path, ImageFormat.Png);
+            try
+            {
+                ViewTests.OnNewCard((form, host) =>
+                {
+                    PageView view = host.ViewControl;
+                    Point screen = view.PointToScreen(view.TransformPointToClient(new PointF(15, 12)));
+                    DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
+                    DocumentTests.Call(form, "viewHost_ViewDragDrop", view,
+                        new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                    DataFrame frame = Assert.IsType<DataFrame>(Only(form));
+                    FieldImage image = Assert.IsType<FieldImage>(frame.InternalParts);
+                    Assert.Equal(40, image.Source.Width);
+                    Assert.InRange(frame.Bounds.X, 14.5, 15.5);
+                    Assert.InRange(frame.Bounds.Y, 11.5, 12.5);
                 });
             }
             finally
