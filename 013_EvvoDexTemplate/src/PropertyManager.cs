@@ -496,17 +496,231 @@ namespace EvvoDex.Template
 		/// <summary>
 		/// 表の選択されたセルの書式を設定するパネルを表示します。
 		/// </summary>
+		/// <remarks>
+		/// 「背景」でセルの塗りつぶしを、「外枠」でセルの外枠の線を設定します。
+		/// 変更は選択されたセル（グループなら、そのグループ）だけに写します。セルが選択されていなければ何もしません。
+		/// </remarks>
 		public void SetCellStyleControl(TableAtl table)
 		{
-			throw new NotImplementedException();
+			if (table == null)
+			{
+				throw new ArgumentNullException("table");
+			}
+			if (!table.CellSelected)
+			{
+				return;
+			}
+
+			TabControl control = GetCellStyleControl();
+			// Tag is cleared while the pages are loaded, so the load is not written back to the table.
+			control.Tag = null;
+
+			FillPanel fillPanel = (FillPanel)control.TabPages[0].Controls[0];
+			MultiStrokePanel borderPanel = (MultiStrokePanel)control.TabPages[1].Controls[0];
+
+			// The panel edits a copy of the cell's fill; the table takes it only through its update.
+			EvvoDex.Core.Parts.Tables.CellInfo cell = table.CellInfos[table.SelectedStartCell];
+			fillPanel.Initialize(cell.CellStyle.FillStyle.Clone(), table, ImageTarget.Fill);
+			borderPanel.Initialize(GetLinePartsCollection(table.GetCellLineStyles(true)), false);
+
+			control.Tag = table;
+			control.SelectedIndex = 0;
+			ShowControl(control);
 		}
 
 		/// <summary>
 		/// 表の選択された罫線の書式を設定するパネルを表示します。
 		/// </summary>
+		/// <param name="table">罫線を持つ表</param>
+		/// <param name="selectedLine">罫線の種類（1:縦線, 2:横線）。</param>
+		/// <param name="position">罫線の番号（外枠を 0 とした、左または上からの番号）。</param>
 		public void SetLineStyleControl(TableAtl table, int selectedLine, int position)
 		{
-			throw new NotImplementedException();
+			if (table == null)
+			{
+				throw new ArgumentNullException("table");
+			}
+			// Only an inner line can be styled here; the outer lines belong to the table's border.
+			int count = (selectedLine == 1) ? table.VertLineInfos.Count : (selectedLine == 2) ? table.HorzLineInfos.Count : 0;
+			if (position < 1 || position >= count - 1)
+			{
+				return;
+			}
+
+			TabControl control = GetLineStyleControl();
+			control.Tag = null;
+
+			MultiStrokePanel linePanel = (MultiStrokePanel)control.TabPages[0].Controls[0];
+
+			// The pens of the line are the bottom sides of the row above it (horizontal) or the
+			// right sides of the column left of it (vertical).
+			List<EvvoDex.Core.Common.Pen> pens = new List<EvvoDex.Core.Common.Pen>();
+			int rowCount = table.TableInfo.RowCount;
+			int columnCount = table.TableInfo.ColumnCount;
+			if (selectedLine == 2)
+			{
+				for (int column = 0; column < columnCount; column++)
+				{
+					pens.Add(table.CellInfos[table.GetCellNo(position - 1, column)].FrameStyle[(int)EvvoDex.Core.Parts.Tables.PositionType.Bottom].LineStyle);
+				}
+			}
+			else
+			{
+				for (int row = 0; row < rowCount; row++)
+				{
+					pens.Add(table.CellInfos[table.GetCellNo(row, position - 1)].FrameStyle[(int)EvvoDex.Core.Parts.Tables.PositionType.Right].LineStyle);
+				}
+			}
+			linePanel.Initialize(GetLinePartsCollection(pens), false);
+
+			control.Tag = new Tuple<TableAtl, int, int>(table, selectedLine, position);
+			ShowControl(control);
+		}
+
+		/// <summary>
+		/// セルの書式のパネル（背景・外枠）を取得します。
+		/// </summary>
+		private TabControl GetCellStyleControl()
+		{
+			TabControl control = this.Controls["cellStyleControl"] as TabControl;
+			if (control != null)
+			{
+				return control;
+			}
+
+			control = new TabControl();
+			control.Name = "cellStyleControl";
+
+			FillPanel fillPanel = new FillPanel(System_Drawing_Color_Array);
+			MultiStrokePanel borderPanel = new MultiStrokePanel(System_Drawing_Color_Array);
+			control.TabPages.Add(GetStylePage("cellPage", "背景", fillPanel));
+			control.TabPages.Add(GetStylePage("borderPage", "外枠", borderPanel));
+
+			fillPanel.Changed += delegate(object sender, EventArgs e)
+			{
+				TableAtl table = control.Tag as TableAtl;
+				if (table == null || !table.CellSelected || fillPanel.Fill == null)
+				{
+					return;
+				}
+				if (table.SelectedStartCell == table.SelectedEndCell)
+				{
+					table.UpdateCellBackStyle(table.SelectedStartCell, fillPanel.Fill, null);
+				}
+				else
+				{
+					table.UpdateAreaBackStyle(table.SelectedStartCell, table.SelectedEndCell, fillPanel.Fill, null);
+				}
+			};
+			borderPanel.Changed += delegate(object sender, EventArgs e)
+			{
+				TableAtl table = control.Tag as TableAtl;
+				if (table == null || !table.CellSelected)
+				{
+					return;
+				}
+				// Only the attribute named by sender is written; the other attributes of each side
+				// keep their own values.
+				List<string> unchanged = GetUnchangedPenProperties(sender);
+				if (table.SelectedStartCell == table.SelectedEndCell)
+				{
+					table.UpdateCellBorderStyle(table.SelectedStartCell, borderPanel.Stroke, unchanged);
+				}
+				else
+				{
+					table.UpdateAreaBorderStyle(table.SelectedStartCell, table.SelectedEndCell, borderPanel.Stroke, unchanged);
+				}
+			};
+			return control;
+		}
+
+		/// <summary>
+		/// 罫線の書式のパネルを取得します。
+		/// </summary>
+		private TabControl GetLineStyleControl()
+		{
+			TabControl control = this.Controls["lineStyleControl"] as TabControl;
+			if (control != null)
+			{
+				return control;
+			}
+
+			control = new TabControl();
+			control.Name = "lineStyleControl";
+
+			MultiStrokePanel linePanel = new MultiStrokePanel(System_Drawing_Color_Array);
+			control.TabPages.Add(GetStylePage("linePage", "罫線", linePanel));
+
+			linePanel.Changed += delegate(object sender, EventArgs e)
+			{
+				Tuple<TableAtl, int, int> target = control.Tag as Tuple<TableAtl, int, int>;
+				if (target == null)
+				{
+					return;
+				}
+				TableAtl table = target.Item1;
+				// UpdateLineStyle takes the row (or column) whose bottom (or right) side is the line,
+				// and leaves the update bracket to the caller.
+				table.BeginUpdate();
+				table.UpdateLineStyle(target.Item3 - 1, target.Item2 == 2, linePanel.Stroke, GetUnchangedPenProperties(sender));
+				table.EndUpdate(true);
+			};
+			return control;
+		}
+
+		/// <summary>
+		/// パネルを載せたタブページを取得します。
+		/// </summary>
+		private static TabPage GetStylePage(string name, string text, Control panel)
+		{
+			TabPage page = new TabPage();
+			page.Name = name;
+			page.Text = text;
+			page.AutoScroll = true;
+			page.Padding = new Padding(3);
+			page.UseVisualStyleBackColor = true;
+			panel.Dock = DockStyle.Fill;
+			panel.BackColor = Color.Transparent;
+			page.Controls.Add(panel);
+			return page;
+		}
+
+		/// <summary>
+		/// 線ごとに、その線を持つ選択された仮の直線部品を並べた集合を取得します（線のパネルで編集するため）。
+		/// </summary>
+		private static PartsCollection GetLinePartsCollection(List<EvvoDex.Core.Common.Pen> pens)
+		{
+			PartsCollection partsCollection = new PartsCollection();
+			foreach (EvvoDex.Core.Common.Pen pen in pens)
+			{
+				LineAtl parts = new LineAtl();
+				parts.Selected = true;
+				parts.Stroke = pen.Clone();
+				partsCollection.Add(parts);
+			}
+			return partsCollection;
+		}
+
+		/// <summary>
+		/// 線のパネルの変更の種類から、変えずに残す線の項目名を取得します。
+		/// </summary>
+		private static List<string> GetUnchangedPenProperties(object changeEvent)
+		{
+			List<string> names = new List<string>() { "DashStyle", "Width", "LineJoin", "StartCap", "EndCap", "Color" };
+			if (changeEvent is ChangeDataEvent && (ChangeDataEvent)changeEvent == ChangeDataEvent.STROKE_DASHSTYLE)
+			{
+				names.Remove("DashStyle");
+			}
+			else if (changeEvent is ChangeDataEvent && (ChangeDataEvent)changeEvent == ChangeDataEvent.STROKE_SIZE)
+			{
+				names.Remove("Width");
+			}
+			else
+			{
+				// Any other kind is a change of the line's colour (brush).
+				names.Remove("Color");
+			}
+			return names;
 		}
 
 		#endregion
