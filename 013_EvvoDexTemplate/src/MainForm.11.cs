@@ -806,6 +806,9 @@ namespace EvvoDex.Template
             page.Id = "0";
             document.Pages.Add(page);
 
+            // 新しいドキュメントの印刷解像度(読み込んだドキュメントは読み込み時に設定されます)
+            Program.SetResulution(double.Parse(document.DocEnv.Resulution));
+
             _document = document;
 
             // データベース・差込レコード

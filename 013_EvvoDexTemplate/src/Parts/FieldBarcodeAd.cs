@@ -141,7 +141,7 @@ namespace EvvoDex.Template.Parts
         {
             get
             {
-                return FrameTypes.Barcode;
+                return FrameTypes.BarcodeAd;
             }
         }
 

@@ -151,7 +151,7 @@ namespace EvvoDex.Template.Parts
         /// struCȂKvB</important>
         public FrameTypes FrameType
         {
-            get { return FrameTypes.Barcode; }
+            get { return FrameTypes.BarcodeCft; }
         }
         /// <summary>
         /// Œphf[^BDataTypeFixl
