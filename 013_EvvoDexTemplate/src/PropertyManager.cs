@@ -219,6 +219,9 @@ namespace EvvoDex.Template
 
 		private string _customProductName = string.Empty;
 		private string _customGroupName = string.Empty;
+		// 読み込んだドキュメントの用紙のグループの一覧と、直前に調べたグループ
+		private readonly List<string> _paperGroups = new List<string>();
+		private string _checkedGroupName = string.Empty;
 
 		#endregion
 
@@ -482,15 +485,23 @@ namespace EvvoDex.Template
 		/// </summary>
 		public bool CheckExistGroup(string groupName)
 		{
-			throw new NotImplementedException();
+			// 直前に調べたグループを、CheckAddGroupView が一覧に加えます。
+			_checkedGroupName = groupName ?? string.Empty;
+			return _paperGroups.Contains(_checkedGroupName);
 		}
 
 		/// <summary>
 		/// 用紙のグループを一覧に加えて表示します。
 		/// </summary>
+		/// <param name="add">直前に CheckExistGroup で調べたグループを加えるなら true。</param>
 		public void CheckAddGroupView(bool add)
 		{
-			throw new NotImplementedException();
+			if (add && !_paperGroups.Contains(_checkedGroupName))
+			{
+				_paperGroups.Add(_checkedGroupName);
+			}
+			_customGroupName = _checkedGroupName;
+			UpdatePaperLabel();
 		}
 
 		/// <summary>
