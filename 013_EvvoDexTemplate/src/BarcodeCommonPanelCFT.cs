@@ -107,8 +107,29 @@ namespace EvvoDex.Template
         {
             if (this._initializing) { return; }
 
-            // バーコードの種類の変更（既定のバー幅、枠サイズ、設定ページの再表示）は issue 12 の仕事。
-            throw new NotImplementedException();
+            if (!(this.typeComboBox.SelectedItem is BarcodeTypes)) { return; }
+            BarcodeTypes type = (BarcodeTypes)this.typeComboBox.SelectedItem;
+            if (type == this._barcode.BarcodeType) { return; }
+
+            // 種類の既定（バー幅・バーの高さ）、印字解像度での既定のバー幅、今のデータの新しい種類での確認、
+            // 枠の大きさを一つの変更にする。
+            this._parts.BeginUpdate();
+            this._barcode.BarcodeType = type;
+            this._barcode.SetTypeChecngeDefaultBarWidth();
+            this._barcode.UpdateCode();
+            this._parts.Size = this._parts.DefaultSize;
+            this._parts.EndUpdate(true);
+
+            // 設定ページ（種類ごとの項目）を新しい種類で出し直す。
+            Control parent = this.Parent;
+            while (parent != null && !(parent is DataFrameProperty))
+            {
+                parent = parent.Parent;
+            }
+            if (parent != null)
+            {
+                ((DataFrameProperty)parent).InitializeProperty();
+            }
         }
 
         private void radioButtons_CheckedChanged(object sender, EventArgs e)

@@ -669,6 +669,12 @@ namespace EvvoDex.Template
 			switch(barTypeID)
 			{
 				case CFT.BarcodeTypes.Code39:
+				case CFT.BarcodeTypes.Jan8:
+				case CFT.BarcodeTypes.Jan13:
+				case CFT.BarcodeTypes.UpcA:
+				case CFT.BarcodeTypes.UpcE:
+				case CFT.BarcodeTypes.Code128:
+				case CFT.BarcodeTypes.Ean128:
 					// Four element widths in a 1:2:3:4 ratio of the narrow bar. Example: black1 =
 					// 3 gives blacks 3,6,9,12, and with an add of 1, whites 4,7,10,13.
 					blacks[0] = (int)black1;

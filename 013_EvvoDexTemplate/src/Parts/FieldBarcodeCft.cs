@@ -811,7 +811,7 @@ namespace EvvoDex.Template.Parts
 			// F[U[
 
 			// sšA܂͏ꍇ́AꋗgńnbVɓoĂ̂ł
-			if (this.DataType != DataTypes.Fix)
+			if (this.DataType != DataTypes.Fix || (int)this.BarcodeType >= barCodeIputInfo.Length)
 			{
 				return true;
 			}
