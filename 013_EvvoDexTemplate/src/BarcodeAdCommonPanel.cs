@@ -118,8 +118,25 @@ namespace EvvoDex.Template
         {
             if (this._initializing) { return; }
 
-            // コードの種類の変更（既定のセル サイズ、枠サイズ、設定ページの再表示）は issue 12 の仕事。
-            throw new NotImplementedException();
+            if (!(this.typeComboBox.SelectedItem is QRMAKERADLib.enumCodeType)) { return; }
+            QRMAKERADLib.enumCodeType type = (QRMAKERADLib.enumCodeType)this.typeComboBox.SelectedItem;
+            if (type == this._barcode.CodeType) { return; }
+
+            // 種類、既定のセル サイズ、今のデータの新しい種類での入力データ、枠の大きさを一つの変更にする。
+            // 新しい種類でシンボルが作れないとき（DefaultSize が空）は枠の大きさを残す。
+            this._parts.BeginUpdate();
+            this._barcode.CodeType = type;
+            this._barcode.SetTypeChecngeDefaultCellPicth();
+            this._barcode.UpdateInputData();
+            EvvoDex.Core.Common.SizeD size = this._barcode.DefaultSize;
+            if (size.Width > 0 && size.Height > 0)
+            {
+                this._parts.Size = size;
+            }
+            this._parts.EndUpdate(true);
+
+            // 設定ページ（種類ごとの項目）を新しい種類で出し直す。
+            BarcodePanelsCommon.ShowPagesAgain(this);
         }
 
         private void radioButtons_CheckedChanged(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 
+using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts.Barcode;
 using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Template.Common;
@@ -79,8 +80,24 @@ namespace EvvoDex.Template
         {
             if (this._initializing) { return; }
 
-            // バーコードの種類の変更（既定のバー幅、枠サイズ、設定ページの再表示）は issue 12 の仕事。
-            throw new NotImplementedException();
+            if (!(this.typeComboBox.SelectedItem is BarcodeTypes)) { return; }
+            BarcodeTypes type = (BarcodeTypes)this.typeComboBox.SelectedItem;
+            if (type == this._barcode.BarcodeType) { return; }
+
+            // 種類の既定（バー幅・バーの高さ。BarcodeType の設定で SetDefault が走る）と枠の大きさを一つの変更にする。
+            // 今のコードが新しい種類で描けないとき（DefaultSize が空）は枠の大きさを残す。
+            this._parts.BeginUpdate();
+            this._barcode.BarcodeType = type;
+            this.setCode(this._barcode.Code);
+            SizeD size = this._barcode.DefaultSize;
+            if (size.Width > 0 && size.Height > 0)
+            {
+                this._parts.Size = size;
+            }
+            this._parts.EndUpdate(true);
+
+            // 設定ページ（種類ごとの項目）を新しい種類で出し直す。
+            BarcodePanelsCommon.ShowPagesAgain(this);
         }
 
         private void radioButtons_CheckedChanged(object sender, EventArgs e)
@@ -113,7 +130,7 @@ namespace EvvoDex.Template
 
             if (this._barcode.DataType == DataTypes.Fix)
             {
-                this._barcode.Code = this.codeTextBox.Text;
+                this.setCode(this.codeTextBox.Text);
             }
         }
 
@@ -130,6 +147,19 @@ namespace EvvoDex.Template
         #endregion
 
         #region 内部の処理
+
+        /// <summary>
+        /// コードを設定し、今の種類で確認し直します。Code128 と EAN128 は個別記号列（Code128Code）で
+        /// 描くので、同じ文字列（"[FNC1]" などの記号名を含む）から作り直す。
+        /// </summary>
+        private void setCode(string code)
+        {
+            this._barcode.Code = code;
+            if (this._barcode.Code128CodeEnabled)
+            {
+                this._barcode.Code128Code = BarcodeFunctions.TextToCode128Chara(code);
+            }
+        }
 
         /// <summary>
         /// データの種類に合わせて、コード欄か差し込み項目欄のどちらかを表示します。

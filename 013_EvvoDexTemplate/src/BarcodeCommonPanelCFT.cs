@@ -121,15 +121,7 @@ namespace EvvoDex.Template
             this._parts.EndUpdate(true);
 
             // 設定ページ（種類ごとの項目）を新しい種類で出し直す。
-            Control parent = this.Parent;
-            while (parent != null && !(parent is DataFrameProperty))
-            {
-                parent = parent.Parent;
-            }
-            if (parent != null)
-            {
-                ((DataFrameProperty)parent).InitializeProperty();
-            }
+            BarcodePanelsCommon.ShowPagesAgain(this);
         }
 
         private void radioButtons_CheckedChanged(object sender, EventArgs e)

@@ -11,6 +11,22 @@ namespace EvvoDex.Template
     internal static class BarcodePanelsCommon
     {
         /// <summary>
+        /// パネルを載せたデータフレームのプロパティを作り直します（バーコードの種類を変えたときの設定ページのため）。
+        /// </summary>
+        internal static void ShowPagesAgain(Control panel)
+        {
+            Control parent = panel.Parent;
+            while (parent != null && !(parent is DataFrameProperty))
+            {
+                parent = parent.Parent;
+            }
+            if (parent != null)
+            {
+                ((DataFrameProperty)parent).InitializeProperty();
+            }
+        }
+
+        /// <summary>
         /// 差し込み項目の一覧を設定します。項目が変わっていないときは作り直さない。
         /// </summary>
         internal static void SetColumnNames(ListBox listBox, string[] columnNames)

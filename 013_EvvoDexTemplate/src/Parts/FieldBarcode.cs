@@ -37,6 +37,7 @@ namespace EvvoDex.Template.Parts
                 if (DataType != Parameter.DataTypes.Fix)
                 {
                     this.Code = value;
+                    if (Code128CodeEnabled) { this.Code128Code = Parameter.BarcodeFunctions.TextToCode128Chara(value); }
                 }
                 else
                 {
