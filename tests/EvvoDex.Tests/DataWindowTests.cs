@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using EvvoDex.Core.Parts.Frames;
+using EvvoDex.Template;
+using EvvoDex.Template.Database;
+using EvvoDex.Template.Documents;
+using Xunit;
+
+namespace EvvoDex.Tests
+{
+    /// <summary>
+    /// The data window jobs of issue 13: the differential import (Database menu > 差分インポート) and
+    /// the copies menu of the data window, run without their modal dialogs.
+    /// </summary>
+    [Collection("License")]
+    public class DataWindowTests
+    {
+        /// <summary>A Shift_JIS CSV, as the Japanese files the program reads.</summary>
+        private static string WriteCsv(params string[] lines)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "evvodex-db-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "data.csv");
+            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", Encoding.GetEncoding(932));
+            return path;
+        }
+
+        private static ExternalDatabase Csv(string path)
+        {
+            ExternalDatabase database = new ExternalDatabase();
+            database.DbKind = ExternalDatabase.DbKinds.Csv;
+            database.DatabaseName = path;
+            return database;
+        }
+
+        /// <summary>
+        /// The form's data window with the CSV loaded, as after the database dialog's OK
+        /// (OnFileDBLink sets the document's database and calls toolFileOpen_Click(null, null)).
+        /// </summary>
+        private static ImageFrameWindow OpenData(MainForm form, string path)
+        {
+            ImageFrameWindow window = DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow");
+            Document document = DocumentTests.Field<Document>(form, "_document");
+            document.ExternalDatabase = Csv(path);
+            document.FrameDataFullPath = path;
+            window.ActiveDocument = document;
+            window.toolFileOpen_Click(null, null);
+            Assert.True(window.BDBOpen);
+            return window;
+        }
+
+        private static string[] Column(DataTable table, int column)
+        {
+            string[] values = new string[table.Rows.Count];
+            for (int i = 0; i < values.Length; i++)
+            {
+                values[i] = Convert.ToString(table.Rows[i][column]);
+            }
+            return values;
+        }
+
+        [Fact]
+        public void DiffImportUpdatesMatchingRecordsAppendsNewOnesAndShowsThem()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ImageFrameWindow window = OpenData(form, WriteCsv("氏名,会社,電話", "山田 太郎,ABC商事,03-1234-5678", "鈴木 花子,XYZ工業,06-8765-4321", "佐藤 一郎,DEF産業,011-111-1111"));
+
+                // diffImportMenu_Click: the window gets the form's state, then OpenDatabase reads the
+                // file chosen in SelectExDBForm and the key is chosen in the window (both modal).
+                using (DiffDataWindow diffWindow = new DiffDataWindow())
+                {
+                    DocumentTests.Call(form, "SetDiffWindowParam", diffWindow);
+                    Assert.True((bool)DocumentTests.Call(diffWindow, "LoadDatabase",
+                        Csv(WriteCsv("氏名,会社,電話", "鈴木 花子,XYZ工業,06-0000-0000", "田中 次郎,GHI物産,052-222-2222"))));
+                    Assert.Null(DocumentTests.Call(diffWindow, "CheckColumns"));
+                    // The first named column, 氏名 (after 印刷, No., 部数), is chosen at first.
+                    Assert.Equal(3, diffWindow.KeyColumnIndex);
+                    Assert.Equal("鈴木 花子", Convert.ToString(DocumentTests.Field<FrameDataGridView>(diffWindow, "dataGridView1").Table.Rows[0][3]));
+
+                    // diffMarge and AfterMargeDB, after its question is answered Yes.
+                    DBEditor editor = new DBEditor();
+                    DataTable source = editor.GetTable(DocumentTests.Field<FrameDataGridView>(diffWindow, "dataGridView1"));
+                    DataTable merged = window.GridView.Table.Copy();
+                    Assert.True(editor.MargeTable(ref merged, source, diffWindow.KeyColumnIndex));
+                    window.DBReflesh(merged);
+                    Assert.Equal(new[] { "山田 太郎", "鈴木 花子", "佐藤 一郎", "田中 次郎" }, Column(window.GridView.Table, 3));
+                    Assert.Equal(new[] { "03-1234-5678", "06-0000-0000", "011-111-1111", "052-222-2222" }, Column(window.GridView.Table, 5));
+                    Assert.Equal(new List<int> { 1, 3 }, editor.MargeIndexList);
+
+                    window.PrintTargetCheck(editor.MargeIndexList, true);
+                    window.DiffDataQuery(editor.MargeIndexList, merged.Copy());
+                    Assert.Equal(new[] { "鈴木 花子", "田中 次郎" }, Column(window.GridView.Table, 3));
+                }
+            });
+        }
+
+        [Fact]
+        public void CopiesMenuSetsTheSelectedRecordsOrAllRecords()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ImageFrameWindow window = OpenData(form, WriteCsv("氏名,会社", "a,1", "b,2", "c,3"));
+                window.GridView.CreateControl();
+                DataTable table = window.GridView.Table;
+
+                // 選択したレコードの部数を設定: the records with a selected cell, as the dialog's OK gives 5.
+                window.GridView.ClearSelection();
+                window.GridView.Rows[0].Cells[3].Selected = true;
+                window.GridView.Rows[2].Cells[4].Selected = true;
+                List<int> rows = (List<int>)DocumentTests.Call(window, "GetSelectedRecordIndexes");
+                Assert.Equal(new List<int> { 0, 2 }, rows);
+                DocumentTests.Call(window, "SetRecordCopies", rows, 5);
+                Assert.Equal(new[] { "5", "", "5" }, Column(table, 2));
+
+                // すべてのレコードの部数を設定, then the clear button.
+                window.GetType().GetMethod("SetRecordCopies", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(window, new object[] { null, 2 });
+                Assert.Equal(new[] { "2", "2", "2" }, Column(table, 2));
+                DocumentTests.Call(window, "CopiesClearButton_Click", window, EventArgs.Empty);
+                Assert.Equal(new[] { "", "", "" }, Column(table, 2));
+            });
+        }
+
+        private static DataTable Table(params string[][] rows)
+        {
+            FrameTable frame = new FrameTable();
+            frame.Reset();
+            foreach (string[] values in rows)
+            {
+                string[] items = new string[64];
+                for (int i = 0; i < items.Length; i++)
+                {
+                    items[i] = i < values.Length ? values[i] : string.Empty;
+                }
+                frame.AddRow(items);
+            }
+            return frame.DataTable;
+        }
+
+        [Fact]
+        public void MergeUpdatesExistingKeysAppendsNewKeysAndListsTheirIndexes()
+        {
+            DataTable destination = Table(new[] { "1", "a" }, new[] { "2", "b" }, new[] { "3", "c" });
+            destination.Rows[1][2] = "4";
+            DataTable source = Table(new[] { "3", "c" }, new[] { "2", "B" }, new[] { "9", "z" }, new[] { "", "blank" });
+            DBEditor editor = new DBEditor();
+
+            Assert.True(editor.MargeTable(ref destination, source, 3));
+            Assert.Equal(new[] { "1", "2", "3", "9", "" }, Column(destination, 3));
+            Assert.Equal(new[] { "a", "B", "c", "z", "blank" }, Column(destination, 4));
+            // The updated record keeps its copies; an unchanged record (key 3) is not listed.
+            Assert.Equal("4", destination.Rows[1][2]);
+            Assert.Equal(new List<int> { 1, 3, 4 }, editor.MargeIndexList);
+            Assert.Equal(false, destination.Rows[3][0]);
+
+            // The key must be a data column within both tables.
+            Assert.False(editor.MargeTable(ref destination, source, 1));
+            Assert.Empty(editor.MargeIndexList);
+        }
+    }
+}
