@@ -124,7 +124,73 @@ namespace EvvoDex.Template.Authority
         /// </summary>
         private void ApplySettings()
         {
-            throw new NotImplementedException();
+            this.aManage.ManagementMode = this.managementCheckBox.Checked;
+            if (!this.aManage.ManagementMode)
+            {
+                // 権限管理を外すときは、設定を初期の状態に戻します。
+                this.aManage.ClearManagement();
+                this.aManage.DbColmns = new List<string>(this.dbColumns);
+                return;
+            }
+
+            // 列の設定はデータベースの列の順に作り直します(列の位置は表示・ログインの検索で使われます)。
+            List<ColumnSetting> settings = new List<ColumnSetting>();
+            List<string> editable = new List<string>();
+            foreach (DataGridViewRow row in this.columnsDataGridView.Rows)
+            {
+                if (row.IsNewRow)
+                {
+                    continue;
+                }
+                ColumnSetting setting = new ColumnSetting();
+                setting.name = Convert.ToString(row.Cells[this.nameColumn.Index].Value);
+                setting.view = IsChecked(row.Cells[this.viewColumn.Index].Value);
+                setting.edit = IsChecked(row.Cells[this.editColumn.Index].Value);
+                settings.Add(setting);
+                if (setting.edit)
+                {
+                    editable.Add(setting.name);
+                }
+            }
+            bool hadRepresentation = this.aManage.IsCheckRepresentation();
+            this.aManage.CCollection.CancellationAttrib();
+            this.aManage.SetColumns(settings);
+            this.aManage.SetIDColumn(Convert.ToString(this.idComboBox.SelectedItem));
+
+            string passColumn = Convert.ToString(this.passComboBox.SelectedItem);
+            if (passColumn != string.Empty && passColumn != NoPassColumn)
+            {
+                this.aManage.SetPassColumn(passColumn);
+                this.aManage.UseDBPass = true;
+            }
+            else
+            {
+                this.aManage.UseDBPass = false;
+            }
+
+            // 代行者の列がデータベースにあれば(または設定済みであれば)代行者の列として扱います。
+            if (hadRepresentation
+                || this.dbColumns.Contains(Properties.Resources.Representation1)
+                || this.dbColumns.Contains(Properties.Resources.Representation2))
+            {
+                this.aManage.SetRepColumn();
+            }
+
+            // 管理者のパスワードは入力されたときだけ変えます(画面には今のパスワードを表示しません)。
+            if (this.adminPassTextBox.Text != string.Empty)
+            {
+                this.aManage.Adps = this.adminPassTextBox.Text;
+            }
+            this.aManage.EditableColumns = editable;
+            this.aManage.DbColmns = new List<string>(this.dbColumns);
+        }
+
+        /// <summary>
+        /// チェックボックスのセルの値がチェックされているかどうか
+        /// </summary>
+        private static bool IsChecked(object value)
+        {
+            return value is bool && (bool)value;
         }
     }
 }
