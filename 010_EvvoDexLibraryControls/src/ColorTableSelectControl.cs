@@ -6,10 +6,16 @@ using System.Windows.Forms.Design;
 
 namespace EvvoDex.Library.Controls
 {
-	partial class ColorTableSelectControl : Control
+	public partial class ColorTableSelectControl : Control
 	{
 		public event EventHandler	ClickItem;
 		public event EventHandler	SetOrginalColor;
+
+		/// <summary>
+		/// 色の編集でパレットをファイルに保存した時に発生します（sender は保存したファイルのパス）。
+		/// パレットを共有する側（例えば全パネルのカラーパレット）が読み込み直すためのものです。
+		/// </summary>
+		public static event EventHandler PaletteFileSaved;
 
 		// 色ﾊﾟｰﾄ
 		private bool				isColorTable = false;	// ｶﾗｰﾊﾟﾚｯﾄの有効判定
@@ -294,9 +300,16 @@ namespace EvvoDex.Library.Controls
 				Color				= dlg.Color;
 				_colors				= dlg._colors;
 				_selectIndex		= dlg._selectIndex;
-				// Any edit confirmed with OK is written to _UserFilePath; the result of the save
-				// is ignored.
-				SaveFile(_UserFilePath, _colors);
+				// Any edit confirmed with OK is written to _UserFilePath. A successful save is
+				// announced so that every holder of the palette can read it again.
+				if (SaveFile(_UserFilePath, _colors))
+				{
+					EventHandler handler = PaletteFileSaved;
+					if (handler != null)
+					{
+						handler(_UserFilePath, System.EventArgs.Empty);
+					}
+				}
 				ret					= true;
 			}
 			return ret;

@@ -4,6 +4,8 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
+using EvvoDex.Library.Controls;
+
 namespace EvvoDex.Template
 {
     /// <summary>
@@ -112,6 +114,78 @@ namespace EvvoDex.Template
             if (PaletteChanged != null)
             {
                 PaletteChanged(null, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// 色選択ボタンの「色の編集」でパレットが保存されたら読み込み直し、全パネルの色選択ボタンに反映します。
+        /// </summary>
+        static ColorPalette()
+        {
+            ColorTableSelectControl.PaletteFileSaved += new EventHandler(colorTable_PaletteFileSaved);
+        }
+
+        private static void colorTable_PaletteFileSaved(object sender, EventArgs e)
+        {
+            Load();
+        }
+
+        /// <summary>
+        /// パレットをユーザーのパレットファイルに保存し、読み込み直します（PaletteChanged が発生します）。
+        /// </summary>
+        /// <param name="colors">パレットの色</param>
+        /// <returns>保存できたとき true</returns>
+        public static bool SaveUserPalette(Color[] colors)
+        {
+            if (colors == null || colors.Length == 0)
+            {
+                return false;
+            }
+            string path;
+            try
+            {
+                path = UserPathName;
+            }
+            catch (Exception e)
+            {
+                CreateDebug.WriteLine(System.Diagnostics.TraceLevel.Warning, "ColorPalette.SaveUserPalette() {0}", e.Message);
+                return false;
+            }
+            if (!ColorTableSelectControl.SaveFile(path, colors))
+            {
+                return false;
+            }
+            Load();
+            return true;
+        }
+
+        /// <summary>
+        /// パレットを編集します（設定メニューの「パレット」）。色の編集ダイアログで色を作り、
+        /// 「パレットに追加」で置き換えるセルを選ぶと、ユーザーのパレットファイルに保存して全パネルに反映します。
+        /// </summary>
+        /// <param name="owner">親ウィンドウ</param>
+        /// <returns>パレットを変更して保存したとき true</returns>
+        public static bool EditPalette(IWin32Window owner)
+        {
+            ColorPalette palette = Current;
+            using (ColorEditDialog dialog = new ColorEditDialog())
+            {
+                dialog.Color = Color.White;
+                dialog._colors = palette.Colors;
+                dialog._listSize = palette.DisplaySize;
+                dialog._DefaultFilePath = DefaultPathName;
+                dialog._UserFilePath = UserPathName;
+                if (dialog.ShowDialog(owner) != DialogResult.OK)
+                {
+                    return false;
+                }
+                if (!SaveUserPalette(dialog._colors))
+                {
+                    MessageBox.Show(owner, "パレットを保存できませんでした。" + Environment.NewLine + UserPathName,
+                        "パレット", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                return true;
             }
         }
 
