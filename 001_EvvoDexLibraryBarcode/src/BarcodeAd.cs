@@ -354,8 +354,16 @@ namespace EvvoDex.Library.Barcode
                                                                                Convert.ToSingle(rc.Width),
                                                                                Convert.ToSingle(rc.Height));
 
+                // The clip (the paint area) is taken in the part's unit and scaled to pixels, then set
+                // again after the switch: libgdiplus (Mono) does not keep it on PageUnit/Transform.
+                System.Drawing.Region clip = outputGraphics.Clip;
+                bool clipInfinite = clip.IsInfinite(outputGraphics);
+                clip.Transform(new System.Drawing.Drawing2D.Matrix(Convert.ToSingle(UnitTypeConverter.ToValue(dpiX, unit, 1.0)), 0, 0, Convert.ToSingle(UnitTypeConverter.ToValue(dpiY, unit, 1.0)), 0, 0));
                 outputGraphics.PageUnit = System.Drawing.GraphicsUnit.Pixel;
                 outputGraphics.Transform = mat;
+                if (!clipInfinite) {
+                    outputGraphics.SetClip(clip, System.Drawing.Drawing2D.CombineMode.Replace);
+                }
                 // Clipping to Bounds keeps a symbol larger than the element from drawing over
                 // neighbouring parts.
                 outputGraphics.SetClip(areX, System.Drawing.Drawing2D.CombineMode.Intersect);
