@@ -735,7 +735,13 @@ namespace EvvoDex.Template
         /// </summary>
         private void OnSettingsEnvironment()
         {
-            throw new NotImplementedException();
+            if (EvvoDex.Template.EnvironmentSettings.EnvironmentSettingsDialog.Execute(this))
+            {
+                // データベースの参照(内部/外部)のメニュー、画質のチェック、枠だけ・余白の表示
+                ChangeDBRefrectionMenu();
+                quicklyMenuToolStripMenuItem.Checked = UserSettings.Current.ImageQuality == ThumbnailQuality.Low;
+                this.Refresh();
+            }
         }
 
         /// <summary>
@@ -743,7 +749,7 @@ namespace EvvoDex.Template
         /// </summary>
         private void OnSettingsPalette()
         {
-            throw new NotImplementedException();
+            ColorPalette.EditPalette(this);
         }
 
         /// <summary>
@@ -751,7 +757,7 @@ namespace EvvoDex.Template
         /// </summary>
         private void OnHelpTopics()
         {
-            throw new NotImplementedException();
+            EvvoDex.Template.EnvironmentSettings.HelpTopics.Show(this);
         }
 
         /// <summary>
@@ -1068,7 +1074,73 @@ namespace EvvoDex.Template
         /// </summary>
         protected virtual void OnFilePrint(PrintMaterial material)
         {
-            throw new NotImplementedException();
+            if (_document == null || _printManager == null)
+            {
+                return;
+            }
+            if (material == null)
+            {
+                material = new PrintMaterial();
+            }
+            material.Type = PrintType.Print;
+            // 印刷はデータウィンドウの表のすべてのレコードから、ダイアログで選んだレコードを印刷します。
+            FrameTable table = _dataWindow.Table;
+            _printManager.FdWindow = _dataWindow;
+            _printManager.FrameTable = table;
+            _printManager.PreviewRemoveCount = 0;
+            _printManager.ActivePaper = ActiveViewHost != null ? ActiveViewHost.Page.Paper : _document.Pages[0].Paper;
+            _printManager.DocumentName = _document.Name;
+            _printManager.PrintCustomInfo.CopiesTemp = _dataWindow.PrintInfo == null ? new List<int>() : new List<int>(_dataWindow.PrintInfo.CopiesTemp);
+            for (int i = 0; i < _document.Pages.Count; i++)
+            {
+                // 印刷する帳票の指定がなければ、すべての帳票を印刷します。
+                _document.Pages[i].BPrint = material.TargetPages.Count == 0 || material.TargetPages.Contains(i);
+                _document.Pages[i].NextPrint = false;
+            }
+            List<bool> printReqList = new List<bool>();
+            for (int i = 0; i < _document.Pages.Count; i++)
+            {
+                printReqList.Add(_document.Pages[i].BPrint);
+            }
+            int curPageIndex = tabControl.SelectedIndex < 0 ? 0 : tabControl.SelectedIndex;
+            try
+            {
+                _printManager.DoPrint(_document, table, table, printReqList, _printManager.PrintOption, curPageIndex, _dataWindow.ColmunsName, _document, material);
+            }
+            catch (Exception except)
+            {
+                CreateDebug.WriteLine(TraceLevel.Error, "MainForm::OnFilePrint() catch Exception, msg:\"{0}\"", except.Message);
+                MessageBox.Show(this, Resources.PrintError, Resources.Message_Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                // 印刷した履歴を履歴ファイルに足します。
+                HistoryAdder added = _printManager.History;
+                if (added != null && added.HistoryAdderCollection.Count > 0)
+                {
+                    try
+                    {
+                        historyIO.Setting = commonSetting;
+                        PrintHistory saved = historyIO.Deserialize(string.Empty) ?? new HistoryAdder();
+                        foreach (HistoryParts item in added.HistoryAdderCollection)
+                        {
+                            saved.HistoryAdderCollection.Add(item);
+                        }
+                        historyIO.IoHistory = saved;
+                        historyIO.Selealize(string.Empty, FileMode.Create);
+                        added.ClearHistory();
+                    }
+                    catch (Exception except)
+                    {
+                        CreateDebug.WriteLine(TraceLevel.Error, "MainForm::OnFilePrint() history, msg:\"{0}\"", except.Message);
+                    }
+                }
+                for (int i = 0; i < _document.Pages.Count; i++)
+                {
+                    _document.Pages[i].BPrint = true;
+                    _document.Pages[i].NextPrint = false;
+                }
+            }
         }
 
         /// <summary>
@@ -1076,7 +1148,67 @@ namespace EvvoDex.Template
         /// </summary>
         protected virtual void OnFilePrintPreview(PrintMaterial material)
         {
-            throw new NotImplementedException();
+            if (_document == null || _printManager == null || material == null)
+            {
+                return;
+            }
+            material.Type = PrintType.Preview;
+            if (material.From == PreviewFrom.Main)
+            {
+                AppShareCommand.currentPreviewIndex = Math.Max(0, (int)toolStripNumeric.Value - 1);
+            }
+            SetPaperType(material);
+            // 表の写しからプレビューするレコードだけを残します。
+            FrameTable previewFrame = SetTableInfo(material);
+            MakePreviewTable(material, previewFrame);
+            PaperSizeSetting();
+            _printManager.FdWindow = _dataWindow;
+            _printManager.DocumentName = _document.Name;
+            if (material.TargetPages.Count == 0)
+            {
+                CheckFormNum(material.TargetPages);
+            }
+            // カードの表裏（CARD_FORM_SELECT）で帳票を選びます。
+            if (material.CardSelect == CARD_FORM_SELECT.DUPLEX && _document.Pages.Count > 1 && material.From != PreviewFrom.PrintDlg)
+            {
+                material.TargetPages = new List<int>();
+                CheckFormNum(material.TargetPages);
+            }
+            else if (material.CardSelect == CARD_FORM_SELECT.BACK && _document.Pages.Count > 1)
+            {
+                material.TargetPages = new List<int>(new int[] { 1 });
+            }
+            List<bool> printReqList = new List<bool>();
+            for (int i = 0; i < _document.Pages.Count; i++)
+            {
+                printReqList.Add(material.TargetPages.Contains(i));
+            }
+            int curPageIndex = tabControl.SelectedIndex < 0 ? 0 : tabControl.SelectedIndex;
+            PreviewEnd end = PreviewEnd.Close;
+            try
+            {
+                end = _printManager.DoPrintPreview(_document, previewFrame, previewFrame, printReqList, _printManager.PrintOption, curPageIndex, this, material);
+            }
+            catch (Exception except)
+            {
+                CreateDebug.WriteLine(TraceLevel.Error, "MainForm::OnFilePrintPreview() catch Exception, msg:\"{0}\"", except.Message);
+                MessageBox.Show(this, Resources.PrintError, Resources.Message_Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                _printManager.FrameTable = _dataWindow.Table;
+                _printManager.PreviewRemoveCount = 0;
+                for (int i = 0; i < _document.Pages.Count; i++)
+                {
+                    _document.Pages[i].BPrint = true;
+                    _document.Pages[i].NextPrint = false;
+                }
+            }
+            // プレビューの印刷ボタンで印刷へ進みます。
+            if (end == PreviewEnd.Print)
+            {
+                this.OnFilePrint(new PrintMaterial());
+            }
         }
 
         /// <summary>
@@ -1084,7 +1216,35 @@ namespace EvvoDex.Template
         /// </summary>
         private void _printManager_DoPreview(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            // 印刷ダイアログで選んだレコードと帳票をプレビューします。
+            PrintMaterial material = new PrintMaterial();
+            material.From = PreviewFrom.PrintDlg;
+            material.Type = PrintType.Preview;
+            material.PrintTurn = _printManager.PrintCustomInfo.PrintPerFormat == 1 ? Document.PRINT_TURN_TYPE.PER_RECORD : Document.PRINT_TURN_TYPE.PER_FORM;
+            List<int> records = new List<int>();
+            if (_printManager.VariableIndexList != null && _printManager.PrintCustomInfo.RecordSelectCheckState)
+            {
+                records.AddRange(_printManager.VariableIndexList);
+            }
+            else
+            {
+                for (int i = 0; i < _dataWindow.GetRowCount(); i++)
+                {
+                    records.Add(i);
+                }
+            }
+            material.RecordIndex = records;
+            List<int> forms = new List<int>();
+            for (int i = 0; i < _document.Pages.Count; i++)
+            {
+                if (_document.Pages[i].BPrint)
+                {
+                    forms.Add(i);
+                }
+            }
+            material.TargetPages = forms;
+            material.DbRecordMax = records.Count;
+            this.OnFilePrintPreview(material);
         }
 
         /// <summary>
@@ -1152,6 +1312,16 @@ namespace EvvoDex.Template
                 return DocOpenResult.NOT_OPENED;
             }
 
+            // 管理モードのドキュメント(名刺版)はログインしてから開きます。
+            if (Program.pType == PRODUCT_TYPE.CARD_SE && document.Authority != null && document.Authority.ManagementMode)
+            {
+                if (!LoginDocument(document))
+                {
+                    document.Dispose();
+                    return DocOpenResult.NOT_OPENED;
+                }
+            }
+
             // 読み取り専用属性のファイル(他で開かれているファイル)は読み取り専用で開き、
             // そうでなければ開いている間ファイルに読み取り専用属性を付けます。
             document.ReadOnly = (File.GetAttributes(path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
@@ -1182,6 +1352,24 @@ namespace EvvoDex.Template
             AppShareCommand.nowDoc = _document;
             SetDBReference();
             ResetDocSequence();
+            if (Program.pType == PRODUCT_TYPE.CARD_SE && _document.Authority.ManagementMode)
+            {
+                // ログインしたユーザが代理で扱うレコード
+                SetDBToAuthority();
+                SetRepFromDB();
+                representationList.Clear();
+                if (!_document.Authority.IsAuthorityManagement)
+                {
+                    foreach (string client in _document.RCollection.GetRepList(_document.Authority.LoginUser))
+                    {
+                        int index = _document.Authority.GetRowIndex(client);
+                        if (index >= 0 && !representationList.Contains(index))
+                        {
+                            representationList.Add(index);
+                        }
+                    }
+                }
+            }
             InitModified();
 
             binder.AddDoc(_document.Clone());
@@ -1199,7 +1387,66 @@ namespace EvvoDex.Template
         /// <returns>開いた場合 true</returns>
         private bool OpenCardFile(string formPath, string dbPath)
         {
-            throw new NotImplementedException();
+            // フォームはドキュメントとして開きます(開けないときは OpenDocumentFile がメッセージを出します)。
+            if (OpenDocumentFile(formPath) != DocOpenResult.OPENED || _document == null)
+            {
+                return false;
+            }
+            CommonProgressStart(ProgressEnum.CardToolProgress);
+            ExternalDatabase database = new ExternalDatabase();
+            string extension = Path.GetExtension(dbPath).ToLowerInvariant();
+            if (extension == ".csv")
+            {
+                database.DbKind = ExternalDatabase.DbKinds.Csv;
+            }
+            else if (extension == ".txt")
+            {
+                database.DbKind = ExternalDatabase.DbKinds.Txt;
+            }
+            else
+            {
+                // Access(.mdb)は Jet OleDb で読むため、OleDb の無い Mono では読めません。
+                AppShareCommand.thEndMessage = "名刺発行支援ツールのデータベースは CSV ファイルで指定してください。";
+                return false;
+            }
+            database.DatabaseName = dbPath;
+            _document.ExternalDatabase = database;
+            _document.FrameDataFullPath = dbPath;
+            _document.FrameDataRelativePath = string.Empty;
+            _dataWindow.BDBOpen = false;
+            _dataWindow.AManage = _document.Authority;
+            _dataWindow.ActiveDocument = _document;
+            _dataWindow.toolFileOpen_Click(null, null);
+            if (!_dataWindow.BDBOpen)
+            {
+                AppShareCommand.thEndMessage = "名刺発行支援ツールのデータベースの読み込みに失敗しました。";
+                return false;
+            }
+            _dataWindow.DataIsModified = true;
+            SetDBSetting();
+            ChangeNumericMax();
+            ChangeDBRefrectionMenu();
+            SetDBToAuthority();
+            _dataWindow.QueryExecute = false;
+            return true;
+        }
+
+        /// <summary>管理モードのドキュメントを開くときにログインを求めます。</summary>
+        private bool LoginDocument(Document document)
+        {
+            if (document.FrameTable != null)
+            {
+                document.Authority.SetDBTable(document.FrameTable.DataTable);
+            }
+            using (Authority.LoginForm loginForm = new Authority.LoginForm(document.Authority))
+            {
+                if (loginForm.ShowDialog(this) != DialogResult.OK)
+                {
+                    return false;
+                }
+            }
+            Program.SetLimitUserStatus(!document.Authority.IsAuthorityManagement);
+            return true;
         }
 
         /// <summary>
@@ -1445,6 +1692,7 @@ namespace EvvoDex.Template
                 return;
             }
             bool mode = !_document.Authority.ManagementMode || _document.Authority.IsAuthorityManagement;
+            Program.SetLimitUserStatus(!mode);
             UserModeChange(mode);
             AuthorityMenuEnable();
         }
@@ -2042,7 +2290,19 @@ namespace EvvoDex.Template
         /// </summary>
         private void ToolCtrlForLimitUser()
         {
-            throw new NotImplementedException();
+            // 描画ツールが選ばれたままにならないように、選択(編集)ツールに戻します。
+            if (_toolManager.ViewHost != null)
+            {
+                SetTool(EvvoDex.Template.Tools.ToolEvent.Editing, null);
+            }
+            // 編集メニューと同じく、ツールバーの編集ボタンと選択方式も使えなくします。
+            toolEditUndo.Enabled = false;
+            toolEditRedo.Enabled = false;
+            toolEditCut.Enabled = false;
+            toolEditCopy.Enabled = false;
+            toolEditPaste.Enabled = false;
+            toolSelectContain.Enabled = false;
+            toolSelectIntersect.Enabled = false;
         }
 
         /// <summary>

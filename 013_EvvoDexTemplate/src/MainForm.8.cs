@@ -323,6 +323,13 @@ namespace EvvoDex.Template {
     }
 
     private bool CardPassImport(string path) {
+      // Users.MDB は Jet OleDb で読みます。Mono には OleDb が無く、OleDbConnection を作ると例外になり、
+      // 後でそのファイナライザがプロセスを落とすので、ここで止めます。
+      if (Type.GetType("Mono.Runtime") != null) {
+        this._document.Authority.SetPassTable(null);
+        AppShareCommand.thEndMessage = "この環境では Users.MDB(Access)を読み込めません。";
+        return false;
+      }
       DBAccess.DBAccess accessDB = new DBAccess.DBAccess();
       accessDB.FilePath = path;
       bool bDbOpen = false;

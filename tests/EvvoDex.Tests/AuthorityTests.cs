@@ -21,32 +21,7 @@ namespace EvvoDex.Tests
     [Collection("License")]
     public class AuthorityTests
     {
-        private static string WriteCsv(params string[] lines)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "evvodex-auth-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, "data.csv");
-            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", Encoding.GetEncoding(932));
-            return path;
-        }
-
         /// <summary>The CSV in the data window, as after the database dialog's OK.</summary>
-        private static ImageFrameWindow OpenData(MainForm form, string path)
-        {
-            ImageFrameWindow window = DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow");
-            Document document = DocumentTests.Field<Document>(form, "_document");
-            ExternalDatabase database = new ExternalDatabase();
-            database.DbKind = ExternalDatabase.DbKinds.Csv;
-            database.DatabaseName = path;
-            document.ExternalDatabase = database;
-            document.FrameDataFullPath = path;
-            window.AManage = document.Authority;
-            window.ActiveDocument = document;
-            window.toolFileOpen_Click(null, null);
-            Assert.True(window.BDBOpen);
-            return window;
-        }
-
         private static T Control<T>(object form, string name)
         {
             return DocumentTests.Field<T>(form, name);
@@ -107,7 +82,7 @@ namespace EvvoDex.Tests
         {
             ViewTests.OnNewCard((form, host) =>
             {
-                ImageFrameWindow window = OpenData(form, WriteCsv("ID,氏名,パスワード,会社", "u01,山田 太郎,p1,ABC商事", "u02,鈴木 花子,p2,XYZ工業"));
+                ImageFrameWindow window = DataWindowTests.OpenData(form, DataWindowTests.WriteCsv("ID,氏名,パスワード,会社", "u01,山田 太郎,p1,ABC商事", "u02,鈴木 花子,p2,XYZ工業"));
                 AuthorityManagement authority = SetAuthority(form, window, "ID", "パスワード", "kanri-01",
                     new[] { "氏名", "会社" }, new[] { "氏名" });
 
@@ -144,7 +119,7 @@ namespace EvvoDex.Tests
         {
             ViewTests.OnNewCard((form, host) =>
             {
-                ImageFrameWindow window = OpenData(form, WriteCsv("ID,氏名,パスワード,会社", "u01,山田 太郎,p1,ABC商事", "u02,鈴木 花子,p2,XYZ工業", "u03,佐藤 一郎,,DEF産業"));
+                ImageFrameWindow window = DataWindowTests.OpenData(form, DataWindowTests.WriteCsv("ID,氏名,パスワード,会社", "u01,山田 太郎,p1,ABC商事", "u02,鈴木 花子,p2,XYZ工業", "u03,佐藤 一郎,,DEF産業"));
                 AuthorityManagement authority = SetAuthority(form, window, "ID", "パスワード", "kanri-01",
                     new[] { "氏名", "会社" }, new[] { "氏名" });
 
@@ -190,7 +165,7 @@ namespace EvvoDex.Tests
         {
             ViewTests.OnNewCard((form, host) =>
             {
-                ImageFrameWindow window = OpenData(form, WriteCsv("ID,氏名", "u01,山田 太郎", "u02,鈴木 花子"));
+                ImageFrameWindow window = DataWindowTests.OpenData(form, DataWindowTests.WriteCsv("ID,氏名", "u01,山田 太郎", "u02,鈴木 花子"));
                 Document document = DocumentTests.Field<Document>(form, "_document");
                 DataTable passTable = new DataTable();
                 passTable.Columns.Add("ID");
@@ -223,7 +198,7 @@ namespace EvvoDex.Tests
         {
             ViewTests.OnNewCard((form, host) =>
             {
-                ImageFrameWindow window = OpenData(form, WriteCsv("ID,氏名,パスワード,代表者1,代表者2",
+                ImageFrameWindow window = DataWindowTests.OpenData(form, DataWindowTests.WriteCsv("ID,氏名,パスワード,代表者1,代表者2",
                     "u01,山田 太郎,p1,u02,", "u02,鈴木 花子,p2,,", "u03,佐藤 一郎,p3,,", "u04,田中 次郎,p4,u03,u02"));
                 AuthorityManagement authority = SetAuthority(form, window, "ID", "パスワード", "kanri-01",
                     new[] { "ID", "氏名" }, new string[0]);

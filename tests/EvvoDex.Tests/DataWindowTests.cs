@@ -20,7 +20,7 @@ namespace EvvoDex.Tests
     public class DataWindowTests
     {
         /// <summary>A Shift_JIS CSV, as the Japanese files the program reads.</summary>
-        private static string WriteCsv(params string[] lines)
+        internal static string WriteCsv(params string[] lines)
         {
             string dir = Path.Combine(Path.GetTempPath(), "evvodex-db-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -41,12 +41,13 @@ namespace EvvoDex.Tests
         /// The form's data window with the CSV loaded, as after the database dialog's OK
         /// (OnFileDBLink sets the document's database and calls toolFileOpen_Click(null, null)).
         /// </summary>
-        private static ImageFrameWindow OpenData(MainForm form, string path)
+        internal static ImageFrameWindow OpenData(MainForm form, string path)
         {
             ImageFrameWindow window = DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow");
             Document document = DocumentTests.Field<Document>(form, "_document");
             document.ExternalDatabase = Csv(path);
             document.FrameDataFullPath = path;
+            window.AManage = document.Authority;
             window.ActiveDocument = document;
             window.toolFileOpen_Click(null, null);
             Assert.True(window.BDBOpen);

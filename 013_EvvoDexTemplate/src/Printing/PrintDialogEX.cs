@@ -78,19 +78,95 @@ namespace EvvoDex.Template.Printing
             }
         }
 
+        /// <summary>
+        /// 画面の指定（プリンター、部数、レコードの範囲）を印刷マネージャに移します。正しくなければ false を返します。
+        /// </summary>
+        internal bool ApplySettings()
+        {
+            string printerName = this.printerComboBox.SelectedItem as string;
+            if (!string.IsNullOrEmpty(printerName))
+            {
+                this.action.SetPrintSettingForPM(printerName, 0);
+                this.printManager.PrintCustomInfo.PrinterName = printerName;
+            }
+            short copies = (short)Math.Max(1, Math.Min(short.MaxValue, (int)this.copiesNumericUpDown.Value));
+            bool collate = this.collateCheckBox.Checked;
+            this.printManager.NowCopies = copies;
+            this.printManager.NowCollate = collate;
+            this.printManager.ImmutabilityCopies = copies;
+            this.printManager.PrintCustomInfo.Collate = collate;
+            try
+            {
+                this.action.SetCopiesAttrib(copies, collate);
+            }
+            catch (Exception)
+            {
+            }
+
+            // レコードの範囲（"1,3-5"）。空ならすべてのレコード
+            string range = this.recordRangeTextBox.Text.Trim();
+            this.printManager.PrintCustomInfo.RecordRangeWord = range;
+            if (range.Length == 0)
+            {
+                this.printManager.VariableIndexList = null;
+                this.printManager.PrintCustomInfo.RecordSelectCheckState = false;
+            }
+            else
+            {
+                if (!this.action.SetVariableData(range))
+                {
+                    return false;
+                }
+                this.printManager.PrintCustomInfo.RecordSelectCheckState = true;
+            }
+            return true;
+        }
+
         private void printButton_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (!this.ApplySettings())
+            {
+                MessageBox.Show(this, "印刷するレコードの指定が正しくありません。\r\n「1,3-5」のように、レコード番号をカンマとハイフンで指定してください。",
+                    "確認", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.recordRangeTextBox.Focus();
+                return;
+            }
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
 
         private void previewButton_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (!this.ApplySettings())
+            {
+                MessageBox.Show(this, "印刷するレコードの指定が正しくありません。\r\n「1,3-5」のように、レコード番号をカンマとハイフンで指定してください。",
+                    "確認", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.recordRangeTextBox.Focus();
+                return;
+            }
+            // 印刷マネージャがダイアログを閉じてからプレビューを要求します。
+            this.DialogResult = DialogResult.Retry;
+            this.Close();
         }
 
         private void propertyButton_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            string printerName = this.printerComboBox.SelectedItem as string;
+            if (string.IsNullOrEmpty(printerName))
+            {
+                return;
+            }
+            try
+            {
+                if (this.action.PropertyViewUp(printerName))
+                {
+                    this.printManager.PropertyChange = true;
+                }
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(this, "このプリンターのプロパティは表示できません。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
     }
 }

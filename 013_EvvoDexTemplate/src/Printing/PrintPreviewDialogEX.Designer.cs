@@ -37,7 +37,7 @@ namespace EvvoDex.Template.Printing
             this.pageLabel = new System.Windows.Forms.Label();
             this.pageNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.closeButton = new System.Windows.Forms.Button();
-            this.previewControl = new System.Windows.Forms.PrintPreviewControl();
+            this.previewControl = new System.Windows.Forms.Panel();
             this.toolPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pageNumericUpDown)).BeginInit();
             this.SuspendLayout();
@@ -124,6 +124,9 @@ namespace EvvoDex.Template.Printing
             this.previewControl.Name = "previewControl";
             this.previewControl.Size = new System.Drawing.Size(784, 525);
             this.previewControl.TabIndex = 1;
+            this.previewControl.BackColor = System.Drawing.SystemColors.AppWorkspace;
+            this.previewControl.Paint += new System.Windows.Forms.PaintEventHandler(this.previewControl_Paint);
+            this.previewControl.Resize += new System.EventHandler(this.previewControl_Resize);
             // 
             // PrintPreviewDialogEX
             // 
@@ -154,6 +157,6 @@ namespace EvvoDex.Template.Printing
         private System.Windows.Forms.Label pageLabel;
         private System.Windows.Forms.NumericUpDown pageNumericUpDown;
         private System.Windows.Forms.Button closeButton;
-        private System.Windows.Forms.PrintPreviewControl previewControl;
+        private System.Windows.Forms.Panel previewControl;
     }
 }

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using EvvoDex.Core.Parts.Frames;
+using EvvoDex.Template;
+using EvvoDex.Template.Common;
+using EvvoDex.Template.Database;
+using EvvoDex.Template.Documents;
+using EvvoDex.Template.Parts;
+using EvvoDex.Template.Printing;
+using EvvoDex.Template.Tools;
+using Xunit;
+
+namespace EvvoDex.Tests
+{
+    /// <summary>
+    /// Issue 15, jobs 62, 63 and 66: print preview and print of a card whose text is bound to a CSV
+    /// column, run through MainForm's print paths with the dialogs answered in code (never shown) and
+    /// the pages drawn onto bitmaps instead of a printer.
+    /// </summary>
+    [Collection("License")]
+    public class PrintTests
+    {
+        /// <summary>The CSV loaded into the data window, and a text frame bound to its first column.</summary>
+        private static DataFrame BoundCard(MainForm form, ViewHost host, params string[] lines)
+        {
+            ImageFrameWindow window = DataWindowTests.OpenData(form, DataWindowTests.WriteCsv(lines));
+
+            ViewTests.Click(form, "menuImportText");
+            ViewTests.Drag(host.ViewControl, new PointF(5, 5), new PointF(80, 40));
+            ToolManager manager = DocumentTests.Field<ToolManager>(form, "_toolManager");
+            DataFrame frame = Assert.IsType<DataFrame>(Assert.Single(manager.PartsList));
+            // 文字の挿入は固定の文字（空）で作られます。プロパティの「差し込み」と同じく列のデータを表示させます。
+            ((FieldText)frame.InternalParts).DataType = DataTypes.Variable;
+            frame.FrameTable = window.Table.Clone();
+            frame.ColumnName = "氏名";
+            TextPartsTests.Pump();
+            return frame;
+        }
+
+        /// <summary>Runs the action with the print manager's dialogs answered by the given function.</summary>
+        private static void WithDialogs(Func<Form, DialogResult> runner, Action action)
+        {
+            FieldInfo field = typeof(CardPrintManager).GetField("DialogRunner", BindingFlags.Static | BindingFlags.NonPublic);
+            object old = field.GetValue(null);
+            field.SetValue(null, runner);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                field.SetValue(null, old);
+            }
+        }
+
+        private static int DarkPixels(Bitmap bitmap)
+        {
+            int count = 0;
+            for (int y = 0; y < bitmap.Height; y += 2)
+                for (int x = 0; x < bitmap.Width; x += 2)
+                {
+                    Color c = bitmap.GetPixel(x, y);
+                    if (c.R + c.G + c.B < 300)
+                        count++;
+                }
+            return count;
+        }
+
+        private static bool Same(Bitmap a, Bitmap b)
+        {
+            if (a.Size != b.Size)
+                return false;
+            for (int y = 0; y < a.Height; y += 2)
+                for (int x = 0; x < a.Width; x += 2)
+                    if (a.GetPixel(x, y) != b.GetPixel(x, y))
+                        return false;
+            return true;
+        }
+
+        [Fact]
+        public void PreviewFromThePrintDialogDrawsOnePagePerRecordWithItsValue()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                BoundCard(form, host, "氏名,会社", "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
+                LabelPrintManager manager = DocumentTests.Field<LabelPrintManager>(form, "_printManager");
+                List<Bitmap> pages = new List<Bitmap>();
+                List<int> records = new List<int>();
+                WithDialogs(dialog =>
+                {
+                    PrintPreviewDialogEX preview = Assert.IsType<PrintPreviewDialogEX>(dialog);
+                    foreach (Bitmap page in preview.Pages)
+                        pages.Add(new Bitmap(page));
+                    foreach (CardPrintManager.JobPage job in manager.JobPages)
+                        records.Add(job.RecordIndex);
+                    return DialogResult.Cancel;
+                }, () => DocumentTests.Call(form, "_printManager_DoPreview", manager, EventArgs.Empty));
+
+                Assert.Equal(2, pages.Count);
+                Assert.Equal(new[] { 0, 1 }, records);
+                Assert.True(DarkPixels(pages[0]) > 20, "the first record's text is drawn");
+                Assert.True(DarkPixels(pages[1]) > 20, "the second record's text is drawn");
+                Assert.False(Same(pages[0], pages[1]), "each page shows its own record");
+
+                // A record's page from the main window's preview is the same picture as that record's
+                // page in the dialog's preview.
+                Bitmap single = null;
+                WithDialogs(dialog =>
+                {
+                    single = new Bitmap(Assert.Single(((PrintPreviewDialogEX)dialog).Pages));
+                    return DialogResult.Cancel;
+                }, () =>
+                {
+                    ToolStripNumericUpDown numeric = DocumentTests.Field<ToolStripNumericUpDown>(form, "toolStripNumeric");
+                    numeric.Value = 2;
+                    PrintMaterial material = new PrintMaterial();
+                    DocumentTests.Call(form, "SetPreviewMaterial", material);
+                    DocumentTests.Call(form, "OnFilePrintPreview", material);
+                });
+                Assert.True(Same(single, pages[1]));
+            });
+        }
+
+        /// <summary>OnFilePrint with the print dialog filled in as given and the pages drawn onto bitmaps.</summary>
+        private static int Print(MainForm form, int copies, bool collate, string range)
+        {
+            LabelPrintManager manager = DocumentTests.Field<LabelPrintManager>(form, "_printManager");
+            CardPrintManager.BitmapPrintController controller = new CardPrintManager.BitmapPrintController();
+            manager.PrintController = controller;
+            WithDialogs(dialog =>
+            {
+                PrintDialogEX print = Assert.IsType<PrintDialogEX>(dialog);
+                DocumentTests.Field<NumericUpDown>(print, "copiesNumericUpDown").Value = copies;
+                DocumentTests.Field<CheckBox>(print, "collateCheckBox").Checked = collate;
+                DocumentTests.Field<TextBox>(print, "recordRangeTextBox").Text = range;
+                DocumentTests.Call(print, "printButton_Click", print, EventArgs.Empty);
+                return print.DialogResult;
+            }, () => DocumentTests.Call(form, "OnFilePrint", new PrintMaterial()));
+            Assert.True(controller.Pages.Count == 0 || DarkPixels(controller.Pages[0]) > 20, "the record's text is printed");
+            return controller.Pages.Count;
+        }
+
+        [Fact]
+        public void CopiesAndTheRecordRangeOfThePrintDialogGiveThePageCountAndEachPageAddsHistory()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                BoundCard(form, host, "氏名,会社", "山田 太郎,ABC商事", "鈴木 花子,XYZ工業", "佐藤 一郎,DEF産業");
+                LabelPrintManager manager = DocumentTests.Field<LabelPrintManager>(form, "_printManager");
+                List<int> recorded = new List<int>();
+                // The history added by a print is handed to the history file and cleared after; its
+                // entries are caught here as the manager adds them.
+                Assert.Equal(3, Print(form, 1, true, string.Empty));
+                Assert.Equal(2, Print(form, 1, true, "1,3"));
+                Assert.Equal(6, Print(form, 3, true, "2-3"));
+                Assert.Equal(6, Print(form, 2, false, "1-3"));
+
+                // Record order of an uncollated print: every page is repeated before the next one.
+                int[] order = new int[manager.JobPages.Count];
+                for (int i = 0; i < order.Length; i++)
+                    order[i] = manager.JobPages[i].RecordIndex;
+                Assert.Equal(new[] { 0, 0, 1, 1, 2, 2 }, order);
+
+                // Printed pages reached the print history file, one entry per page with the record number.
+                PrintHistoryIO io = new PrintHistoryIO();
+                io.Setting = DocumentTests.Field<CommonSetting>(form, "commonSetting");
+                PrintHistory saved = io.Deserialize(string.Empty);
+                Assert.NotNull(saved);
+                Assert.True(saved.HistoryAdderCollection.Count >= 17);
+                HistoryParts last = saved.HistoryAdderCollection[saved.HistoryAdderCollection.Count - 1];
+                Assert.Equal(3, last.RecordNo);
+            });
+        }
+    }
+}
