@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
+using EvvoDex.Template.Documents;
 using Xunit;
 
 namespace EvvoDex.Tests
@@ -82,9 +83,9 @@ namespace EvvoDex.Tests
         /// Starts the program with the given HOME, runs whileOpen on its main window, closes it as the
         /// window manager does and checks that it ended cleanly.
         /// </summary>
-        private static void RunProgram(string home, Action<long> whileOpen)
+        private static void RunProgram(string home, Action<long> whileOpen, string arguments = "")
         {
-            var info = new ProcessStartInfo("mono", "EvvoDex.Template.exe")
+            var info = new ProcessStartInfo("mono", ("EvvoDex.Template.exe " + arguments).Trim())
             {
                 UseShellExecute = false,
                 WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
@@ -99,7 +100,7 @@ namespace EvvoDex.Tests
                     for (int i = 0; i < 120 && window == 0 && !program.HasExited; i++)
                     {
                         Thread.Sleep(500);
-                        window = FindWindow("無題 - カード作成");
+                        window = FindWindow(" - カード作成");
                     }
                     Assert.NotEqual(0, window);
                     whileOpen(window);
@@ -129,8 +130,35 @@ namespace EvvoDex.Tests
         public void ProgramStartsIntoAnUntitledCardDocumentAndClosesCleanly()
         {
             string home = NewHome();
-            RunProgram(home, window => { });
+            RunProgram(home, window => Assert.Contains("無題 - カード作成", Run("xdotool", "getwindowname " + window)));
             Assert.Single(Directory.GetFiles(home, "UserSettings.xml", SearchOption.AllDirectories));
+            Directory.Delete(home, true);
+        }
+
+        /// <summary>
+        /// A document named on the command line is opened into the program at its start.
+        /// </summary>
+        [Fact]
+        public void TheDocumentNamedOnTheCommandLineIsOpenedAtStart()
+        {
+            string home = NewHome();
+            string path = Path.Combine(home, "start card" + ".icd");
+            // Saved as the card edition saves it (its product code is checked on open).
+            DocumentTests.WithCard(EvvoDex.Template.FileConverters.FileFormatType.Binary, () =>
+            {
+                Document document = new Document();
+                Page page = new Page();
+                page.Name = "表面";
+                page.Id = "0";
+                document.Pages.Add(page);
+                Assert.True(Files.SaveDocumentFile(path, document));
+            });
+            RunProgram(home, window =>
+            {
+                for (int i = 0; i < 40 && !Run("xdotool", "getwindowname " + window).Contains("start card.icd"); i++)
+                    Thread.Sleep(250);
+                Assert.Contains("start card.icd", Run("xdotool", "getwindowname " + window));
+            }, "\"" + path + "\"");
             Directory.Delete(home, true);
         }
 
