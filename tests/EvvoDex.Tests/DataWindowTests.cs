@@ -163,5 +163,37 @@ namespace EvvoDex.Tests
             Assert.False(editor.MargeTable(ref destination, source, 1));
             Assert.Empty(editor.MargeIndexList);
         }
+
+        /// <summary>
+        /// Database > Import of an Access file after the dialog's OK (OutDbConection): the table is read
+        /// through ODBC (.ci/run registers odbc-mdbtools as the Access driver) into the data window.
+        /// </summary>
+        [Fact]
+        public void AccessTableIsReadThroughOdbcIntoTheDataWindow()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ExternalDatabase database = new ExternalDatabase();
+                database.DbKind = ExternalDatabase.DbKinds.Access;
+                database.DatabaseName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "customers.mdb");
+                database.TableName = "顧客";
+                DocumentTests.Field<Document>(form, "_document").ExternalDatabase = database;
+
+                DocumentTests.Call(form, "OutDbConection");
+                // The message the worker would show afterwards; cleared so that no message box opens.
+                string message = EvvoDex.Template.Common.AppShareCommand.thEndMessage;
+                EvvoDex.Template.Common.AppShareCommand.thEndMessage = string.Empty;
+                Assert.Equal(string.Empty, message);
+
+                ImageFrameWindow window = DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow");
+                Assert.True(window.BDBOpen);
+                DataTable table = window.GridView.Table;
+                int offset = window.GridView.OffsetColumns;
+                Assert.Equal(new[] { "u01", "u02", "u03" }, Column(table, offset));
+                Assert.Equal(new[] { "山田 太郎", "鈴木 花子", "佐藤 一郎" }, Column(table, offset + 1));
+                Assert.Equal(new[] { "ABC商事", "XYZ工業", "" }, Column(table, offset + 2));
+                Assert.Equal(new[] { "41", "35", "28" }, Column(table, offset + 3));
+            });
+        }
     }
 }

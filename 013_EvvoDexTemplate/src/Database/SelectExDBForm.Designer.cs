@@ -101,7 +101,7 @@ namespace EvvoDex.Template.Database
             // excelRadioButton
             // 
             this.excelRadioButton.AutoSize = true;
-            this.excelRadioButton.Location = new System.Drawing.Point(180, 20);
+            this.excelRadioButton.Location = new System.Drawing.Point(200, 20);
             this.excelRadioButton.Name = "excelRadioButton";
             this.excelRadioButton.Size = new System.Drawing.Size(120, 16);
             this.excelRadioButton.TabIndex = 2;
@@ -112,7 +112,7 @@ namespace EvvoDex.Template.Database
             // accessRadioButton
             // 
             this.accessRadioButton.AutoSize = true;
-            this.accessRadioButton.Location = new System.Drawing.Point(180, 42);
+            this.accessRadioButton.Location = new System.Drawing.Point(200, 42);
             this.accessRadioButton.Name = "accessRadioButton";
             this.accessRadioButton.Size = new System.Drawing.Size(120, 16);
             this.accessRadioButton.TabIndex = 3;

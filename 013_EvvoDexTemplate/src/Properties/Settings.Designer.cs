@@ -87,7 +87,7 @@ namespace EvvoDex.Template.Properties {
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("256")]
+        [global::System.Configuration.DefaultSettingValueAttribute("64")]
         public int DBMaxCount {
             get {
                 return ((int)(this["DBMaxCount"]));
