@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using EvvoDex.Core.Parts.Frames;
@@ -162,6 +163,89 @@ namespace EvvoDex.Tests
             // The key must be a data column within both tables.
             Assert.False(editor.MargeTable(ref destination, source, 1));
             Assert.Empty(editor.MargeIndexList);
+        }
+
+        private const string Companies = "氏名,会社";
+
+        [Fact]
+        public void QueryKeepsOnlyTheMatchingRecordsAndClearingItRestoresThem()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ImageFrameWindow window = OpenData(form, WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業", "佐藤 一郎,abc建設"));
+                DocumentTests.Call(window, "SetQueryColumns");
+                DataGridView query = DocumentTests.Field<DataGridView>(window, "queryDataGridView");
+                // 会社 contains "ABC", case-sensitive; the user answers OK to running it unsaved.
+                query.Rows[0].Cells[0].Value = "会社";
+                query.Rows[0].Cells[2].Value = "～を含む";
+                query.Rows[0].Cells[3].Value = "ABC";
+                query.Rows[0].Cells[4].Value = "区別する";
+                typeof(ImageFrameWindow).GetField("SetChangeFlag", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, false);
+                DocumentTests.Call(window, "queryStart_Click", window, EventArgs.Empty);
+
+                int offset = window.GridView.OffsetColumns;
+                Assert.True(window.QueryExecute);
+                Assert.Equal(new[] { "山田 太郎" }, Column(window.GridView.Table, offset));
+
+                // 抽出解除 brings the other records back.
+                window.ReloadDB_Click(window, EventArgs.Empty);
+                Assert.False(window.QueryExecute);
+                Assert.Equal(new[] { "山田 太郎", "鈴木 花子", "佐藤 一郎" }, Column(window.GridView.Table, offset));
+            });
+        }
+
+        [Fact]
+        public void FindFromTheRecordMenuMovesToTheNextCellHoldingTheWord()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ImageFrameWindow window = OpenData(form, WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業", "佐藤 一郎,XYZ建設"));
+                DocumentTests.Call(window, "findToolStripMenuItem_Click", window, EventArgs.Empty);
+                FrameDataFind find = Assert.IsType<FrameDataFind>(Assert.Single(window.OwnedForms));
+                try
+                {
+                    DocumentTests.Field<ComboBox>(find, "comboBoxFindText").Text = "XYZ";
+                    DocumentTests.Call(find, "buttonToForward_Click", find, EventArgs.Empty);
+                    Assert.Equal(1, window.GridView.CurrentCell.RowIndex);
+                    Assert.Equal(window.GridView.OffsetColumns + 1, window.GridView.CurrentCell.ColumnIndex);
+                    DocumentTests.Call(find, "buttonToForward_Click", find, EventArgs.Empty);
+                    Assert.Equal(2, window.GridView.CurrentCell.RowIndex);
+                }
+                finally
+                {
+                    find.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void UpdatingALinkWhoseFileIsGoneReleasesIt()
+        {
+            bool reference = UserSettings.Current.ReferenceDBSetting;
+            try
+            {
+                ViewTests.OnNewCard((form, host) =>
+                {
+                    string path = WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
+                    ImageFrameWindow window = OpenData(form, path);
+                    Document document = DocumentTests.Field<Document>(form, "_document");
+                    // An external link (外部参照).
+                    UserSettings.Current.ReferenceDBSetting = false;
+                    DocumentTests.Call(form, "updateDBToolStripMenuItem_Click", form, EventArgs.Empty);
+                    Assert.Equal(2, window.GridView.Table.Rows.Count);
+                    Assert.Equal(path, document.FrameDataFullPath);
+
+                    File.Delete(path);
+                    DocumentTests.Call(form, "updateDBToolStripMenuItem_Click", form, EventArgs.Empty);
+                    Assert.Equal(0, window.GridView.Table.Rows.Count);
+                    Assert.Equal(string.Empty, document.FrameDataFullPath);
+                    Assert.Equal(ExternalDatabase.DbKinds.Nothing, document.ExternalDatabase.DbKind);
+                });
+            }
+            finally
+            {
+                UserSettings.Current.ReferenceDBSetting = reference;
+            }
         }
 
         /// <summary>
