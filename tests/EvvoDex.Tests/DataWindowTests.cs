@@ -14,8 +14,9 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The data window jobs of issue 13: the differential import (Database menu > 差分インポート) and
-    /// the copies menu of the data window, run without their modal dialogs.
+    /// The database jobs of issue 13 (the data window, import from CSV and Access, update, differential
+    /// import, release and conversion, colours by value, extraction, find and copies), with their modal
+    /// dialogs run in the test or answered while they are shown.
     /// </summary>
     [Collection("License")]
     public class DataWindowTests
@@ -168,6 +169,31 @@ namespace EvvoDex.Tests
         private const string Companies = "氏名,会社";
 
         [Fact]
+        public void DataViewItemShowsTheRecordsAndHidesThemAgain()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ImageFrameWindow window = OpenData(form, WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業"));
+                ToolStripMenuItem item = DocumentTests.Field<ToolStripMenuItem>(form, "dataViewToolStripMenuItem");
+                try
+                {
+                    DocumentTests.Call(form, "dataViewToolStripMenuItem_Click", form, EventArgs.Empty);
+                    Assert.True(window.Visible);
+                    Assert.True(item.Checked);
+                    Assert.Equal("鈴木 花子", Convert.ToString(window.GridView.Rows[1].Cells[window.GridView.OffsetColumns].Value));
+
+                    DocumentTests.Call(form, "dataViewToolStripMenuItem_Click", form, EventArgs.Empty);
+                    Assert.False(window.Visible);
+                    Assert.False(item.Checked);
+                }
+                finally
+                {
+                    window.Hide();
+                }
+            });
+        }
+
+        [Fact]
         public void QueryKeepsOnlyTheMatchingRecordsAndClearingItRestoresThem()
         {
             ViewTests.OnNewCard((form, host) =>
@@ -239,6 +265,108 @@ namespace EvvoDex.Tests
                     DocumentTests.Call(form, "updateDBToolStripMenuItem_Click", form, EventArgs.Empty);
                     Assert.Equal(0, window.GridView.Table.Rows.Count);
                     Assert.Equal(string.Empty, document.FrameDataFullPath);
+                    Assert.Equal(ExternalDatabase.DbKinds.Nothing, document.ExternalDatabase.DbKind);
+                });
+            }
+            finally
+            {
+                UserSettings.Current.ReferenceDBSetting = reference;
+            }
+        }
+
+        /// <summary>
+        /// Runs action; the first dialog of type T that it shows is answered by answer while its
+        /// modal loop runs.
+        /// </summary>
+        private static void Answer<T>(Action<T> answer, Action action) where T : Form
+        {
+            Answer(form => form is T, form => answer((T)form), action);
+        }
+
+        /// <summary>Runs action; each message box that it shows is answered with result.</summary>
+        private static void AnswerMessages(DialogResult result, Action action)
+        {
+            Answer(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = result, action, true);
+        }
+
+        private static void Answer(Func<Form, bool> match, Action<Form> answer, Action action, bool every = false)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open.Visible && match(open))
+                        {
+                            timer.Enabled = every;
+                            answer(open);
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        [Fact]
+        public void ColoursInsertedByValueGiveEachValueItsColour()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                OpenData(form, WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業"));
+                // Database > 差込色の設定: table A takes 会社, "XYZ工業" is red and any other value blue.
+                Answer<InsertionColorDialog>(dialog =>
+                {
+                    DocumentTests.Field<ComboBox>(dialog, "fieldComboBox").SelectedItem = "会社";
+                    DataGridView grid = DocumentTests.Field<DataGridView>(dialog, "colorGrid");
+                    grid.Rows[0].Cells[1].Value = "XYZ工業";
+                    grid.Rows[0].Cells[2].Style.BackColor = System.Drawing.Color.Red;
+                    DocumentTests.Field<Button>(dialog, "defaultColorButton").BackColor = System.Drawing.Color.Blue;
+                    DocumentTests.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
+                }, () => DocumentTests.Call(form, "insertColorToolStripMenuItem_Click", form, EventArgs.Empty));
+
+                Document document = DocumentTests.Field<Document>(form, "_document");
+                Assert.True(document.IsModified);
+                Assert.Equal("会社", document.ColorTables.ColorTable[0].Field);
+
+                // A text coloured from table A is drawn in the colour of the value it shows.
+                EvvoDex.Template.CftDrawing.Fx20.Drawing drawing = (EvvoDex.Template.CftDrawing.Fx20.Drawing)EvvoDex.Core.Common.Drawing.Instance;
+                Func<string, int> colour = text =>
+                {
+                    EvvoDex.Core.Common.Brush brush = new EvvoDex.Core.Common.SolidBrush { IsColorTable = true, ColorTableSet = 0 };
+                    drawing.ColorTableInsert(ref brush, text);
+                    return ((EvvoDex.Core.Common.SolidBrush)brush).Color.ToArgb();
+                };
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), colour("XYZ工業"));
+                Assert.Equal(System.Drawing.Color.Blue.ToArgb(), colour("ABC商事"));
+            });
+        }
+
+        [Fact]
+        public void ConvertingALinkToInnerDataKeepsTheRecordsAndDeletingThemEmptiesTheWindow()
+        {
+            bool reference = UserSettings.Current.ReferenceDBSetting;
+            try
+            {
+                ViewTests.OnNewCard((form, host) =>
+                {
+                    ImageFrameWindow window = OpenData(form, WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業"));
+                    Document document = DocumentTests.Field<Document>(form, "_document");
+                    UserSettings.Current.ReferenceDBSetting = false;
+
+                    // Database > 内部データベースに変換, confirmed.
+                    AnswerMessages(DialogResult.OK, () => DocumentTests.Call(form, "toInnerDBToolStripMenuItem_Click", form, EventArgs.Empty));
+                    Assert.True(UserSettings.Current.ReferenceDBSetting);
+                    Assert.Equal(DBLink.INNER.ToString(), document.DbLinkType);
+                    Assert.True(document.IsModified);
+                    Assert.Equal(2, window.GridView.Table.Rows.Count);
+
+                    // Database > データベース削除, confirmed.
+                    AnswerMessages(DialogResult.OK, () => DocumentTests.Call(form, "registCancelToolStripMenuItem_Click", form, EventArgs.Empty));
+                    Assert.Equal(0, window.GridView.Table.Rows.Count);
+                    Assert.Empty(window.ColmunsName);
                     Assert.Equal(ExternalDatabase.DbKinds.Nothing, document.ExternalDatabase.DbKind);
                 });
             }
