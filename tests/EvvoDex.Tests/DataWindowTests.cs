@@ -278,18 +278,18 @@ namespace EvvoDex.Tests
         /// Runs action; the first dialog of type T that it shows is answered by answer while its
         /// modal loop runs.
         /// </summary>
-        private static void Answer<T>(Action<T> answer, Action action) where T : Form
+        internal static void Answer<T>(Action<T> answer, Action action) where T : Form
         {
             Answer(form => form is T, form => answer((T)form), action);
         }
 
         /// <summary>Runs action; each message box that it shows is answered with result.</summary>
-        private static void AnswerMessages(DialogResult result, Action action)
+        internal static void AnswerMessages(DialogResult result, Action action)
         {
             Answer(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = result, action, true);
         }
 
-        private static void Answer(Func<Form, bool> match, Action<Form> answer, Action action, bool every = false)
+        internal static void Answer(Func<Form, bool> match, Action<Form> answer, Action action, bool every = false)
         {
             using (Timer timer = new Timer { Interval = 50 })
             {
