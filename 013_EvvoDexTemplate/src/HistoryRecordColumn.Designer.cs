@@ -53,6 +53,7 @@ namespace EvvoDex.Template
             this.columnCheckedListBox.Name = "columnCheckedListBox";
             this.columnCheckedListBox.Size = new System.Drawing.Size(276, 214);
             this.columnCheckedListBox.TabIndex = 1;
+            this.columnCheckedListBox.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.columnCheckedListBox_ItemCheck);
             // 
             // okButton
             // 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using EvvoDex.Template.Common;
 
 namespace EvvoDex.Template
 {
@@ -40,6 +41,17 @@ namespace EvvoDex.Template
                 {
                     this.columnCheckedListBox.Items.Add(column, selected.Contains(column));
                 }
+            }
+        }
+
+        /// <summary>
+        /// 印刷履歴の一件が持つレコード情報の数(HistoryParts.RecordInfo、CSV の差込情報1～5)までしか選べません。
+        /// </summary>
+        private void columnCheckedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            if (e.NewValue == CheckState.Checked && this.columnCheckedListBox.CheckedItems.Count >= new HistoryParts().RecordInfo.Length)
+            {
+                e.NewValue = e.CurrentValue;
             }
         }
 

@@ -1122,10 +1122,8 @@ namespace EvvoDex.Template
                     {
                         historyIO.Setting = commonSetting;
                         PrintHistory saved = historyIO.Deserialize(string.Empty) ?? new HistoryAdder();
-                        foreach (HistoryParts item in added.HistoryAdderCollection)
-                        {
-                            saved.HistoryAdderCollection.Add(item);
-                        }
+                        // 履歴ファイルの履歴(書き出しと月ごとの保存が読む一覧)に足します。
+                        saved.MargeCollection(added.HistoryAdderCollection);
                         historyIO.IoHistory = saved;
                         historyIO.Selealize(string.Empty, FileMode.Create);
                         added.ClearHistory();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -9,6 +10,7 @@ using EvvoDex.Template;
 using EvvoDex.Template.Authority;
 using EvvoDex.Template.Database;
 using EvvoDex.Template.Documents;
+using EvvoDex.Template.Representation;
 using Xunit;
 
 namespace EvvoDex.Tests
@@ -16,7 +18,8 @@ namespace EvvoDex.Tests
     /// <summary>
     /// Issue 14, authority (management mode): the setting form's OK, the administrator and limited
     /// user logins, the limited user's editable fields, the card tool's password table and the
-    /// representative's print selection, run without their modal dialogs.
+    /// representative's print selection, run without their modal dialogs; the client's representative
+    /// setting, with its form answered while shown.
     /// </summary>
     [Collection("License")]
     public class AuthorityTests
@@ -190,6 +193,44 @@ namespace EvvoDex.Tests
                 Assert.True(Certificate(document.Authority, "admin", "adm-9"));
                 Assert.True(Certificate(document.Authority, "u02", "p2"));
                 Assert.True(Certificate(document.Authority, "u01", "00000"));
+            });
+        }
+
+        [Fact]
+        public void RepresentativeSetByTheLoggedInClientIsStoredAndWrittenToItsRecord()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ImageFrameWindow window = DataWindowTests.OpenData(form, DataWindowTests.WriteCsv("ID,氏名,パスワード,代表者1,代表者2",
+                    "u01,山田 太郎,p1,u02,", "u02,鈴木 花子,p2,,", "u03,佐藤 一郎,p3,,"));
+                AuthorityManagement authority = SetAuthority(form, window, "ID", "パスワード", "kanri-01",
+                    new[] { "ID", "氏名" }, new string[0]);
+                Document document = DocumentTests.Field<Document>(form, "_document");
+                // After the setting form's OK in management mode, the representatives come from the database.
+                DocumentTests.Call(form, "SetRepFromDB");
+                Assert.True(Login(authority, "u01", "p1"));
+
+                // Settings > 代行者の設定: u03 is chosen as the second representative.
+                string shown = null;
+                DataWindowTests.Answer<RepresentationForm>(rForm =>
+                {
+                    ComboBox second = Control<ComboBox>(rForm, "representer2ComboBox");
+                    shown = Control<TextBox>(rForm, "clientTextBox").Text + ":" + Control<ComboBox>(rForm, "representer1ComboBox").Text
+                        + ":" + string.Join(",", second.Items.Cast<string>());
+                    second.Text = "u03";
+                    DocumentTests.Call(rForm, "okButton_Click", rForm, EventArgs.Empty);
+                }, () => DocumentTests.Call(form, "representationSettingToolStripMenuItem_Click", form, EventArgs.Empty));
+
+                // The client, its current representative and the other users as candidates.
+                Assert.Equal("u01:u02:,u02,u03", shown);
+                Assert.Equal(new[] { "u02", "u03" }, document.RCollection.Find("u01").Representer);
+                Assert.Equal(1, document.RCollection.Count);
+                Assert.True(document.IsModified);
+                // The data window's 代表者1/代表者2 cells of u01's record show the new representatives.
+                int offset = window.GridView.OffsetColumns;
+                Assert.Equal("u02", Convert.ToString(window.GridView.Rows[0].Cells[offset + 3].Value));
+                Assert.Equal("u03", Convert.ToString(window.GridView.Rows[0].Cells[offset + 4].Value));
+                Assert.Equal(string.Empty, Convert.ToString(window.GridView.Rows[1].Cells[offset + 4].Value));
             });
         }
 

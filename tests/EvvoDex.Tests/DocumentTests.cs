@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EvvoDex.Core.Common;
@@ -11,6 +12,7 @@ using EvvoDex.Template;
 using EvvoDex.Template.Documents;
 using EvvoDex.Template.FileConverters;
 using Xunit;
+using Binder = EvvoDex.Template.Documents.Binder;
 using Rectangle = EvvoDex.Core.Parts.Figures.Rectangle;
 
 namespace EvvoDex.Tests
@@ -302,6 +304,168 @@ namespace EvvoDex.Tests
                     Assert.DoesNotContain(copied, document.Pages);
                     Assert.Equal(TabTexts(tabControl), PageNames(document));
                 }
+            });
+        }
+
+        private static string[] ComboTexts(ToolStripComboBox combo)
+        {
+            return combo.Items.Cast<object>().Select(item => item.ToString()).ToArray();
+        }
+
+        /// <summary>
+        /// Two documents in MainForm: a card file (表面 with a text, and 裏面) opened over the new
+        /// card, which it replaces as that is untouched, then File > New (無題, current). The binder
+        /// of open documents is process-wide, so it is emptied before and after.
+        /// </summary>
+        private static void WithTwoDocuments(Action<MainForm, ToolStripComboBox, TabControl> action)
+        {
+            Binder binder = Binder.GetInstance();
+            binder.DocCollection.Clear();
+            binder.ActivePath = string.Empty;
+            string path = TempPath();
+            string directory = Environment.CurrentDirectory;
+            try
+            {
+                ViewTests.OnNewCard((form, host) =>
+                {
+                    Document card = MakeDocument();
+                    card.Pages.Add(new Page { Name = "裏面", Id = "1" });
+                    Assert.True(Files.SaveDocumentFile(path, card));
+                    Assert.Equal(DocOpenResult.OPENED, Call(form, "OpenDocumentFile", path));
+                    Call(form, "OnFileNew");
+                    action(form, Field<ToolStripComboBox>(form, "docSelectToolStripComboBox"), Field<TabControl>(form, "tabControl"));
+                });
+            }
+            finally
+            {
+                binder.DocCollection.Clear();
+                binder.ActivePath = string.Empty;
+                Environment.CurrentDirectory = directory;
+                UserSettings.Current.RecentFiles.Remove(path);
+                // The open file is made read-only by the program while it is open.
+                File.SetAttributes(path, FileAttributes.Normal);
+                Directory.Delete(Path.GetDirectoryName(path), true);
+            }
+        }
+
+        /// <summary>
+        /// File > Close on the unmodified new document: no question is asked, the document before
+        /// it becomes current and leaves the list; closing the last one makes a new document.
+        /// </summary>
+        [Fact]
+        public void ClosingTheCurrentDocumentShowsTheOtherOneAndTheLastOneIsReplacedByANewDocument()
+        {
+            WithTwoDocuments((form, combo, tabControl) =>
+            {
+                Assert.Equal(new[] { "card.lcd", "無題" }, ComboTexts(combo));
+                int questions = 0;
+                Action close = () => DataWindowTests.Answer(open => open.GetType().Name == "MessageBoxForm",
+                    open => { questions++; open.DialogResult = DialogResult.Cancel; },
+                    () => Call(form, "closeDocumentToolStripMenuItem_Click", form, EventArgs.Empty), true);
+
+                close();
+                Assert.Equal(new[] { "card.lcd" }, ComboTexts(combo));
+                Assert.Equal(0, combo.SelectedIndex);
+                Assert.Equal("card.lcd", Field<Document>(form, "_document").Name);
+                Assert.Equal(new[] { "表面", "裏面" }, TabTexts(tabControl));
+
+                close();
+                Assert.Equal(new[] { "無題" }, ComboTexts(combo));
+                Assert.Equal(new[] { "表面" }, TabTexts(tabControl));
+                Assert.Equal(0, questions);
+            });
+        }
+
+        /// <summary>
+        /// Choosing a document in the toolbar's document list (its SelectedIndexChanged handler)
+        /// shows that document's forms; the one left keeps its edits and its selected form.
+        /// </summary>
+        [Fact]
+        public void ChoosingADocumentInTheListShowsItsFormsAndKeepsTheOtherOnesEdits()
+        {
+            WithTwoDocuments((form, combo, tabControl) =>
+            {
+                Assert.Equal(new[] { "表面" }, TabTexts(tabControl));
+                combo.SelectedIndex = 0;
+                Document card = Field<Document>(form, "_document");
+                Assert.Equal("card.lcd", card.Name);
+                Assert.Equal(new[] { "表面", "裏面" }, TabTexts(tabControl));
+                Assert.Equal("山田 太郎", ((TextBase)ViewTests.ActiveViewHost(form).Page.LayoutList[0].PartsList[0]).Text);
+
+                // A form inserted after 裏面 (and selected) is still there after a round trip.
+                tabControl.SelectedIndex = 1;
+                Call(form, "FormTabInsert");
+                combo.SelectedIndex = 1;
+                Assert.Equal("無題", Field<Document>(form, "_document").Name);
+                Assert.Equal(new[] { "表面" }, TabTexts(tabControl));
+                combo.SelectedIndex = 0;
+                Assert.Equal(3, tabControl.TabCount);
+                Assert.Equal(2, tabControl.SelectedIndex);
+                Assert.Equal(TabTexts(tabControl), PageNames(Field<Document>(form, "_document")));
+            });
+        }
+
+        /// <summary>
+        /// The tab menu's move/copy on the card's 表面, answered with 無題, at the end, no copy: the
+        /// form leaves the card (whose remaining form becomes 表面) and 無題 is shown with it as 裏面.
+        /// </summary>
+        [Fact]
+        public void MovingAFormToAnotherDocumentTakesItOutOfTheFirstAndShowsItInTheOther()
+        {
+            WithTwoDocuments((form, combo, tabControl) =>
+            {
+                combo.SelectedIndex = 0;
+                tabControl.SelectedIndex = 0;
+                DataWindowTests.Answer<FormCopyAndMove>(dialog =>
+                {
+                    Field<ComboBox>(dialog, "docComboBox").SelectedIndex = 1;
+                    Field<ListBox>(dialog, "formListBox").SelectedItem = "(末尾へ移動)";
+                    Field<CheckBox>(dialog, "copyCheckBox").Checked = false;
+                    Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
+                }, () => Call(form, "copyMoveToolStripMenuItem_Click", form, EventArgs.Empty));
+
+                Document untitled = Field<Document>(form, "_document");
+                Assert.Equal("無題", untitled.Name);
+                Assert.Equal(1, combo.SelectedIndex);
+                Assert.Equal(new[] { "表面", "裏面" }, TabTexts(tabControl));
+                Assert.Equal(TabTexts(tabControl), PageNames(untitled));
+                Assert.Equal("山田 太郎", ((TextBase)untitled.Pages[1].LayoutList[0].PartsList[0]).Text);
+                Document card = Binder.GetInstance().DocCollection[0];
+                Assert.Equal(new[] { "表面" }, PageNames(card));
+                Assert.Empty(card.Pages[0].LayoutList[0].PartsList);
+            });
+        }
+
+        /// <summary>
+        /// A left drag from the first tab onto the second: the first form goes second, and the tabs
+        /// and forms are named 表面 and 裏面 by position again.
+        /// </summary>
+        [Fact]
+        public void DraggingTheFirstTabOntoTheSecondPutsItsFormSecond()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                TabControl tabControl = Field<TabControl>(form, "tabControl");
+                Call(form, "FormTabInsert");
+                Document document = Field<Document>(form, "_document");
+                Page surface = document.Pages[0], back = document.Pages[1];
+                // The tabs get their rectangles with the control's window; the press selects tab 0.
+                Assert.NotEqual(IntPtr.Zero, tabControl.Handle);
+                tabControl.SelectedIndex = 0;
+                Func<int, MouseEventArgs> onTab = index =>
+                {
+                    System.Drawing.Rectangle rect = tabControl.GetTabRect(index);
+                    return new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0);
+                };
+                Call(form, "tabControl_MouseDown", tabControl, onTab(0));
+                Call(form, "tabControl_MouseUp", tabControl, onTab(1));
+
+                Assert.Same(back, document.Pages[0]);
+                Assert.Same(surface, document.Pages[1]);
+                Assert.Equal(new[] { "表面", "裏面" }, PageNames(document));
+                Assert.Equal(new[] { "表面", "裏面" }, TabTexts(tabControl));
+                Assert.Equal(1, tabControl.SelectedIndex);
+                Assert.Same(surface, ViewTests.ActiveViewHost(form).Page);
             });
         }
     }

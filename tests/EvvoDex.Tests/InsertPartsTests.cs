@@ -9,6 +9,7 @@ using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Template;
+using EvvoDex.Template.Common;
 using EvvoDex.Template.CustomPaper;
 using EvvoDex.Template.Documents;
 using EvvoDex.Template.Parts;
@@ -18,8 +19,8 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The insert jobs of figures and images and the paper files (jobs.md 28, 31, 44) from MainForm's
-    /// Insert menu onto a new card, with the part licences on.
+    /// The insert jobs of OpenType text, figures, images, the background and the paper files (jobs.md 24,
+    /// 28, 31, 35, 44) from MainForm's Insert menu onto a new card, with the part licences on.
     /// </summary>
     [Collection("License")]
     public class InsertPartsTests
@@ -104,6 +105,33 @@ namespace EvvoDex.Tests
         }
 
         [Fact]
+        public void TheOpenTypeTextToolInsertsATextFrameInTheFirstOpenTypeFont()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                // The native stand-in lists the machine's OpenType (CFF) fonts through fontconfig.
+                OtfSup otf = DocumentTests.Field<OtfSup>(form, "_otfSup");
+                Assert.True(otf.OtfNum > 0);
+                Assert.True(DocumentTests.Field<ToolStripMenuItem>(form, "menuImportOtfText").Enabled);
+
+                ViewTests.Click(form, "menuImportOtfText");
+                ViewTests.Drag(host.ViewControl, new PointF(10, 10), new PointF(40, 20));
+                DataFrame frame = Assert.IsType<DataFrame>(Only(form));
+                FieldText text = Assert.IsType<FieldText>(frame.InternalParts);
+                Assert.Equal(1, text.Config.FontType);
+                Assert.Equal(otf.DefaultFontName, text.Font.Name);
+                Assert.Contains(text.Font.Name, otf.OtfFontNames);
+                Assert.InRange(frame.Bounds.Right, 39.5, 40.5);
+
+                // The frame's panel shows the OpenType font page with that font chosen.
+                TextPartsTests.Pump();
+                DataFrameProperty panel = TextPartsTests.Find<DataFrameProperty>(DocumentTests.Field<EvvoDex.Template.PropertyManager>(form, "_propertyManager"));
+                FontPanelOtf fonts = TextPartsTests.Find<FontPanelOtf>(panel);
+                Assert.Equal(otf.DefaultFontName, DocumentTests.Field<ComboBox>(fonts, "fontName").SelectedItem);
+            });
+        }
+
+        [Fact]
         public void TheFigurePanelSetsThePolygonCornersAndTheRectangleRadius()
         {
             ViewTests.OnNewCard((form, host) =>
@@ -125,25 +153,15 @@ namespace EvvoDex.Tests
             });
         }
 
-        [Fact]
-        public void AnImageFittedVerticallyTakesTheImagesAspectAtTheFrameHeight()
+        /// <summary>Runs action with the path of a width x height PNG file, deleted afterwards.</summary>
+        private static void WithPng(int width, int height, Action<string> action)
         {
             string path = Path.Combine(Path.GetTempPath(), "evvodex-image-" + Guid.NewGuid().ToString("N") + ".png");
-            using (Bitmap bitmap = new Bitmap(200, 100))
+            using (Bitmap bitmap = new Bitmap(width, height))
                 bitmap.Save(path, ImageFormat.Png);
             try
             {
-                ViewTests.OnNewCard((form, host) =>
-                {
-                    ViewTests.Click(form, "menuImportImage");
-                    ViewTests.Drag(host.ViewControl, new PointF(10, 10), new PointF(40, 30));
-                    DataFrame frame = Assert.IsType<DataFrame>(Only(form));
-                    FieldImage image = Assert.IsType<FieldImage>(frame.InternalParts);
-                    Assert.True(image.Source.Load(path));
-                    image.FitFrame = EvvoDex.Template.Common.FitFrameMode.vertically;
-                    TextPartsTests.Paint(host.ViewControl);
-                    Assert.Equal(frame.Bounds.Height * 2, frame.Bounds.Width, 3);
-                });
+                action(path);
             }
             finally
             {
@@ -152,31 +170,69 @@ namespace EvvoDex.Tests
         }
 
         [Fact]
+        public void AnImageFittedVerticallyTakesTheImagesAspectAtTheFrameHeight()
+        {
+            WithPng(200, 100, path => ViewTests.OnNewCard((form, host) =>
+            {
+                ViewTests.Click(form, "menuImportImage");
+                ViewTests.Drag(host.ViewControl, new PointF(10, 10), new PointF(40, 30));
+                DataFrame frame = Assert.IsType<DataFrame>(Only(form));
+                FieldImage image = Assert.IsType<FieldImage>(frame.InternalParts);
+                Assert.True(image.Source.Load(path));
+                image.FitFrame = EvvoDex.Template.Common.FitFrameMode.vertically;
+                TextPartsTests.Paint(host.ViewControl);
+                Assert.Equal(frame.Bounds.Height * 2, frame.Bounds.Width, 3);
+            }));
+        }
+
+        [Fact]
         public void AnImageFileDroppedOnThePageBecomesAnImageFrameAtTheDropPoint()
         {
-            string path = Path.Combine(Path.GetTempPath(), "evvodex-drop-" + Guid.NewGuid().ToString("N") + ".png");
-            using (Bitmap bitmap = new Bitmap(40, 40))
-                bitmap.Save(path, ImageFormat.Png);
-            try
+            WithPng(40, 40, path => ViewTests.OnNewCard((form, host) =>
             {
-                ViewTests.OnNewCard((form, host) =>
+                PageView view = host.ViewControl;
+                Point screen = view.PointToScreen(view.TransformPointToClient(new PointF(15, 12)));
+                DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
+                DocumentTests.Call(form, "viewHost_ViewDragDrop", view,
+                    new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                DataFrame frame = Assert.IsType<DataFrame>(Only(form));
+                FieldImage image = Assert.IsType<FieldImage>(frame.InternalParts);
+                Assert.Equal(40, image.Source.Width);
+                Assert.InRange(frame.Bounds.X, 14.5, 15.5);
+                Assert.InRange(frame.Bounds.Y, 11.5, 12.5);
+            }));
+        }
+
+        [Fact]
+        public void TheBackgroundToolLoadsTheBrowsedImageIntoTheLabelBackground()
+        {
+            WithPng(60, 30, path => ViewTests.OnNewCard((form, host) =>
+            {
+                // The tool inserts nothing: it shows the background's image panel.
+                ViewTests.Click(form, "menuImportBackGround");
+                BackImageBrushPanel panel = TextPartsTests.Find<BackImageBrushPanel>(DocumentTests.Field<EvvoDex.Template.PropertyManager>(form, "_propertyManager"));
+                Assert.NotNull(panel);
+
+                // 参照 opens the file dialog, answered with the image as typed in its file name box.
+                DataWindowTests.Answer(dialog => dialog.GetType().Name == "DialogForm", dialog =>
                 {
-                    PageView view = host.ViewControl;
-                    Point screen = view.PointToScreen(view.TransformPointToClient(new PointF(15, 12)));
-                    DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
-                    DocumentTests.Call(form, "viewHost_ViewDragDrop", view,
-                        new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
-                    DataFrame frame = Assert.IsType<DataFrame>(Only(form));
-                    FieldImage image = Assert.IsType<FieldImage>(frame.InternalParts);
-                    Assert.Equal(40, image.Source.Width);
-                    Assert.InRange(frame.Bounds.X, 14.5, 15.5);
-                    Assert.InRange(frame.Bounds.Y, 11.5, 12.5);
-                });
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+                    foreach (Control control in dialog.Controls)
+                        if (control is ComboBox name && name.DropDownStyle == ComboBoxStyle.DropDown)
+                            name.Text = path;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                }, () => DocumentTests.Call(panel, "browseButton_Click", panel, EventArgs.Empty));
+
+                BackGround background = host.CurLayout.BackGround;
+                Assert.Equal(60, Assert.IsType<ImageBrush>(background.Fill).Source.Width);
+                Assert.Equal(ImageTarget.BackGround, Assert.Single(background.ImgParam).Target);
+
+                // A click on the page ends the tool, leaving the background and no part.
+                ToolManager manager = DocumentTests.Field<ToolManager>(form, "_toolManager");
+                Press(host.ViewControl, new PointF(20, 20), 1);
+                Assert.Equal(ToolEvent.Editing, manager.ToolEvent);
+                Assert.Empty(manager.PartsList);
+                Assert.Same(background, host.CurLayout.BackGround);
+            }));
         }
 
         [Fact]

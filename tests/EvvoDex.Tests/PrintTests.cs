@@ -18,9 +18,10 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// Issue 15, jobs 62, 63 and 66: print preview and print of a card whose text is bound to a CSV
+    /// Issue 15, jobs 62, 63, 65 and 66: print preview and print of a card whose text is bound to a CSV
     /// column, run through MainForm's print paths with the dialogs answered in code (never shown) and
-    /// the pages drawn onto bitmaps instead of a printer.
+    /// the pages drawn onto bitmaps instead of a printer; the print history's record fields, export and
+    /// clear, with their dialogs answered while shown.
     /// </summary>
     [Collection("License")]
     public class PrintTests
@@ -145,6 +146,96 @@ namespace EvvoDex.Tests
             return controller.Pages.Count;
         }
 
+        /// <summary>Runs the action and puts the user's print history file back as it was after it.</summary>
+        private static void WithSavedHistory(MainForm form, Action<string> action)
+        {
+            string path = DocumentTests.Field<CommonSetting>(form, "commonSetting").HistoryFilePath;
+            byte[] saved = File.Exists(path) ? File.ReadAllBytes(path) : null;
+            try
+            {
+                action(path);
+            }
+            finally
+            {
+                if (saved != null)
+                    File.WriteAllBytes(path, saved);
+                else if (File.Exists(path))
+                    File.Delete(path);
+            }
+        }
+
+        /// <summary>The entries that the history file holds now.</summary>
+        private static List<HistoryParts> SavedHistory(MainForm form)
+        {
+            PrintHistoryIO io = new PrintHistoryIO();
+            io.Setting = DocumentTests.Field<CommonSetting>(form, "commonSetting");
+            return io.Deserialize(string.Empty).HistoryViewCollection;
+        }
+
+        [Fact]
+        public void RecordFieldsChosenForTheHistoryAreLoggedWithEachPrintedRecord()
+        {
+            ViewTests.OnNewCard((form, host) => WithSavedHistory(form, path =>
+            {
+                BoundCard(form, host, "氏名,会社,電話", "山田 太郎,ABC商事,03-1111", "鈴木 花子,XYZ工業,06-2222");
+                // Print history > record information: 会社 and 氏名 are checked (the list keeps the database order).
+                DataWindowTests.Answer<HistoryRecordColumn>(dialog =>
+                {
+                    CheckedListBox list = DocumentTests.Field<CheckedListBox>(dialog, "columnCheckedListBox");
+                    list.SetItemChecked(list.Items.IndexOf("会社"), true);
+                    list.SetItemChecked(list.Items.IndexOf("氏名"), true);
+                    DocumentTests.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
+                }, () => DocumentTests.Call(form, "recordInfoToolStripMenuItem_Click", form, EventArgs.Empty));
+                Document document = DocumentTests.Field<Document>(form, "_document");
+                Assert.Equal(new[] { "氏名", "会社" }, document.RecordInfoArray);
+                Assert.True(document.IsModified);
+
+                Assert.Equal(2, Print(form, 1, true, string.Empty));
+                List<HistoryParts> history = SavedHistory(form);
+                HistoryParts first = history[history.Count - 2], second = history[history.Count - 1];
+                Assert.Equal(new[] { 1, 2 }, new[] { first.RecordNo, second.RecordNo });
+                Assert.Equal(new[] { "山田 太郎", "ABC商事" }, new[] { first.RecordInfo[0], first.RecordInfo[1] });
+                Assert.Equal(new[] { "鈴木 花子", "XYZ工業" }, new[] { second.RecordInfo[0], second.RecordInfo[1] });
+            }));
+        }
+
+        [Fact]
+        public void PrintHistoryIsExportedToTheChosenCsvAndThenCleared()
+        {
+            ViewTests.OnNewCard((form, host) => WithSavedHistory(form, path =>
+            {
+                BoundCard(form, host, "氏名,会社", "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
+                Assert.Equal(1, Print(form, 1, true, "2"));
+                List<HistoryParts> saved = SavedHistory(form);
+                HistoryParts printed = saved[saved.Count - 1];
+
+                // Print history > export: the file name is typed into Mono's save dialog (a DialogForm) and saved.
+                string csv = Path.Combine(Path.GetTempPath(), "evvodex-history-" + Guid.NewGuid().ToString("N") + ".csv");
+                DataWindowTests.Answer(dialog => dialog.GetType().Name == "DialogForm", dialog =>
+                {
+                    FileDialog save = (FileDialog)dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save)).Text = csv;
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(save, new object[] { save, EventArgs.Empty });
+                }, () => DocumentTests.Call(form, "outputHistoryToolStripMenuItem_Click", form, EventArgs.Empty));
+                // The CSV is written on a thread-pool thread; SaveEnd turns true when it is done.
+                PrintHistoryIO io = DocumentTests.Field<PrintHistoryIO>(form, "historyIO");
+                for (int i = 0; i < 200 && !(File.Exists(csv) && io.SaveEnd); i++)
+                    System.Threading.Thread.Sleep(50);
+                string text = File.ReadAllText(csv, Encoding.GetEncoding(932));
+                File.Delete(csv);
+                Assert.StartsWith("印刷開始時間, ドキュメント名", text);
+                Assert.Contains(string.Format("\"{0}\",\"{1}\",\"{2}\",\"{3}\",\"1\",\"{4}\",\"2\",", printed.StartTime, printed.DocName,
+                    printed.PrinterName, printed.FormName, printed.DbPath), text);
+
+                // Print history > clear, answered OK: the history file and the history in memory are gone.
+                DataWindowTests.AnswerMessages(DialogResult.OK, () => DocumentTests.Call(form, "clearHistoryToolStripMenuItem_Click", form, EventArgs.Empty));
+                Assert.False(File.Exists(path));
+                PrintHistory history = DocumentTests.Field<PrintHistory>(form, "history");
+                Assert.Empty(history.HistoryAdderCollection);
+                Assert.Empty(history.HistoryViewCollection);
+            }));
+        }
+
         [Fact]
         public void CopiesAndTheRecordRangeOfThePrintDialogGiveThePageCountAndEachPageAddsHistory()
         {
@@ -171,8 +262,8 @@ namespace EvvoDex.Tests
                 io.Setting = DocumentTests.Field<CommonSetting>(form, "commonSetting");
                 PrintHistory saved = io.Deserialize(string.Empty);
                 Assert.NotNull(saved);
-                Assert.True(saved.HistoryAdderCollection.Count >= 17);
-                HistoryParts last = saved.HistoryAdderCollection[saved.HistoryAdderCollection.Count - 1];
+                Assert.True(saved.HistoryViewCollection.Count >= 17);
+                HistoryParts last = saved.HistoryViewCollection[saved.HistoryViewCollection.Count - 1];
                 Assert.Equal(3, last.RecordNo);
             });
         }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using EvvoDex.Core.Common;
+using EvvoDex.Library.Controls;
 using EvvoDex.Template;
 using EvvoDex.Template.Documents;
 using EvvoDex.Template.FileConverters;
@@ -12,8 +13,8 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The view jobs (jobs.md 17-22): zoom from the View menu, snapping a dragged part to the grid and
-    /// to a guide, the sheet view of a multi-label paper and the fast image display.
+    /// The view jobs (jobs.md 17-22): the ruler and zoom from the View menu, snapping a dragged part to
+    /// the grid and to a guide, the sheet view of a multi-label paper and the fast image display.
     /// </summary>
     [Collection("License")]
     public class ViewTests
@@ -72,6 +73,54 @@ namespace EvvoDex.Tests
                 Assert.InRange(both.Width, Math.Min(fitWidth, fitHeight * width / length) - 1, Math.Min(fitWidth, fitHeight * width / length) + 1);
                 Assert.True(both.Width <= view.ClientSize.Width && both.Height <= view.ClientSize.Height);
             });
+        }
+
+        [Fact]
+        public void TheRulerItemHidesAndShowsTheRulersWhoseScaleFollowsTheZoom()
+        {
+            UserSettings settings = UserSettings.Current;
+            bool saved = settings.RulerVisible;
+            try
+            {
+                // The view is made with the rulers of the saved setting.
+                settings.RulerVisible = true;
+                OnNewCard((form, host) =>
+                {
+                    RulerControl ruler = DocumentTests.Field<RulerControl>(host, "_rulerHorizontal");
+                    ToolStripMenuItem item = DocumentTests.Field<ToolStripMenuItem>(form, "menuViewRuler");
+                    // The check mark is set as the View menu opens.
+                    Func<bool> checkMark = () =>
+                    {
+                        DocumentTests.Call(form, "menuStrip_DropDownOpening", DocumentTests.Field<ToolStripMenuItem>(form, "menuView"), EventArgs.Empty);
+                        return item.Checked;
+                    };
+
+                    // The ruler spans the millimetres seen across the view: half as many at 200 %.
+                    Click(form, "menuViewZoomRatio100");
+                    float at100 = ruler.RulerScale;
+                    Assert.True(at100 > 0);
+                    Click(form, "menuViewZoomRatio200");
+                    Assert.Equal(at100 / 2, ruler.RulerScale, 2);
+                    Assert.True(checkMark());
+                    Assert.Equal(SystemInformation.HorizontalScrollBarHeight, ruler.Height);
+                    Assert.Equal(new Point(ruler.Left, ruler.Bottom), host.ViewControl.Location);
+
+                    // Hidden, the rulers take no room and the view fills the host.
+                    Click(form, "menuViewRuler");
+                    Assert.False(settings.RulerVisible);
+                    Assert.False(checkMark());
+                    Assert.Equal(0, ruler.Height);
+                    Assert.Equal(Point.Empty, host.ViewControl.Location);
+
+                    Click(form, "menuViewRuler");
+                    Assert.True(checkMark());
+                    Assert.Equal(SystemInformation.HorizontalScrollBarHeight, host.ViewControl.Top);
+                });
+            }
+            finally
+            {
+                settings.RulerVisible = saved;
+            }
         }
 
         private static void Mouse(Control view, string raise, Point point)

@@ -792,6 +792,8 @@ namespace EvvoDex.Template.Printing
                     MoveFramesToRecord(layout.PartsList, record, saved);
                 }
                 List<HistoryParts> history = new List<HistoryParts>();
+                // 履歴に記録するレコードの列(印刷履歴 > レコード情報)
+                page.RecordInfoArray = this.PrintingDocument.RecordInfoArray;
                 int remain = this.jobSequence.Count - this.jobPosition;
                 page.Render(g, job.LabelPos, record, job.LabelPos, remain, this.PrintOption, fieldNames, fieldDatas, ref history);
                 this.PrintedPage++;
