@@ -1091,15 +1091,12 @@ namespace EvvoDex.Template
             _printManager.ActivePaper = ActiveViewHost != null ? ActiveViewHost.Page.Paper : _document.Pages[0].Paper;
             _printManager.DocumentName = _document.Name;
             _printManager.PrintCustomInfo.CopiesTemp = _dataWindow.PrintInfo == null ? new List<int>() : new List<int>(_dataWindow.PrintInfo.CopiesTemp);
+            List<bool> printReqList = new List<bool>();
             for (int i = 0; i < _document.Pages.Count; i++)
             {
                 // 印刷する帳票の指定がなければ、すべての帳票を印刷します。
                 _document.Pages[i].BPrint = material.TargetPages.Count == 0 || material.TargetPages.Contains(i);
                 _document.Pages[i].NextPrint = false;
-            }
-            List<bool> printReqList = new List<bool>();
-            for (int i = 0; i < _document.Pages.Count; i++)
-            {
                 printReqList.Add(_document.Pages[i].BPrint);
             }
             int curPageIndex = tabControl.SelectedIndex < 0 ? 0 : tabControl.SelectedIndex;
@@ -1133,11 +1130,7 @@ namespace EvvoDex.Template
                         CreateDebug.WriteLine(TraceLevel.Error, "MainForm::OnFilePrint() history, msg:\"{0}\"", except.Message);
                     }
                 }
-                for (int i = 0; i < _document.Pages.Count; i++)
-                {
-                    _document.Pages[i].BPrint = true;
-                    _document.Pages[i].NextPrint = false;
-                }
+                ResetPagesPrint();
             }
         }
 
@@ -1196,16 +1189,24 @@ namespace EvvoDex.Template
             {
                 _printManager.FrameTable = _dataWindow.Table;
                 _printManager.PreviewRemoveCount = 0;
-                for (int i = 0; i < _document.Pages.Count; i++)
-                {
-                    _document.Pages[i].BPrint = true;
-                    _document.Pages[i].NextPrint = false;
-                }
+                ResetPagesPrint();
             }
             // プレビューの印刷ボタンで印刷へ進みます。
             if (end == PreviewEnd.Print)
             {
                 this.OnFilePrint(new PrintMaterial());
+            }
+        }
+
+        /// <summary>
+        /// 印刷・プレビューの後、すべての帳票を印刷する状態に戻します。
+        /// </summary>
+        private void ResetPagesPrint()
+        {
+            foreach (Page page in _document.Pages)
+            {
+                page.BPrint = true;
+                page.NextPrint = false;
             }
         }
 
@@ -1443,7 +1444,6 @@ namespace EvvoDex.Template
                     return false;
                 }
             }
-            Program.SetLimitUserStatus(!document.Authority.IsAuthorityManagement);
             return true;
         }
 

@@ -97,15 +97,19 @@ namespace EvvoDex.Tests
                     Assert.Equal(DialogResult.OK, dialog.DialogResult);
                     Assert.Same(settings, UserSettings.Current);
                     Assert.Equal(1, referenceChanged);
-                    Assert.True(settings.ReferenceDBSetting);
-                    Assert.True(settings.ViewFrameOnly);
-                    Assert.Equal(margin, settings.MarginAreaVisible);
-                    Assert.Equal(ThumbnailQuality.Low, settings.ImageQuality);
-                    Assert.True(settings.LandscapeCCW);
-                    Assert.Equal(5000 * 1024, settings.UpperLimite);
-                    Assert.Equal(400 * 1024, settings.LowerLimite);
-                    Assert.Equal(2.5, settings.ThumbnailRatio);
-                    Assert.True(settings.ShowExPrintMessageSetting);
+                    Action<UserSettings> assertEdited = edited =>
+                    {
+                        Assert.True(edited.ReferenceDBSetting);
+                        Assert.True(edited.ViewFrameOnly);
+                        Assert.Equal(margin, edited.MarginAreaVisible);
+                        Assert.Equal(ThumbnailQuality.Low, edited.ImageQuality);
+                        Assert.True(edited.LandscapeCCW);
+                        Assert.Equal(5000 * 1024, edited.UpperLimite);
+                        Assert.Equal(400 * 1024, edited.LowerLimite);
+                        Assert.Equal(2.5, edited.ThumbnailRatio);
+                        Assert.True(edited.ShowExPrintMessageSetting);
+                    };
+                    assertEdited(settings);
 
                     // OK saved the file; loading it gives a new Current with the same values.
                     Assert.Single(Directory.GetFiles(dir, "UserSettings.xml", SearchOption.AllDirectories));
@@ -113,15 +117,7 @@ namespace EvvoDex.Tests
                     UserSettings.LoadSettings();
                     UserSettings loaded = UserSettings.Current;
                     Assert.NotSame(settings, loaded);
-                    Assert.True(loaded.ReferenceDBSetting);
-                    Assert.True(loaded.ViewFrameOnly);
-                    Assert.Equal(margin, loaded.MarginAreaVisible);
-                    Assert.Equal(ThumbnailQuality.Low, loaded.ImageQuality);
-                    Assert.True(loaded.LandscapeCCW);
-                    Assert.Equal(5000 * 1024, loaded.UpperLimite);
-                    Assert.Equal(400 * 1024, loaded.LowerLimite);
-                    Assert.Equal(2.5, loaded.ThumbnailRatio);
-                    Assert.True(loaded.ShowExPrintMessageSetting);
+                    assertEdited(loaded);
                 }
             });
         }
