@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts.Barcode;
 using EvvoDex.Core.Parts.Frames;
 using EvvoDex.Template;
@@ -45,11 +46,16 @@ namespace EvvoDex.Tests
             return panel;
         }
 
-        /// <summary>The view painted (the page's own barcode pass), then the frame drawn at 400 dpi and read.</summary>
-        private static ZXing.Result PaintAndRead(ViewHost host, DataFrame frame)
+        /// <summary>
+        /// The page view painted (the page's own pass over its frames) and the symbol read from the screen.
+        /// The form is not shown, so the view is given a screen's size and the page fitted in it.
+        /// </summary>
+        private static ZXing.Result PaintAndRead(MainForm form, ViewHost host)
         {
-            TextPartsTests.Paint(host.ViewControl);
-            using (Bitmap bitmap = RealRenderer.Render(400, 1, 0, 0, 1100, 750, frame))
+            host.Dock = DockStyle.None;
+            host.Size = new Size(2000, 1400);
+            ViewTests.Click(form, "menuViewZoomFitBoth");
+            using (Bitmap bitmap = TextPartsTests.Snapshot(host.ViewControl))
             {
                 return new ZXing.BarcodeReader().Decode(bitmap);
             }
@@ -71,10 +77,15 @@ namespace EvvoDex.Tests
                 Assert.Equal(BarcodeTypes.Code128, barcode.BarcodeType);
                 DocumentTests.Field<TextBox>(common, "codeTextBox").Text = "EvvoDex-128";
 
-                ZXing.Result result = PaintAndRead(host, frame);
+                ZXing.Result result = PaintAndRead(form, host);
                 Assert.NotNull(result);
                 Assert.Equal(ZXing.BarcodeFormat.CODE_128, result.BarcodeFormat);
                 Assert.Equal("EvvoDex-128", result.Text);
+                // The symbol is drawn inside its frame on the page.
+                RectD b = frame.Bounds;
+                Rectangle inside = host.ViewControl.TransformRectangleToClient(new RectangleF((float)b.X, (float)b.Y, (float)b.Width, (float)b.Height));
+                inside.Inflate(1, 1);
+                Assert.All(result.ResultPoints, p => Assert.True(inside.Contains((int)p.X, (int)p.Y)));
             });
         }
 
@@ -89,7 +100,7 @@ namespace EvvoDex.Tests
                 DocumentTests.Field<TextBox>(Panel<BarcodeCommonPanel>(form), "codeTextBox").Text = "49012345678A";
 
                 Assert.True(barcode.IsCodeError);
-                Assert.Null(PaintAndRead(host, frame));
+                Assert.Null(PaintAndRead(form, host));
             });
         }
 
@@ -107,7 +118,7 @@ namespace EvvoDex.Tests
                 Assert.NotNull(TextPartsTests.Find<BarcodeAdPanel3>(settings));
 
                 DocumentTests.Field<TextBox>(common, "codeTextBox").Text = "カード QR 12";
-                ZXing.Result result = PaintAndRead(host, frame);
+                ZXing.Result result = PaintAndRead(form, host);
                 Assert.NotNull(result);
                 Assert.Equal(ZXing.BarcodeFormat.QR_CODE, result.BarcodeFormat);
                 Assert.Equal("カード QR 12", result.Text);
@@ -122,6 +133,25 @@ namespace EvvoDex.Tests
         }
 
         [Fact]
+        public void QrFrameFittedToItsCodeKeepsItsSizeWhenTheCodeCannotBeMade()
+        {
+            OnNewCard((form, host) =>
+            {
+                DataFrame frame = Insert(form, host, "toolBarcodeAd");
+                DocumentTests.Field<TextBox>(Panel<BarcodeAdCommonPanel>(form), "codeTextBox").Text = "No.42";
+                DocumentTests.Field<CheckBox>(Panel<BarcodeAdSettingsPanel>(form), "frameFit").Checked = true;
+                TextPartsTests.Paint(host.ViewControl);
+                RectD fitted = frame.Bounds;
+                Assert.True(fitted.Width > 0 && fitted.Height > 0);
+
+                // Micro QR, which the engine cannot make: the frame stays as it was and can still be grabbed.
+                DocumentTests.Field<ComboBox>(Panel<BarcodeAdCommonPanel>(form), "typeComboBox").SelectedItem = enumCodeType.MicroQRCode;
+                TextPartsTests.Paint(host.ViewControl);
+                EditingTests.AssertRect(fitted.X, fitted.Y, fitted.Width, fitted.Height, frame.Bounds);
+            });
+        }
+
+        [Fact]
         public void QrCodeWithAMacroDrawsTheComputedData()
         {
             OnNewCard((form, host) =>
@@ -131,7 +161,7 @@ namespace EvvoDex.Tests
                 DocumentTests.Field<RadioButton>(common, "macroRadioButton").Checked = true;
                 DocumentTests.Field<TextBox>(common, "codeTextBox").Text = "\"No.\" & (40 + 2)";
 
-                ZXing.Result result = PaintAndRead(host, frame);
+                ZXing.Result result = PaintAndRead(form, host);
                 Assert.NotNull(result);
                 Assert.Equal("No.42", result.Text);
             });
@@ -148,7 +178,7 @@ namespace EvvoDex.Tests
                 DocumentTests.Field<TextBox>(Panel<BarcodeAdCommonPanel>(form), "codeTextBox").Text = new string('7', 7100);
 
                 Assert.False(qr.IsDraw);
-                Assert.Null(PaintAndRead(host, frame));
+                Assert.Null(PaintAndRead(form, host));
             });
         }
     }

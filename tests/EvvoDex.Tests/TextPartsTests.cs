@@ -47,12 +47,19 @@ namespace EvvoDex.Tests
         /// <summary>The page painted as the page view paints it.</summary>
         internal static void Paint(PageView view)
         {
-            using (Bitmap bitmap = new Bitmap(Math.Max(1, view.ClientSize.Width), Math.Max(1, view.ClientSize.Height)))
+            Snapshot(view).Dispose();
+        }
+
+        /// <summary>The page painted as the page view paints it, into a bitmap of the view's size.</summary>
+        internal static Bitmap Snapshot(PageView view)
+        {
+            Bitmap bitmap = new Bitmap(Math.Max(1, view.ClientSize.Width), Math.Max(1, view.ClientSize.Height));
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 MethodInfo paint = typeof(Control).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic);
                 paint.Invoke(view, new object[] { new PaintEventArgs(g, new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height)) });
             }
+            return bitmap;
         }
 
         private static T Insert<T>(MainForm form, ViewHost host, Action choose)

@@ -2787,6 +2787,14 @@ namespace EvvoDex.Template.Documents
                         PropertyManager.UndoFontFlag = true;
                     }
                 }
+                else if (((FrameBase)parts).InternalParts is FieldBarcode)
+                {
+                    FieldBarcode fieldB = (FieldBarcode)((FrameBase)parts).InternalParts;
+                    fieldB.FieldDatas = FieldDatas;
+                    fieldB.FieldNames = FieldNames;
+                    parts.Render(drawingObject);
+                    BarcodeFunctions.DrawBarcodeErrorBox(drawingObject, parts, PaperUnit);
+                }
                 else if (((FrameBase)parts).InternalParts is FieldText)
                 {
                     FieldText fText = (FieldText)((FrameBase)parts).InternalParts;

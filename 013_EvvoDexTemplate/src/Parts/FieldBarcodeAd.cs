@@ -1288,7 +1288,8 @@ namespace EvvoDex.Template.Parts
 
         public override void Render(object drawingObject)
         {
-            if (this.FrameSizeToCharaSize)
+            // A symbol that cannot be made has an empty DefaultSize: the frame keeps its size then.
+            if (this.FrameSizeToCharaSize && !this.DefaultSize.IsEmpty)
             {
                 // The size change is made with UndoFontFlag off and the flag is turned back on
                 // afterwards. An exception thrown in between would leave it off.
