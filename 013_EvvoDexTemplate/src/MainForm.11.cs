@@ -1190,6 +1190,8 @@ namespace EvvoDex.Template
                 _printManager.FrameTable = _dataWindow.Table;
                 _printManager.PreviewRemoveCount = 0;
                 ResetPagesPrint();
+                // SetTableInfo がプレビューのために 0 にしたレコードを、レコードの指定に戻します。
+                AppShareCommand.realIndex = Math.Max(0, (int)toolStripNumeric.Value - 1);
             }
             // プレビューの印刷ボタンで印刷へ進みます。
             if (end == PreviewEnd.Print)

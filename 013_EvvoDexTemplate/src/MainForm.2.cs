@@ -815,6 +815,7 @@ namespace EvvoDex.Template
             SetViewHostEvent(true);
             SetToolManagerEvent(true);
             this.SetFrameDataWindowEvent(true);
+            SetPrintEvent(true);
         }
 
         /// <summary>

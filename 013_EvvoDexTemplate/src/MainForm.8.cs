@@ -211,6 +211,10 @@ namespace EvvoDex.Template {
       // Read before the dialog result is checked, but only used when the user confirms.
       int myIndex = this._document.Authority.GetLoginUserIndex();
       if (result == DialogResult.OK) {
+        // 代行印刷の部数はこの印刷だけに使い、印刷の後で元の部数の設定に戻します。
+        List<int> copiesTemp = this.basePrintSetting.CopiesTemp;
+        bool copiesFromRecordNum = this.basePrintSetting.CopiesFromRecordNum;
+        bool copyModePrintByDBorRecord = this.basePrintSetting.CopyModePrintByDBorRecord;
         repList = SortClients(repList);
         // The indexes chosen in the client list are mapped to 1-based table row numbers for the
         // clients in table order, which is why repList is sorted first.
@@ -235,6 +239,9 @@ namespace EvvoDex.Template {
           this.basePrintSetting.PrinterName = this._document.DocEnv.PrinterName;
         }
         this.OnFilePrint(new PrintMaterial());
+        this.basePrintSetting.CopiesTemp = copiesTemp;
+        this.basePrintSetting.CopiesFromRecordNum = copiesFromRecordNum;
+        this.basePrintSetting.CopyModePrintByDBorRecord = copyModePrintByDBorRecord;
       }
     }
 

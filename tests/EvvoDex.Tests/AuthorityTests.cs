@@ -10,6 +10,7 @@ using EvvoDex.Template;
 using EvvoDex.Template.Authority;
 using EvvoDex.Template.Database;
 using EvvoDex.Template.Documents;
+using EvvoDex.Template.Printing;
 using EvvoDex.Template.Representation;
 using Xunit;
 
@@ -235,43 +236,40 @@ namespace EvvoDex.Tests
         }
 
         [Fact]
-        public void RepresentativeSelectsTheClientsRecordsForPrinting()
+        public void RepresentativePrintsTheClientsRecordsWithTheirCopiesForThatPrintOnly()
         {
             ViewTests.OnNewCard((form, host) =>
             {
-                ImageFrameWindow window = DataWindowTests.OpenData(form, DataWindowTests.WriteCsv("ID,氏名,パスワード,代表者1,代表者2",
-                    "u01,山田 太郎,p1,u02,", "u02,鈴木 花子,p2,,", "u03,佐藤 一郎,p3,,", "u04,田中 次郎,p4,u03,u02"));
+                PrintTests.BoundCard(form, host, "ID,氏名,パスワード,代表者1,代表者2",
+                    "u01,山田 太郎,p1,u02,", "u02,鈴木 花子,p2,,", "u03,佐藤 一郎,p3,,", "u04,田中 次郎,p4,u03,u02");
+                ImageFrameWindow window = DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow");
                 AuthorityManagement authority = SetAuthority(form, window, "ID", "パスワード", "kanri-01",
                     new[] { "ID", "氏名" }, new string[0]);
-                Document document = DocumentTests.Field<Document>(form, "_document");
                 DocumentTests.Call(form, "SetRepFromDB");
                 Assert.True(Certificate(authority, "u02", "p2"));
+                LabelPrintManager manager = DocumentTests.Field<LabelPrintManager>(form, "_printManager");
+                Func<int[]> printedRecords = () => manager.JobPages.Select(job => job.RecordIndex).ToArray();
 
-                // checkRepresenterToolStripMenuItem_Click without its dialogs.
-                List<string> repList = (List<string>)document.RCollection.GetType().GetMethod("GetRepList", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(document.RCollection, new object[] { authority.LoginUser });
-                Assert.Equal(new List<string> { "u01", "u04" }, repList);
-                List<string> clients = (List<string>)DocumentTests.Call(authority, "GetClientList", repList);
-                Assert.Equal(new List<string> { "u01,山田 太郎", "u04,田中 次郎" }, clients);
-
-                using (ClientListForm listForm = new ClientListForm(clients))
+                // Settings > 代行印刷: the clients u02 stands for are listed; u04 gets 3 copies and u02's own record 2.
+                List<string> clients = new List<string>();
+                int pages = 0;
+                DataWindowTests.Answer<ClientListForm>(listForm =>
                 {
-                    DocumentTests.Call(listForm, "ClientListForm_Load", listForm, EventArgs.Empty);
                     DataGridView clientGrid = Control<DataGridView>(listForm, "clientGridView");
+                    foreach (DataGridViewRow row in clientGrid.Rows)
+                        clients.Add(Convert.ToString(row.Cells[1].Value));
                     clientGrid.Rows[1].Cells[2].Value = 3;
                     Control<NumericUpDown>(listForm, "myCopiesNumericUpDown").Value = 2;
                     DocumentTests.Call(listForm, "okButton_Click", listForm, EventArgs.Empty);
-                    Assert.Equal(DialogResult.OK, listForm.DialogResult);
+                }, () => pages = PrintTests.Print(form, 1, true, null,
+                    () => DocumentTests.Call(form, "checkRepresenterToolStripMenuItem_Click", form, EventArgs.Empty)));
+                Assert.Equal(new List<string> { "u01,山田 太郎", "u04,田中 次郎" }, clients);
+                Assert.Equal(6, pages);
+                Assert.Equal(new[] { 0, 1, 1, 3, 3, 3 }, printedRecords());
 
-                    int myIndex = (int)DocumentTests.Call(authority, "GetLoginUserIndex");
-                    repList = (List<string>)DocumentTests.Call(form, "SortClients", repList);
-                    List<int> selectIndex = (List<int>)DocumentTests.Call(window, "DBIndex", (int)DocumentTests.Call(authority, "GetLoginIndex"), repList, listForm.SelectIndex);
-                    Assert.Equal(new List<int> { 1, 4 }, selectIndex);
-                    selectIndex.Add(myIndex + 1);
-                    listForm.CopiesNum.Add(listForm.MyPrintNum);
-                    List<int> copies = (List<int>)DocumentTests.Call(form, "GetRepCopies", selectIndex, listForm.CopiesNum);
-                    Assert.Equal(new List<int> { 1, 2, 0, 3 }, copies);
-                }
+                // The clients' copies were for that print only: an ordinary print gives each record once.
+                Assert.Equal(4, PrintTests.Print(form, 1, true, string.Empty));
+                Assert.Equal(new[] { 0, 1, 2, 3 }, printedRecords());
             });
         }
     }

@@ -27,7 +27,7 @@ namespace EvvoDex.Tests
     public class PrintTests
     {
         /// <summary>The CSV loaded into the data window, and a text frame bound to its first column.</summary>
-        private static DataFrame BoundCard(MainForm form, ViewHost host, params string[] lines)
+        internal static DataFrame BoundCard(MainForm form, ViewHost host, params string[] lines)
         {
             ImageFrameWindow window = DataWindowTests.OpenData(form, DataWindowTests.WriteCsv(lines));
 
@@ -88,19 +88,26 @@ namespace EvvoDex.Tests
         {
             ViewTests.OnNewCard((form, host) =>
             {
-                BoundCard(form, host, "氏名,会社", "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
+                DataFrame frame = BoundCard(form, host, "氏名,会社", "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
                 LabelPrintManager manager = DocumentTests.Field<LabelPrintManager>(form, "_printManager");
                 List<Bitmap> pages = new List<Bitmap>();
                 List<int> records = new List<int>();
+                // File > Print, and the print dialog's プレビュー button.
                 WithDialogs(dialog =>
                 {
+                    PrintDialogEX print = dialog as PrintDialogEX;
+                    if (print != null)
+                    {
+                        DocumentTests.Call(print, "previewButton_Click", print, EventArgs.Empty);
+                        return print.DialogResult;
+                    }
                     PrintPreviewDialogEX preview = Assert.IsType<PrintPreviewDialogEX>(dialog);
                     foreach (Bitmap page in preview.Pages)
                         pages.Add(new Bitmap(page));
                     foreach (CardPrintManager.JobPage job in manager.JobPages)
                         records.Add(job.RecordIndex);
                     return DialogResult.Cancel;
-                }, () => DocumentTests.Call(form, "_printManager_DoPreview", manager, EventArgs.Empty));
+                }, () => DocumentTests.Call(form, "OnFilePrint", new PrintMaterial()));
 
                 Assert.Equal(2, pages.Count);
                 Assert.Equal(new[] { 0, 1 }, records);
@@ -124,11 +131,17 @@ namespace EvvoDex.Tests
                     DocumentTests.Call(form, "OnFilePrintPreview", material);
                 });
                 Assert.True(Same(single, pages[1]));
+                // After the preview the page shows the record of the spinner again.
+                TextPartsTests.Paint(host.ViewControl);
+                Assert.Equal("鈴木 花子", frame.Text);
             });
         }
 
-        /// <summary>OnFilePrint with the print dialog filled in as given and the pages drawn onto bitmaps.</summary>
-        private static int Print(MainForm form, int copies, bool collate, string range)
+        /// <summary>
+        /// OnFilePrint (or the given job that prints) with the print dialog filled in as given and the
+        /// pages drawn onto bitmaps.
+        /// </summary>
+        internal static int Print(MainForm form, int copies, bool collate, string range, Action print = null)
         {
             LabelPrintManager manager = DocumentTests.Field<LabelPrintManager>(form, "_printManager");
             CardPrintManager.BitmapPrintController controller = new CardPrintManager.BitmapPrintController();
@@ -138,10 +151,11 @@ namespace EvvoDex.Tests
                 PrintDialogEX print = Assert.IsType<PrintDialogEX>(dialog);
                 DocumentTests.Field<NumericUpDown>(print, "copiesNumericUpDown").Value = copies;
                 DocumentTests.Field<CheckBox>(print, "collateCheckBox").Checked = collate;
-                DocumentTests.Field<TextBox>(print, "recordRangeTextBox").Text = range;
+                if (range != null)
+                    DocumentTests.Field<TextBox>(print, "recordRangeTextBox").Text = range;
                 DocumentTests.Call(print, "printButton_Click", print, EventArgs.Empty);
                 return print.DialogResult;
-            }, () => DocumentTests.Call(form, "OnFilePrint", new PrintMaterial()));
+            }, print ?? (() => DocumentTests.Call(form, "OnFilePrint", new PrintMaterial())));
             Assert.True(controller.Pages.Count == 0 || DarkPixels(controller.Pages[0]) > 20, "the record's text is printed");
             return controller.Pages.Count;
         }
@@ -208,6 +222,8 @@ namespace EvvoDex.Tests
                 Assert.Equal(1, Print(form, 1, true, "2"));
                 List<HistoryParts> saved = SavedHistory(form);
                 HistoryParts printed = saved[saved.Count - 1];
+                Assert.Equal(DocumentTests.Field<Document>(form, "_document").FrameDataFullPath, printed.DbPath);
+                Assert.EndsWith("data.csv", printed.DbPath);
 
                 // Print history > export: the file name is typed into Mono's save dialog (a DialogForm) and saved.
                 string csv = Path.Combine(Path.GetTempPath(), "evvodex-history-" + Guid.NewGuid().ToString("N") + ".csv");

@@ -802,6 +802,7 @@ namespace EvvoDex.Template.Printing
                     foreach (HistoryParts item in history)
                     {
                         item.DocName = this.DocumentName;
+                        item.DbPath = this.PrintingDocument.FrameDataFullPath;
                         item.FormName = page.Name;
                         item.PrinterName = this.PrinterSettings.PrinterName;
                         item.Copies = job.Copy + 1;

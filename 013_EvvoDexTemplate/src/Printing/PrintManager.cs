@@ -50,6 +50,7 @@ namespace EvvoDex.Template.Printing
             set
             {
                 base.PrinterSettings = value;
+                base.DefaultPageSettings.PrinterSettings = value;
                 this.OnPrinterSettingsChanged(EventArgs.Empty);
             }
         }
