@@ -2259,9 +2259,10 @@ namespace EvvoDex.Template
         }
 
         /// <summary>
-        /// 外部データベースのファイルがあるかどうか
+        /// 外部データベースのファイルがあるかどうかを調べ、あれば読み直します
+        /// (CSV・テキストはデータウィンドウの読み込みで、ほかは接続し直して)。
         /// </summary>
-        /// <returns>ファイルがある(またはファイルを使わない接続)の場合 true</returns>
+        /// <returns>読み直せた(またはファイルを使わない接続)の場合 true</returns>
         private bool CheckExistDBFile()
         {
             if (_document == null)
@@ -2272,12 +2273,21 @@ namespace EvvoDex.Template
             {
                 case ExternalDatabase.DbKinds.Excel:
                 case ExternalDatabase.DbKinds.Access:
+                    string path = GetTargetPath();
+                    return !string.IsNullOrEmpty(path) && File.Exists(path) && ReConnectionDB();
                 case ExternalDatabase.DbKinds.Csv:
                 case ExternalDatabase.DbKinds.Txt:
-                    string path = GetTargetPath();
-                    return !string.IsNullOrEmpty(path) && File.Exists(path);
+                    path = GetTargetPath();
+                    if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                    {
+                        return false;
+                    }
+                    _dataWindow.ActiveDocument = _document;
+                    _dataWindow.toolFileOpen_Click(null, null);
+                    return _dataWindow.BDBOpen;
                 default:
-                    return true;
+                    // サーバーのデータベースは接続し直します(Oracle は OleDb のため Mono では開けません)。
+                    return _document.ExternalDatabase.DbKind != ExternalDatabase.DbKinds.MsSqlServer || ReConnectionDB();
             }
         }
 

@@ -471,7 +471,8 @@ namespace EvvoDex.Template {
         }
       } finally {
         // Always undone here, so the main form and the data window do not stay topmost or owned
-        // after a message.
+        // after a message; a message is shown once.
+        EvvoDex.Template.Common.AppShareCommand.thEndMessage = string.Empty;
         this.TopMost = false;
         this._dataWindow.Owner = null;
         if (this._dataWindow.TopMost) {
@@ -574,6 +575,8 @@ namespace EvvoDex.Template {
           this.TopMost = true;
         }
         ChangeNumericMax();
+        // ページの差し込みの文字も差分インポート後のレコードにします(抽出と同じく)。
+        this.dataWindow_ResetFrameText(this, EventArgs.Empty);
       }
       finally {
         this.TopMost = false;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using EvvoDex.Template.Tools;
 
@@ -10,6 +11,9 @@ namespace EvvoDex.Template
     /// </summary>
     public class ToolStripNumericUpDown : ToolStripControlHost
     {
+        /// <summary>置く NumericUpDown の幅です。</summary>
+        private const int NumericWidth = 80;
+
         private ToolManager _toolManager;
 
         /// <summary>
@@ -23,9 +27,18 @@ namespace EvvoDex.Template
         private static Control CreateControl()
         {
             NumericUpDown numeric = new NumericUpDown();
-            numeric.TextAlign = HorizontalAlignment.Right;
-            numeric.Width = 80;
+            numeric.Width = NumericWidth;
             return numeric;
+        }
+
+        /// <summary>
+        /// Mono は NumericUpDown の望む幅を矢印の幅で答えるため、置いた幅より狭くしません。
+        /// (Mono では右寄せの数字が矢印の下に隠れるため、数字は既定の左寄せです。)
+        /// </summary>
+        public override Size GetPreferredSize(Size constrainingSize)
+        {
+            Size size = base.GetPreferredSize(constrainingSize);
+            return new Size(Math.Max(size.Width, NumericWidth + this.Padding.Horizontal), size.Height);
         }
 
         /// <summary>

@@ -71,7 +71,10 @@ namespace EvvoDex.Tests
         {
             ViewTests.OnNewCard((form, host) =>
             {
-                ImageFrameWindow window = OpenData(form, WriteCsv("氏名,会社,電話", "山田 太郎,ABC商事,03-1234-5678", "鈴木 花子,XYZ工業,06-8765-4321", "佐藤 一郎,DEF産業,011-111-1111"));
+                // A text frame on the page shows the 電話 of the first record.
+                DataFrame frame = PrintTests.BoundCard(form, host, "氏名,会社,電話", "山田 太郎,ABC商事,03-1234-5678", "鈴木 花子,XYZ工業,06-8765-4321", "佐藤 一郎,DEF産業,011-111-1111");
+                frame.ColumnName = "電話";
+                ImageFrameWindow window = DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow");
 
                 // diffImportMenu_Click: the window gets the form's state, then OpenDatabase reads the
                 // file chosen in SelectExDBForm and the key is chosen in the window (both modal).
@@ -79,25 +82,29 @@ namespace EvvoDex.Tests
                 {
                     DocumentTests.Call(form, "SetDiffWindowParam", diffWindow);
                     Assert.True((bool)DocumentTests.Call(diffWindow, "LoadDatabase",
-                        Csv(WriteCsv("氏名,会社,電話", "鈴木 花子,XYZ工業,06-0000-0000", "田中 次郎,GHI物産,052-222-2222"))));
+                        Csv(WriteCsv("氏名,会社,電話", "山田 太郎,ABC商事,03-0000-0000", "田中 次郎,GHI物産,052-222-2222"))));
                     Assert.Null(DocumentTests.Call(diffWindow, "CheckColumns"));
                     // The first named column, 氏名 (after 印刷, No., 部数), is chosen at first.
                     Assert.Equal(3, diffWindow.KeyColumnIndex);
-                    Assert.Equal("鈴木 花子", Convert.ToString(DocumentTests.Field<FrameDataGridView>(diffWindow, "dataGridView1").Table.Rows[0][3]));
+                    Assert.Equal("山田 太郎", Convert.ToString(DocumentTests.Field<FrameDataGridView>(diffWindow, "dataGridView1").Table.Rows[0][3]));
 
-                    // diffMarge and AfterMargeDB, after its question is answered Yes.
+                    // diffMarge, then AfterMargeDB with its question answered No.
                     DBEditor editor = new DBEditor();
                     DataTable source = editor.GetTable(DocumentTests.Field<FrameDataGridView>(diffWindow, "dataGridView1"));
                     DataTable merged = window.GridView.Table.Copy();
                     Assert.True(editor.MargeTable(ref merged, source, diffWindow.KeyColumnIndex));
-                    window.DBReflesh(merged);
+                    AnswerMessages(DialogResult.No, () => typeof(MainForm).GetMethod("AfterMargeDB", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { editor, merged, window.Owner }));
                     Assert.Equal(new[] { "山田 太郎", "鈴木 花子", "佐藤 一郎", "田中 次郎" }, Column(window.GridView.Table, 3));
-                    Assert.Equal(new[] { "03-1234-5678", "06-0000-0000", "011-111-1111", "052-222-2222" }, Column(window.GridView.Table, 5));
-                    Assert.Equal(new List<int> { 1, 3 }, editor.MargeIndexList);
+                    Assert.Equal(new[] { "03-0000-0000", "06-8765-4321", "011-111-1111", "052-222-2222" }, Column(window.GridView.Table, 5));
+                    Assert.Equal(new List<int> { 0, 3 }, editor.MargeIndexList);
+                    // The page shows the merged value of the shown record.
+                    TextPartsTests.Paint(host.ViewControl);
+                    Assert.Equal("03-0000-0000", frame.Text);
 
                     window.PrintTargetCheck(editor.MargeIndexList, true);
                     window.DiffDataQuery(editor.MargeIndexList, merged.Copy());
-                    Assert.Equal(new[] { "鈴木 花子", "田中 次郎" }, Column(window.GridView.Table, 3));
+                    Assert.Equal(new[] { "山田 太郎", "田中 次郎" }, Column(window.GridView.Table, 3));
                 }
             });
         }
@@ -226,40 +233,45 @@ namespace EvvoDex.Tests
             ViewTests.OnNewCard((form, host) =>
             {
                 ImageFrameWindow window = OpenData(form, WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業", "佐藤 一郎,XYZ建設"));
-                DocumentTests.Call(window, "findToolStripMenuItem_Click", window, EventArgs.Empty);
-                FrameDataFind find = Assert.IsType<FrameDataFind>(Assert.Single(window.OwnedForms));
-                try
+                List<int> found = new List<int>();
+                FrameDataFind shown = null;
+                Answer<FrameDataFind>(find =>
                 {
+                    shown = find;
                     DocumentTests.Field<ComboBox>(find, "comboBoxFindText").Text = "XYZ";
                     DocumentTests.Call(find, "buttonToForward_Click", find, EventArgs.Empty);
-                    Assert.Equal(1, window.GridView.CurrentCell.RowIndex);
-                    Assert.Equal(window.GridView.OffsetColumns + 1, window.GridView.CurrentCell.ColumnIndex);
+                    found.Add(window.GridView.CurrentCell.RowIndex);
+                    found.Add(window.GridView.CurrentCell.ColumnIndex);
                     DocumentTests.Call(find, "buttonToForward_Click", find, EventArgs.Empty);
-                    Assert.Equal(2, window.GridView.CurrentCell.RowIndex);
-                }
-                finally
-                {
-                    find.Close();
-                }
+                    found.Add(window.GridView.CurrentCell.RowIndex);
+                    DocumentTests.Field<Button>(find, "buttonClose").PerformClick();
+                }, () => DocumentTests.Call(window, "findToolStripMenuItem_Click", window, EventArgs.Empty));
+                Assert.Equal(new List<int> { 1, window.GridView.OffsetColumns + 1, 2 }, found);
+                // 閉じる closed the dialog and the menu item returned.
+                Assert.False(shown.Visible);
             });
         }
 
         [Fact]
-        public void UpdatingALinkWhoseFileIsGoneReleasesIt()
+        public void UpdatingALinkRereadsItsChangedFileAndReleasesItWhenTheFileIsGone()
         {
             bool reference = UserSettings.Current.ReferenceDBSetting;
             try
             {
                 ViewTests.OnNewCard((form, host) =>
                 {
-                    string path = WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
-                    ImageFrameWindow window = OpenData(form, path);
+                    DataFrame frame = PrintTests.BoundCard(form, host, Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
+                    ImageFrameWindow window = DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow");
                     Document document = DocumentTests.Field<Document>(form, "_document");
-                    // An external link (外部参照).
+                    string path = document.FrameDataFullPath;
+                    // An external link (外部参照); the file is changed and a record added outside the program.
                     UserSettings.Current.ReferenceDBSetting = false;
+                    File.WriteAllText(path, string.Join("\r\n", Companies, "山田 一郎,ABC商事", "鈴木 花子,XYZ工業", "佐藤 次郎,DEF産業") + "\r\n", Encoding.GetEncoding(932));
                     DocumentTests.Call(form, "updateDBToolStripMenuItem_Click", form, EventArgs.Empty);
-                    Assert.Equal(2, window.GridView.Table.Rows.Count);
+                    Assert.Equal(new[] { "山田 一郎", "鈴木 花子", "佐藤 次郎" }, Column(window.GridView.Table, window.GridView.OffsetColumns));
                     Assert.Equal(path, document.FrameDataFullPath);
+                    TextPartsTests.Paint(host.ViewControl);
+                    Assert.Equal("山田 一郎", frame.Text);
 
                     File.Delete(path);
                     DocumentTests.Call(form, "updateDBToolStripMenuItem_Click", form, EventArgs.Empty);
@@ -308,6 +320,32 @@ namespace EvvoDex.Tests
                 timer.Start();
                 action();
             }
+        }
+
+        [Fact]
+        public void CsvImportFromTheDatabaseMenuAsksWhetherToShowTheDataWindow()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                string path = WriteCsv(Companies, "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
+                List<string> messages = new List<string>();
+                // データベース > インポート: the CSV file given in the database dialog, then the messages that follow.
+                Answer(open => open.GetType().Name == "MessageBoxForm", box =>
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    box.DialogResult = DialogResult.No;
+                }, () =>
+                {
+                    Answer<SelectExDBForm>(dialog =>
+                    {
+                        DocumentTests.Field<TextBox>(dialog, "fileTextBox").Text = path;
+                        DocumentTests.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
+                    }, () => DocumentTests.Call(form, "registViewToolStripMenuItem_Click", form, EventArgs.Empty));
+                    TextPartsTests.Pump();
+                }, true);
+                Assert.Equal(2, DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow").GridView.Table.Rows.Count);
+                Assert.Equal(new List<string> { "インポートが完了しました。\r\nデータベース画面を表示しますか？" }, messages);
+            });
         }
 
         [Fact]
