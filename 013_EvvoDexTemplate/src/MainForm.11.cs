@@ -1879,6 +1879,7 @@ namespace EvvoDex.Template
             {
                 return;
             }
+            bool selected = tabControl.SelectedTab == tabPage;
             ViewHost viewHost = GetViewHost(tabPage);
             if (viewHost != null)
             {
@@ -1890,6 +1891,13 @@ namespace EvvoDex.Template
                 tabPage.Controls.Remove(viewHost);
             }
             tabControl.TabPages.Remove(tabPage);
+            // 選んでいたタブを取り除いたときは、Windows と同じく最初のタブを選びます
+            // (Mono は選択の番号を残したままそのページを表示しないため、選択を外してから選びます)。
+            if (selected && tabControl.TabCount > 0)
+            {
+                tabControl.SelectedIndex = -1;
+                tabControl.SelectedIndex = 0;
+            }
             tabPage.Dispose();
             if (viewHost != null && disposeView)
             {

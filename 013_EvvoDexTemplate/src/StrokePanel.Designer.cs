@@ -62,6 +62,8 @@ namespace EvvoDex.Template
 			_fillPanel	= new FillPanel(colors, FILLPANELPARENT.PANEL_STOROKE);
 			_fillPanel.Changed	+= new EventHandler(_fillPanel_Changed);
 			_fillPanel.AutoScroll	= false;
+			// 大きさを内容から決めます(Mono は自動サイズの brushPanel に Fill で置いた自動サイズでないパネルの大きさを 0 にします)。
+			_fillPanel.AutoSize	= true;
 			brushPanel.Controls.Add(_fillPanel);
 			_fillPanel.Location	= new Point(0, 0);
 			_fillPanel.Dock		= DockStyle.Fill;

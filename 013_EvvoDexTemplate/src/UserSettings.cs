@@ -349,8 +349,8 @@ namespace EvvoDex.Template
             this.ToolbarImportVisible = true;
             this.StatusBarVisible = true;
             this.RulerVisible = true;
-            this.PrintAreaVisible = defaults.PrintAreaVisible;
-            this.MarginAreaVisible = defaults.MarginAreaVisible;
+            this.PrintAreaVisible = true;
+            this.MarginAreaVisible = true;
             this.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         }
 

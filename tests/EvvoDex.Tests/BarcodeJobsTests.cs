@@ -46,16 +46,10 @@ namespace EvvoDex.Tests
             return panel;
         }
 
-        /// <summary>
-        /// The page view painted (the page's own pass over its frames) and the symbol read from the screen.
-        /// The form is not shown, so the view is given a screen's size and the page fitted in it.
-        /// </summary>
+        /// <summary>The page view painted (the page's own pass over its frames) and the symbol read from the screen.</summary>
         private static ZXing.Result PaintAndRead(MainForm form, ViewHost host)
         {
-            host.Dock = DockStyle.None;
-            host.Size = new Size(2000, 1400);
-            ViewTests.Click(form, "menuViewZoomFitBoth");
-            using (Bitmap bitmap = TextPartsTests.Snapshot(host.ViewControl))
+            using (Bitmap bitmap = TextPartsTests.PageSnapshot(form, host))
             {
                 return new ZXing.BarcodeReader().Decode(bitmap);
             }

@@ -296,13 +296,17 @@ namespace EvvoDex.Tests
                     Assert.Equal(TabTexts(tabControl), PageNames(document));
                     Assert.Equal(3, new System.Collections.Generic.HashSet<string>(PageNames(document)).Count);
 
-                    // FormTabDelete after its confirmation: the selected tab and its form go.
+                    // File > Form > Delete, answered Yes: the selected copy and its form go, and the first
+                    // form is selected and shown as 表面.
                     Page copied = document.Pages[1];
-                    Call(form, "RemoveTabPage", tabControl.SelectedTab);
-                    document.Pages.Remove(copied);
+                    DataWindowTests.AnswerMessages(DialogResult.Yes, () => Call(form, "FormTabDelete"));
                     Assert.Equal(2, tabControl.TabCount);
                     Assert.DoesNotContain(copied, document.Pages);
+                    Assert.Equal(0, tabControl.SelectedIndex);
+                    Assert.Equal("表面", TabTexts(tabControl)[0]);
+                    Assert.NotEqual("表面", TabTexts(tabControl)[1]);
                     Assert.Equal(TabTexts(tabControl), PageNames(document));
+                    Assert.Same(ViewTests.ActiveViewHost(form), Field<EvvoDex.Template.Tools.ToolManager>(form, "_toolManager").ViewHost);
                 }
             });
         }

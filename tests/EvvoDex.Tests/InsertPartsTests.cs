@@ -143,6 +143,10 @@ namespace EvvoDex.Tests
                 FigureProperty panel = TextPartsTests.Find<FigureProperty>(DocumentTests.Field<EvvoDex.Template.PropertyManager>(form, "_propertyManager"));
                 DocumentTests.Field<NumericUpDown>(panel, "shapeNumber").Value = 7;
                 Assert.Equal(7, polygon.Corner);
+                // The 線 tab shows its colour section (塗潰しの種類, 色) with its size.
+                StrokePanel stroke = TextPartsTests.Find<StrokePanel>(DocumentTests.Field<EvvoDex.Template.PropertyManager>(form, "_propertyManager"));
+                Panel colours = DocumentTests.Field<Panel>(stroke, "brushPanel");
+                Assert.True(colours.Width > 200 && colours.Height > 50, colours.Size.ToString());
 
                 ViewTests.Click(form, "menuImportFigureRectangle");
                 ViewTests.Drag(host.ViewControl, new PointF(50, 10), new PointF(80, 30));

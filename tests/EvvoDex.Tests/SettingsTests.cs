@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using EvvoDex.Library.Controls;
 using EvvoDex.Template;
 using EvvoDex.Template.EnvironmentSettings;
+using EvvoDex.Template.FileConverters;
 using Xunit;
 
 namespace EvvoDex.Tests
@@ -118,6 +119,15 @@ namespace EvvoDex.Tests
                     UserSettings loaded = UserSettings.Current;
                     Assert.NotSame(settings, loaded);
                     assertEdited(loaded);
+                    // The start applies the loaded settings (UserSettingRefrect): the margin choice stays.
+                    DocumentTests.WithCard(FileFormatType.Binary, () =>
+                    {
+                        using (MainForm form = new MainForm())
+                        {
+                            DocumentTests.Call(form, "UserSettingRefrect");
+                            Assert.Equal(margin, form.MarginAreaVisible);
+                        }
+                    });
                 }
             });
         }

@@ -56,10 +56,24 @@ namespace EvvoDex.Tests
             Bitmap bitmap = new Bitmap(Math.Max(1, view.ClientSize.Width), Math.Max(1, view.ClientSize.Height));
             using (Graphics g = Graphics.FromImage(bitmap))
             {
+                // A window's paint comes with its clip set to the area to paint.
+                g.SetClip(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height));
                 MethodInfo paint = typeof(Control).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic);
                 paint.Invoke(view, new object[] { new PaintEventArgs(g, new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height)) });
             }
             return bitmap;
+        }
+
+        /// <summary>
+        /// The whole page painted by the page view at a screen's size: the form is not shown, so the
+        /// view is given that size and the page fitted in it.
+        /// </summary>
+        internal static Bitmap PageSnapshot(MainForm form, ViewHost host)
+        {
+            host.Dock = DockStyle.None;
+            host.Size = new Size(2000, 1400);
+            ViewTests.Click(form, "menuViewZoomFitBoth");
+            return Snapshot(host.ViewControl);
         }
 
         private static T Insert<T>(MainForm form, ViewHost host, Action choose)
@@ -93,6 +107,44 @@ namespace EvvoDex.Tests
                 manager.DoEditUndo();
                 FieldText undone = (FieldText)((DataFrame)manager.PartsList[0]).InternalParts;
                 Assert.Equal(8, undone.Font.GetFontSize(UnitType.Point), 6);
+            });
+        }
+
+        [Fact]
+        public void FlippedTextIsDrawnMirroredInsideItsFrame()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                DataFrame frame = Insert<DataFrame>(form, host, () => ViewTests.Click(form, "menuImportText"));
+                ((FieldText)frame.InternalParts).FixText = "ABC";
+                // The dark pixels of the frame on the page, and where their middle lies across it (0 left, 1 right).
+                Func<double[]> ink = () =>
+                {
+                    using (Bitmap page = PageSnapshot(form, host))
+                    {
+                        RectD b = frame.Bounds;
+                        System.Drawing.Rectangle r = host.ViewControl.TransformRectangleToClient(new RectangleF((float)b.X, (float)b.Y, (float)b.Width, (float)b.Height));
+                        double count = 0, sum = 0;
+                        for (int y = r.Top + 3; y < r.Bottom - 3; y++)
+                            for (int x = r.Left + 3; x < r.Right - 3; x++)
+                            {
+                                System.Drawing.Color c = page.GetPixel(x, y);
+                                if (c.R + c.G + c.B < 300)
+                                {
+                                    count++;
+                                    sum += (x - r.Left) / (double)r.Width;
+                                }
+                            }
+                        return new[] { count, count > 0 ? sum / count : 0 };
+                    }
+                };
+                double[] shown = ink();
+                Assert.True(shown[0] > 50 && shown[1] < 0.5, "the text is drawn from the left");
+                // 配置 > 反転 > 左右反転: the text is drawn mirrored, from the right.
+                DocumentTests.Call(form, "OnLayoutFlipX");
+                double[] flipped = ink();
+                Assert.InRange(flipped[0], shown[0] * 0.8, shown[0] * 1.2);
+                Assert.InRange(flipped[1], 1 - shown[1] - 0.05, 1 - shown[1] + 0.05);
             });
         }
 

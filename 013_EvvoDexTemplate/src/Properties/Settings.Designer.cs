@@ -383,14 +383,11 @@ namespace EvvoDex.Template.Properties {
         }
         
         /// <summary>
-        /// 余白を表示するなら True
+        /// 余白を表示するなら True(環境設定で保存したユーザーの設定 UserSettings の値)
         /// </summary>
-        [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool MarginAreaVisible {
             get {
-                return ((bool)(this["MarginAreaVisible"]));
+                return global::EvvoDex.Template.UserSettings.Current.MarginAreaVisible;
             }
         }
         
@@ -479,14 +476,11 @@ namespace EvvoDex.Template.Properties {
         }
         
         /// <summary>
-        /// 印刷範囲を表示するなら True
+        /// 印刷範囲を表示するなら True(環境設定で保存したユーザーの設定 UserSettings の値)
         /// </summary>
-        [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool PrintAreaVisible {
             get {
-                return ((bool)(this["PrintAreaVisible"]));
+                return global::EvvoDex.Template.UserSettings.Current.PrintAreaVisible;
             }
         }
         

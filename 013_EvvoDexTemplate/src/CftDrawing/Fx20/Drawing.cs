@@ -1090,6 +1090,19 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 		}
 
 		/// <summary>
+		/// 文字の枠で切り抜きます(今の切り抜きとの積)。libgdiplus は反転の変換の下で矩形の切り抜きを空にするため、
+		/// 同じ矩形をパスの領域にして設定します。
+		/// </summary>
+		private static void SetClipRectangle(Graphics g, RectangleF rectangle)
+		{
+			using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath())
+			{
+				path.AddRectangle(rectangle);
+				g.SetClip(path, System.Drawing.Drawing2D.CombineMode.Intersect);
+			}
+		}
+
+		/// <summary>
 		/// Lays out and draws text with a GDI+ font at its configured size. Horizontal stretch
 		/// comes from a ScaleTransform rather than a separate font. Returns the unscaled line
 		/// bounds multiplied back by the stretch.
@@ -1194,7 +1207,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 
 				// The clip is set before the stretch, so it stays in unstretched frame
 				// coordinates.
-				g.SetClip(drawingRectangle, System.Drawing.Drawing2D.CombineMode.Intersect);
+				SetClipRectangle(g, drawingRectangle);
 				g.ScaleTransform(stretchX, stretchY);
 
 				LineCollection lines = CreateLineTextE(g, text, drawingRectangle, drawFont, stringFormat, frame, stretchX, stretchY, fCharacterSpacing, fLineSpacing, config.FrameSizeToCharaSize);
@@ -1304,7 +1317,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 						break;
 				}
 
-				g.SetClip(drawingRectangle, System.Drawing.Drawing2D.CombineMode.Intersect);
+				SetClipRectangle(g, drawingRectangle);
 				RectangleF tmpDrawRect = drawingRectangle;
 				// Layout for these directions is done in coordinates whose right edge is 0,
 				// matching the translation applied just before drawing.
@@ -1505,7 +1518,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 							drawingRectangle.Width /= stretchX;
 							g.TranslateTransform(Convert.ToSingle(drawingRectangle.Width * (stretchX - 1)), 0, System.Drawing.Drawing2D.MatrixOrder.Prepend);
 							rect.Width -= drawingRectangle.Width * (stretchX - 1);
-							g.SetClip(drawingRectangle, System.Drawing.Drawing2D.CombineMode.Intersect);
+							SetClipRectangle(g, drawingRectangle);
 						}
 					}
 					
@@ -1900,7 +1913,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			// In outline mode the clip is set later, by the caller, in stretched coordinates.
 			if (beOutline == false)
 			{
-				g.SetClip(rectangle, System.Drawing.Drawing2D.CombineMode.Intersect);
+				SetClipRectangle(g, rectangle);
 			}
 
 			g.ScaleTransform(stretchX, stretchY);
@@ -2341,7 +2354,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 						break;
 				}
 
-				graphics.SetClip(drawingRectangle, System.Drawing.Drawing2D.CombineMode.Intersect);
+				SetClipRectangle(graphics, drawingRectangle);
 				graphics.ScaleTransform(stretchX, stretchY);
 
 				LineCollection lines = CreateLineTextName(graphics, name, drawingRectangle, drawFont, stringFormat, frame, stretchX, stretchY, dataParameter, spaceFactor);
@@ -2444,7 +2457,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 						break;
 				}
 
-				graphics.SetClip(drawingRectangle, System.Drawing.Drawing2D.CombineMode.Intersect);
+				SetClipRectangle(graphics, drawingRectangle);
 				RectangleF tmpDrawingRectangle = drawingRectangle;
 				if (direction != TextDirection.Normal)
 				{
@@ -2940,7 +2953,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 					break;
 			}
 
-			g.SetClip(rectangle, System.Drawing.Drawing2D.CombineMode.Intersect);
+			SetClipRectangle(g, rectangle);
 			g.ScaleTransform(stretchX, stretchY);
 
 			return CreateLineTextE(g, text, rectangle, drawFont, stringFormat, frame, stretchX, stretchY, fCharacterSpacing, fLineSpacing, config.FrameSizeToCharaSize);
