@@ -1288,15 +1288,17 @@ namespace EvvoDex.Template.Parts
 
         public override void Render(object drawingObject)
         {
-            // A symbol that cannot be made has an empty DefaultSize: the frame keeps its size then.
-            if (this.FrameSizeToCharaSize && !this.DefaultSize.IsEmpty)
+            // DefaultSize makes the symbol, so it is read once. A symbol that cannot be made has an
+            // empty DefaultSize: the frame keeps its size then.
+            SizeD defaultSize = this.FrameSizeToCharaSize ? this.DefaultSize : SizeD.Empty;
+            if (!defaultSize.IsEmpty)
             {
                 // The size change is made with UndoFontFlag off and the flag is turned back on
                 // afterwards. An exception thrown in between would leave it off.
                 PropertyManager.UndoFontFlag = false;
                 RectD rdPartsSize = this.Bounds;
-                rdPartsSize.Width = this.DefaultSize.Width;
-                rdPartsSize.Height = this.DefaultSize.Height;
+                rdPartsSize.Width = defaultSize.Width;
+                rdPartsSize.Height = defaultSize.Height;
 
                 // BarOutRの値を含むDefaultSizeはsetで誤差が出ることがあるため
                 // 毎回setは行わない
