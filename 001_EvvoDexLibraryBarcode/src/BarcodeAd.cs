@@ -68,31 +68,32 @@ namespace EvvoDex.Library.Barcode
             checkProtectState();
             this.AutoRedraw = source.AutoRedraw;
             this.BarChrGap = source.BarChrGap;
+            this.CellUnit = source.CellUnit;
             this.BarHeight = source.BarHeight;
             this.CellAdjust = source.CellAdjust;
             this.CellPitchRes = source.CellPitchRes;
             this.CellPitch = source.CellPitch;
-            this.CellUnit = source.CellUnit;
             this.ChkDigit = source.ChkDigit;
             this.ChrDisplay = source.ChrDisplay;
             this.CodeType = source.CodeType;
             this.CompositeModel = source.CompositeModel;
             this.DivDraw = source.DivDraw;
             this.DivQZone = source.DivQZone;
-            this.Divide1 = source.Divide1;
             this.Divide2 = source.Divide2;
+            this.Divide1 = source.Divide1;
             this.DmxModel = source.DmxModel;
             this.EccLevel = source.EccLevel;
             this.ForeBColor = source.ForeBColor;
             this.ForeWColor = source.ForeWColor;
             this.GapAdjust = source.GapAdjust;
             // All three input forms are assigned in order, and each setter records itself as the
-            // active input form. Whichever non-null one comes last decides what the copy encodes,
-            // which may differ from the source. Divide2 is copied before Divide1, so Divide1 is
+            // active input form. The source's active input form is then restored, so the copy
+            // encodes the same data. Divide2 is copied before Divide1, so Divide1 is
             // checked against the new upper bound.
             this.InputData = source.InputData;
             this.InputDataA = source.InputDataA;
             this.InputDataB = source.InputDataB;
+            this._inputDataType = source._inputDataType;
             this.MaxiCodeMode = source.MaxiCodeMode;
             this.MbcsID = source.MbcsID;
             this.Mirror = source.Mirror;
@@ -142,19 +143,19 @@ namespace EvvoDex.Library.Barcode
 
             this.AutoRedraw = obj.AutoRedraw;
             this.BarChrGap = obj.BarChrGap;
+            this.CellUnit = obj.CellUnit;
             this.BarHeight = obj.BarHeight;
             this.CellAdjust = obj.CellAdjust;
             this.CellPitchRes = obj.CellPitchRes;
             this.CellPitch = obj.CellPitch;
-            this.CellUnit = obj.CellUnit;
             this.ChkDigit = obj.ChkDigit;
             this.ChrDisplay = obj.ChrDisplay;
             this.CodeType = obj.CodeType;
             this.CompositeModel = obj.CompositeModel;
             this.DivDraw = obj.DivDraw;
             this.DivQZone = obj.DivQZone;
-            this.Divide1 = obj.Divide1;
             this.Divide2 = obj.Divide2;
+            this.Divide1 = obj.Divide1;
             this.DmxModel = obj.DmxModel;
             this.EccLevel = obj.EccLevel;
             this.ForeBColor = obj.ForeBColor;
@@ -163,6 +164,7 @@ namespace EvvoDex.Library.Barcode
             this.InputData = obj.InputData;
             this.InputDataA = obj.InputDataA;
             this.InputDataB = obj.InputDataB;
+            this._inputDataType = obj._inputDataType;
             this.MaxiCodeMode = obj.MaxiCodeMode;
             this.MbcsID = obj.MbcsID;
             this.Mirror = obj.Mirror;
@@ -208,19 +210,19 @@ namespace EvvoDex.Library.Barcode
             if (ver >= new System.Version(1, 00)) {
                 this.AutoRedraw = (QRMAKERADLib.enumOnOff)info.GetValue("AutoRedraw", typeof(QRMAKERADLib.enumOnOff));
                 this.BarChrGap = (short)info.GetValue("BarChrGap", typeof(short));
+                this.CellUnit = (UnitType)info.GetValue("CellUnit", typeof(UnitType));
                 this.BarHeight = (double)info.GetValue("BarHeight", typeof(double));
                 this.CellAdjust = (short)info.GetValue("CellAdjust", typeof(short));
                 this.CellPitchRes = (int)info.GetValue("CellPitchRes", typeof(int));
                 this.CellPitch = (double)info.GetValue("CellPitch", typeof(double));
-                this.CellUnit = (UnitType)info.GetValue("CellUnit", typeof(UnitType));
                 this.ChkDigit = (QRMAKERADLib.enumOnOff)info.GetValue("ChkDigit", typeof(QRMAKERADLib.enumOnOff));
                 this.ChrDisplay = (QRMAKERADLib.enumChrDisplay)info.GetValue("ChrDisplay", typeof(QRMAKERADLib.enumChrDisplay));
                 this.CodeType = (QRMAKERADLib.enumCodeType)info.GetValue("CodeType", typeof(QRMAKERADLib.enumCodeType));
                 this.CompositeModel = (QRMAKERADLib.enumCompositeModel)info.GetValue("CompositeModel", typeof(QRMAKERADLib.enumCompositeModel));
                 this.DivDraw = (QRMAKERADLib.enumDivDraw)info.GetValue("DivDraw", typeof(QRMAKERADLib.enumDivDraw));
                 this.DivQZone = (short)info.GetValue("DivQZone", typeof(short));
-                this.Divide1 = (short)info.GetValue("Divide1", typeof(short));
                 this.Divide2 = (short)info.GetValue("Divide2", typeof(short));
+                this.Divide1 = (short)info.GetValue("Divide1", typeof(short));
                 this.DmxModel = (QRMAKERADLib.enumDmxModel)info.GetValue("DmxModel", typeof(QRMAKERADLib.enumDmxModel));
                 this.EccLevel = (QRMAKERADLib.enumEccLevel)info.GetValue("EccLevel", typeof(QRMAKERADLib.enumEccLevel));
                 this.ForeBColor = (System.Drawing.Color)info.GetValue("ForeBColor", typeof(System.Drawing.Color));
@@ -1240,7 +1242,7 @@ namespace EvvoDex.Library.Barcode
         
 
         /// <summary>
-        /// Only the font name is compared, so a new size or style with the same name is dropped. A
+        /// The whole font is compared, so a new size or style with the same name counts as a change. A
         /// null value throws NullReferenceException.
         /// </summary>
         public virtual System.Drawing.Font Font
@@ -1248,7 +1250,7 @@ namespace EvvoDex.Library.Barcode
             get { return _font; }
             set
             {
-                if (value.Name != _font.Name) {
+                if (!value.Equals(_font)) {
                     this.BeginUpdate();
                     _font = value;
                     this.EndUpdate(true);
