@@ -63,10 +63,6 @@ namespace EvvoDex.Core.Parts.Text
 					base.Font.ChangingCancel -= ChangingCancel_EventHandler;
 					base.Font.Changed -= Changed_EventHandler;
 
-					// The old font is kept because RecalcPartsBounds measures with it after
-					// base.Font already holds the new one.
-					TextFont oldFont = base.Font.Clone();
-
 					bool doSizeCalc = false;
 					if (base.Font.Size != value.Size) {
 						doSizeCalc = true;
@@ -92,7 +88,7 @@ namespace EvvoDex.Core.Parts.Text
 					if (doSizeCalc) {
 						// Both flags are true, so the bounds can grow to fit the text but never
 						// shrink below the current size.
-						RecalcPartsBounds(oldFont, true, true);
+						RecalcPartsBounds(base.Font, true, true);
 					}
 					EndUpdate(true);
 				}
@@ -412,7 +408,7 @@ namespace EvvoDex.Core.Parts.Text
 						//フォントサイズ計算
 						if (IsLimitInFontSize(originalFontSize * widthRatio)) {
 							calcBaseFrame.Font.Size = (originalFontSize * widthRatio);
-							defaultSize = calcBaseFrame.GetDefaultBounds(baseFont, false, false);
+							defaultSize = calcBaseFrame.GetDefaultBounds(calcBaseFrame.Font, false, false);
 							// Steps the ratio down by 0.01 until the recomputed text width is
 							// below the target width, or until the font size would leave the
 							// configured range; in that case the last size that stayed in range is
@@ -426,7 +422,7 @@ namespace EvvoDex.Core.Parts.Text
 									break;
 								}
 								calcBaseFrame.Font.Size = (originalFontSize * widthRatio);
-								defaultSize = calcBaseFrame.GetDefaultBounds(baseFont, false, false);
+								defaultSize = calcBaseFrame.GetDefaultBounds(calcBaseFrame.Font, false, false);
 							}
 							double fontSize = calcBaseFrame.Font.Size;
 							fontSize = LimitFontSize(fontSize);
@@ -453,7 +449,7 @@ namespace EvvoDex.Core.Parts.Text
 						//フォントサイズ計算
 						if (IsLimitInFontSize(originalFontSize * heightRatio)) {
 							calcBaseFrame.Font.Size = (originalFontSize * heightRatio);
-							defaultSize = calcBaseFrame.GetDefaultBounds(baseFont, false, false);
+							defaultSize = calcBaseFrame.GetDefaultBounds(calcBaseFrame.Font, false, false);
 							// Same search as for width, but on height: the ratio drops by 0.01
 							// until the text height is below the target height or the font size
 							// would leave the configured range.
@@ -466,7 +462,7 @@ namespace EvvoDex.Core.Parts.Text
 									break;
 								}
 								calcBaseFrame.Font.Size = (originalFontSize * heightRatio);
-								defaultSize = calcBaseFrame.GetDefaultBounds(baseFont, false, false);
+								defaultSize = calcBaseFrame.GetDefaultBounds(calcBaseFrame.Font, false, false);
 							}
 							double fontSize = calcBaseFrame.Font.Size;
 							fontSize = LimitFontSize(fontSize);
