@@ -1151,6 +1151,7 @@ namespace EvvoDex.Core.Parts.CFTBarcode
             // change-event subscriptions to that clone.
             this.Font = source.Font.Clone();
 			this.Bearerbar = source.Bearerbar;
+			this.ItfMarginRatio = source.ItfMarginRatio;
 
 			this.Code128Code = source.Code128Code;
 		}
