@@ -1179,7 +1179,10 @@ namespace EvvoDex.Library.Barcode
                 if (value.Length < MinCodeLength)
                     throw new ArgumentNullException();
                 base.Code = value;
-                SetDispCode(base.Code);
+                if (!SetDispCode(base.Code)) {
+                    _DispCode = "";
+                    throw new ArgumentException();
+                }
             }
         }
 
