@@ -826,6 +826,9 @@ namespace EvvoDex.Library.Controls
             }
             else
             {
+                numericUpDown4.ValueChanged -= _numericUpDown4ValueChanged;
+                numericUpDown5.ValueChanged -= _numericUpDown5ValueChanged;
+                numericUpDown6.ValueChanged -= _numericUpDown6ValueChanged;
                 numericUpDown4.ValueChanged += _numericUpDown4ValueChanged;
                 numericUpDown5.ValueChanged += _numericUpDown5ValueChanged;
                 numericUpDown6.ValueChanged += _numericUpDown6ValueChanged;
