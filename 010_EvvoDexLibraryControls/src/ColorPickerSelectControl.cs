@@ -73,6 +73,7 @@ namespace EvvoDex.Library.Controls
 					// colours at 5 per row gives ceiling(2.6) = 3 rows, the last one partly
 					// filled.
 					listSize.Height = (int)(Math.Ceiling(((double)colors.Length / (double)listSize.Width)));
+					_listSize = listSize;
 				}
 				// One extra pixel of width; the height has no margin because each swatch spans the
 				// same width and height as its grid cell.
