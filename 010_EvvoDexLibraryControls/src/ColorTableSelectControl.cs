@@ -233,7 +233,7 @@ namespace EvvoDex.Library.Controls
 			isColorTable = true;
 			tableSet = ((System.Windows.Forms.MenuItem)sender).Index;
 			{
-				ClickItem(this, System.EventArgs.Empty);		// Colorを返す
+				if (ClickItem != null) ClickItem(this, System.EventArgs.Empty);		// Colorを返す
 			}
 			((System.Windows.Forms.ToolStripDropDown)Parent).Close();
 		}
