@@ -204,7 +204,7 @@ namespace EvvoDex.Library.Controls
         private void drawRulerHorz(Graphics g)
         {
             GraphicsState gst = g.Save();
-            RectangleF bounds = this.Bounds;
+            RectangleF bounds = this.ClientRectangle;
 
             float step = TickBase;
             float rate = bounds.Width / RulerScale;
@@ -320,7 +320,7 @@ namespace EvvoDex.Library.Controls
             float offset = -(RulerPosition % step) * rate;
             offset += orgOffset * rate / 2;
 
-            RectangleF bounds = this.Bounds;
+            RectangleF bounds = this.ClientRectangle;
             float yEnd = bounds.Bottom;
             float yStart = yEnd - height;
 
@@ -367,7 +367,7 @@ namespace EvvoDex.Library.Controls
         private void drawRulerVert(Graphics g)
         {
             GraphicsState gst = g.Save();
-            RectangleF bounds = this.Bounds;
+            RectangleF bounds = this.ClientRectangle;
 
             float step = TickBase;
             float rate = bounds.Height / RulerScale;
@@ -465,7 +465,7 @@ namespace EvvoDex.Library.Controls
             float offset = -(RulerPosition % step) * rate;
             offset += orgOffset * rate / 2;
 
-            RectangleF bounds = this.Bounds;
+            RectangleF bounds = this.ClientRectangle;
             float xEnd = bounds.Right;
             float xStart = xEnd - width;
 
