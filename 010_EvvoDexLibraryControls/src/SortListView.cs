@@ -20,8 +20,7 @@ namespace EvvoDex.Library.Controls
 			// 親クラスのイベントを発生させる
 			base.OnColumnClick(e);
 
-			// Any exception during sorting is shown in a message box rather than propagated, for
-			// example DateTime.Parse failing in ListViewItemComparer.
+			// Any exception during sorting is shown in a message box rather than propagated.
 			try
 			{
 				// ソートの列をセットする
@@ -81,6 +80,16 @@ namespace EvvoDex.Library.Controls
 			ArrayList arrGroups = new ArrayList();
 			// arrItems[i] holds the items of arrGroups[i]; the two lists stay index-aligned.
 			ArrayList arrItems = new ArrayList();
+			// Items that belong to no group are kept here and added back after the groups.
+			ArrayList ungroupedItems = new ArrayList();
+			foreach (ListViewItem item in this.Items)
+			{
+				if (item.Group == null)
+				{
+					ungroupedItems.Add(item);
+				}
+			}
+			ungroupedItems.Sort(listViewItemSorter);
 
 			// グループ単位でListViewItemを収容したArrayListを収める
 			foreach (ListViewGroup group in this.Groups)
@@ -89,9 +98,8 @@ namespace EvvoDex.Library.Controls
 				ArrayList items = new ArrayList();
 				foreach (ListViewItem item in this.Items)
 				{
-					// Every item must belong to a group, or item.Group is null here. Items are
-					// matched by group name, not by group object.
-					if (group.Name == item.Group.Name)
+					// Items are matched by group object, so each item is collected only once.
+					if (item.Group == group)
 					{
 						items.Add(item);
 					}
@@ -122,6 +130,11 @@ namespace EvvoDex.Library.Controls
 					item.Group = this.Groups[group.Name];
 					this.Items.Add(item);
 				}
+			}
+
+			foreach (ListViewItem item in ungroupedItems)
+			{
+				this.Items.Add(item);
 			}
 		}
 		#endregion
@@ -640,9 +653,23 @@ namespace EvvoDex.Library.Controls
 					}
 					break;
 				case ComparerMode.DateTime:	// 日時の場合
-					// Both cells must be valid dates. DateTime.Parse throws otherwise, and
-					// OnColumnClick shows that exception as a message.
-					result = DateTime.Compare(DateTime.Parse(item1.SubItems[_column].Text), DateTime.Parse(item2.SubItems[_column].Text));
+					// In ascending order, parsable dates sort before text that is not a date.
+					DateTime dt1;
+					DateTime dt2;
+					bool result1 = DateTime.TryParse(item1.SubItems[_column].Text, out dt1);
+					bool result2 = DateTime.TryParse(item2.SubItems[_column].Text, out dt2);
+					if (result1 && result2)
+					{
+						result = DateTime.Compare(dt1, dt2);
+					}
+					else if (!result1 && !result2)
+					{
+						result = string.Compare(item1.SubItems[_column].Text, item2.SubItems[_column].Text);
+					}
+					else
+					{
+						result = result1 ? -1 : 1;
+					}
 					break;
 			}
 
