@@ -79,7 +79,7 @@ namespace EvvoDex.Library.ExpressionParser
 						// the text. For example, reading NumericValue of "abc" makes TextValue
 						// return "" afterwards.
 						SetError( 104, 0 );
-						return 0.0M;
+						return 0M;
 						}
 					
 					_NumericOk = true;
@@ -106,9 +106,9 @@ namespace EvvoDex.Library.ExpressionParser
 				{
 				if ( _TextOk == false )
 					{
-					// The "0" format rounds away every fraction, so 2.5 reads back as the text "3"
-					// (away from zero) while NumericValue keeps 2.5.
-					_TextValue = _NumericValue.ToString( "0" );
+					// The full decimal is rendered, so 2.5 reads back as the text "2.5" and
+					// matches NumericValue.
+					_TextValue = _NumericValue.ToString();
 					_TextOk = true;
 					}
 				return _TextValue;
@@ -171,7 +171,7 @@ namespace EvvoDex.Library.ExpressionParser
 			// and reads "0", and NumericValue parses the empty text and fails again with 104,
 			// overwriting the code.
 			_NumericOk = false;
-			_NumericValue = 0.0M;
+			_NumericValue = 0M;
 			_TextOk = false;
 			_TextValue = "";
 			_errorpos = ErrorPos;
@@ -215,9 +215,9 @@ namespace EvvoDex.Library.ExpressionParser
 					_expression = value;
 					_CharExp = _expression.ToCharArray();
 					_CharExpLen = _CharExp.Length;
-					// Throws IndexOutOfRangeException for an empty expression, because element 0
-					// is read with no length check.
-					_c = _CharExp[0];
+					// An empty expression has no element 0, so CurChar starts as '\0' and the
+					// parse reports an error.
+					_c = _CharExpLen > 0 ? _CharExp[0] : '\0';
 					}
 				}
 			}
@@ -274,8 +274,8 @@ namespace EvvoDex.Library.ExpressionParser
 					// position, and it is 0 when there was no error.
 					_curPos = _answer.ErrorPos;
 
-					// A value that ended up numeric is shown with decimal's full ToString, not
-					// with EasyVariant's "0"-format text. For example, 7/2 gives "3.5".
+					// A value that ended up numeric is shown with decimal's full ToString. For
+					// example, 7/2 gives "3.5".
 					if ( _answer.isNumericOk && ! isError )
 						{
 						_strAnswer = _answer.NumericValue.ToString();
@@ -690,8 +690,8 @@ namespace EvvoDex.Library.ExpressionParser
 
 			result = parseMathExpression() ;
 
-			// The & operator appends text. A numeric left side becomes text, so its fraction is
-			// rounded by the "0" format: 2.5&"x" gives "3x".
+			// The & operator appends text. A numeric left side becomes text with its fraction
+			// kept: 2.5&"x" gives "2.5x".
 			while ( ( CurChar == '&' ) && ( isEOL == false ) )
 				{
 				CharPosNext( true ) ;
@@ -757,9 +757,15 @@ namespace EvvoDex.Library.ExpressionParser
 						}
 
 					// Arithmetic on text operands parses them on demand. Non-numeric text turns
-					// the operand into error 104 inside NumericValue, but the sum still proceeds
-					// with 0.
-					result.NumericValue += result1.NumericValue ;
+					// the operand into error 104 inside NumericValue, and that error is returned.
+					decimal addValue = result1.NumericValue ;
+					if ( result1.isError )
+						{
+						result = result1;
+						result.ErrorPos = CurPos ;
+						break;
+						}
+					result.NumericValue += addValue ;
 					}
 				else if ( CurChar == '-' )
 					{
@@ -780,7 +786,14 @@ namespace EvvoDex.Library.ExpressionParser
 						break;
 						}
 
-					result.NumericValue -= result1.NumericValue ;
+					decimal subValue = result1.NumericValue ;
+					if ( result1.isError )
+						{
+						result = result1;
+						result.ErrorPos = CurPos ;
+						break;
+						}
+					result.NumericValue -= subValue ;
 					}
 				else
 					{
@@ -829,7 +842,14 @@ namespace EvvoDex.Library.ExpressionParser
 						break;
 						}
 
-					result.NumericValue *= result1.NumericValue ;
+					decimal mulValue = result1.NumericValue ;
+					if ( result1.isError )
+						{
+						result = result1;
+						result.ErrorPos = CurPos ;
+						break;
+						}
+					result.NumericValue *= mulValue ;
 					}
 				else if ( CurChar == '/' )
 					{
@@ -1150,9 +1170,9 @@ namespace EvvoDex.Library.ExpressionParser
 
 			try
 				{
-				// decimal.Parse uses the current culture, so the meaning of '.' depends on the
-				// machine's settings.
-				result.NumericValue = decimal.Parse( tmpStr );
+				// decimal.Parse uses the invariant culture, so '.' is always the decimal point
+				// whatever the machine's settings.
+				result.NumericValue = decimal.Parse( tmpStr, System.Globalization.CultureInfo.InvariantCulture );
 				}
 			catch ( Exception  )
 				{
