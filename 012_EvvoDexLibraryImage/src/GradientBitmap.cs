@@ -73,7 +73,7 @@ namespace EvvoDex.Library.Image
 
             // For other angles each row is shifted by the slope, so lines of equal colour run at
             // the given angle.
-            double a = -Math.Tan(Angles.DegreeToRadian(angle));
+            double a = Math.Tan(Angles.DegreeToRadian(angle));
             // Length is the horizontal span plus the vertical span projected through the slope, so
             // the diagonal start-to-end distance maps to 100%.
             double length2 = Math.Abs(ptEnd.X - ptStart.X) + Math.Abs((ptEnd.Y - ptStart.Y) * a);
@@ -336,7 +336,7 @@ namespace EvvoDex.Library.Image
         //----------------------------------------------------------------
         private static int GetColorPositionIndex(GradientColor[] colors, double offset)
         {
-            int index = -1;
+            int index = colors.Length - 1;
             for (int i = 0; i < colors.Length; i++)
             {
                 // Offsets are assumed ascending; the result is the index of the stop just before
