@@ -277,6 +277,8 @@ namespace EvvoDex.Template
 				this._brush.BeginUpdate();
 				this._brush.TileMode = TileMode.None;
 				this._brush.TileX = this._brush.TileY = 1;
+				this.tileNumberX.Value = 1;
+				this.tileNumberY.Value = 1;
 				this._brush.EndUpdate(false);
 			}
 			else if (sender == this.tileModeTile && this.tileModeTile.Checked)
