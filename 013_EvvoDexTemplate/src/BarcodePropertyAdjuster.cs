@@ -195,15 +195,15 @@ namespace EvvoDex.Template
                 pOption = Marshal.AllocHGlobal(Marshal.SizeOf(optionInfo));
                 Marshal.StructureToPtr(optionInfo, pOption, false);
 
-                // Out-buffer for one 32-bit adjustment value. It is read even when the call
-                // reports failure, so adjustvalue can hold whatever the native side left there.
+                // Out-buffer for one 32-bit adjustment value. It is read only when the call
+                // reports success; otherwise adjustvalue is 0.
                 pValue = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Int32)));
 
                 //API実行
                 bool flg = CFTGetDeviceBarcodeOption(pOption, pValue);
 
                 //取得した調整値
-                adjustvalue = Marshal.ReadInt32(pValue);
+                adjustvalue = flg ? Marshal.ReadInt32(pValue) : 0;
 
                 if (!flg)
                 {
@@ -510,9 +510,9 @@ namespace EvvoDex.Template
 				isUpdate = true;
 			}
 			// Media, paper, adjustment, high-quality paper, sheen and printer name count as
-			// changes only when the support flag is -1 or -2. Under other values they never force
-			// a recalculation.
-			if (iSupportBarAdujstValue == -1 || iSupportBarAdujstValue == -2) {
+			// changes only when the support flag is -1 or -2, or the type ID is QR_CODE or above
+			// (the library path, as in GetBarcodeWidthIF). Otherwise they never force a recalculation.
+			if (iSupportBarAdujstValue == -1 || iSupportBarAdujstValue == -2 || barTypeID >= (int)KobetsuLib.BARCODE_DEFINE.QR_CODE) {
 				if (mediaType != lastCall_mediaType) {
 					isUpdate = true;
 				}
@@ -546,7 +546,7 @@ namespace EvvoDex.Template
 					lastCall_barTypeID = barTypeID;
 					lastCall_black1 = black1;
 					lastCall_isSupportBarAdujstDll = iSupportBarAdujstValue;
-					if (iSupportBarAdujstValue == -1 || iSupportBarAdujstValue == -2) {
+					if (iSupportBarAdujstValue == -1 || iSupportBarAdujstValue == -2 || barTypeID >= (int)KobetsuLib.BARCODE_DEFINE.QR_CODE) {
 						lastCall_mediaType = mediaType;
 						lastCall_adjustValue = adjustValue;
 						lastCall_useHighQualityPaper = useHighQualityPaper;
