@@ -723,7 +723,7 @@ namespace EvvoDex.Template.Common
 						idx = dbTable.Rows.Count - 1;
 					}
 
-					if (dbTable.Rows[idx][i] != null)
+					if (idx >= 0 && dbTable.Rows[idx][i] != null)
 					{
 						try
 						{
