@@ -99,11 +99,11 @@ namespace EvvoDex.Template.Common
                         else
                         {
                             string strFormat = ((EasyVariant)ArgumentList[0]).TextValue;
-                            // Single-letter shortcuts expand to full patterns; "hh" in them is the
-                            // 12-hour hour.
-                            if (strFormat.CompareTo("n") == 0) strFormat = "yyyy/MM/dd hh:mm:ss";
+                            // Single-letter shortcuts expand to full patterns; "HH" in them is the
+                            // 24-hour hour.
+                            if (strFormat.CompareTo("n") == 0) strFormat = "yyyy/MM/dd HH:mm:ss";
                             if (strFormat.CompareTo("d") == 0) strFormat = "yyyy/MM/dd";
-                            if (strFormat.CompareTo("t") == 0) strFormat = "hh:mm:ss";
+                            if (strFormat.CompareTo("t") == 0) strFormat = "HH:mm:ss";
                             bool bJp = false;
                             if (ArgumentList.Count == 2)
                             {
