@@ -449,8 +449,11 @@ namespace EvvoDex.Template.Common
 							}
 						}
 					}
-					// If the table is empty, index 0 is out of range here and the call throws.
-					spaceFactor = SpaceFactors[length];
+					// If the table is empty, the default factor set above is kept.
+					if ( SpaceFactors.Count > 0 )
+					{
+						spaceFactor = SpaceFactors[length];
+					}
 				}
 			}
 			return ( bnSplit );
