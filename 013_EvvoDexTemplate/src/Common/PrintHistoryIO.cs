@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -406,10 +407,9 @@ namespace EvvoDex.Template.Common
                 if (DATALINE > 1000)
                 {
                     isFlderStart = true;
+                    // The first flush overwrites the file; later flushes append to it.
+                    this.OutPutCSVFile(filePath, logTime, addWrite);
                     addWrite = true;
-                    // isFlderStart is true here, so the first flush also opens the file in append
-                    // mode. An existing CSV for the same month is added to, not replaced.
-                    this.OutPutCSVFile(filePath, logTime, isFlderStart);
                     DATALINE = 0;
                 }
             }
@@ -497,17 +497,26 @@ namespace EvvoDex.Template.Common
                 if (MessageBox.Show("印刷履歴保存を行うフォルダーにアクセスできません。\r\n保存先を指定しなおしてください。",
                                     "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning) == DialogResult.OK)
                 {
-                    FolderBrowserDialog dialog;
-                    // The folder dialog repeats until the user picks OK, so it cannot be
-                    // cancelled.
-                    do
+                    string selectedPath = null;
+                    Thread staThread = new Thread(() =>
                     {
-                        dialog = new FolderBrowserDialog();
-                        dialog.Description = "印刷履歴を自動的に保存させるディレクトリを選択してください。";
-                    } while (dialog.ShowDialog() != DialogResult.OK);
+                        FolderBrowserDialog dialog;
+                        // The folder dialog repeats until the user picks OK, so it cannot be
+                        // cancelled.
+                        do
+                        {
+                            dialog = new FolderBrowserDialog();
+                            dialog.Description = "印刷履歴を自動的に保存させるディレクトリを選択してください。";
+                        } while (dialog.ShowDialog() != DialogResult.OK);
+
+                        selectedPath = dialog.SelectedPath;
+                    });
+                    staThread.SetApartmentState(ApartmentState.STA);
+                    staThread.Start();
+                    staThread.Join();
 
                     // 指定した印刷履歴の自動保存ファイルを指定しなおす
-                    Setting.CsvSaveDirs[(int)Program.pType] = dialog.SelectedPath;
+                    Setting.CsvSaveDirs[(int)Program.pType] = selectedPath;
                 }
 
                 return false;
