@@ -1777,11 +1777,6 @@ namespace EvvoDex.Template
             }
             finally
             {
-                if (cImage != null)
-                {
-                    cImage.Dispose();
-                }
-
                 if (image != null)           //20150630 A-00742 add
                 {
                     image.Dispose();
