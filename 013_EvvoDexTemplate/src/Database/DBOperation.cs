@@ -140,7 +140,7 @@ namespace EvvoDex.Template.Database
                 {
                     // In the LITE product, the hit is also selected in the wrapper grid to keep
                     // the two grids on the same cell. Index errors are ignored.
-                    this.wrapper[hitRow, hitCol].Selected = true;
+                    this.wrapper[hitCol, hitRow].Selected = true;
                 }
                 catch { }
             }
@@ -452,7 +452,7 @@ namespace EvvoDex.Template.Database
         {
             if (this.dataGrid.Rows.Count - 1 < 0)
             {
-                return true;
+                return false;
             }
             for (int i = this.dataGrid.Rows.Count - 1; i >= 0; i--)
             {
