@@ -58,13 +58,14 @@ namespace EvvoDex.Template.Database
             }
             //データを作る
             DataGridViewRowCollection header = (dataGridView1.Rows);
-            // rowCount counts down once per copied row. The visibility test looks at the row at
-            // index rowCount - 1, not at hrow itself.
+            // rowCount counts down once per row passed, copied or hidden. The visibility test
+            // looks at hrow itself.
             int rowCount = dataGridView1.Rows.Count;
             foreach (DataGridViewRow hrow in header)
             {
-                if (!dataGridView1.Rows[rowCount - 1].Visible)
+                if (!hrow.Visible)
                 {
+                    rowCount--;
                     continue;
                 }
                 // When rowCount reaches 1, the loop stops, so the grid's last row is never copied.
@@ -509,9 +510,8 @@ namespace EvvoDex.Template.Database
 
             try
             {
-                // Each row is compared with every index in queryList, and the last comparison
-                // decides its visibility. A row is left visible only when it equals the last entry
-                // in queryList.
+                // Each row is compared with the indexes in queryList. A row is shown when it
+                // equals any entry, and hidden otherwise.
                 for (int rowcount = 0; rowcount < dataGridView1.Rows.Count; rowcount++)
                 {
                     for (int i = 0; i < queryList.Count; i++)
@@ -519,6 +519,7 @@ namespace EvvoDex.Template.Database
                         if (rowcount == queryList[i])
                         {
                             dataGridView1.Rows[rowcount].Visible = true;
+                            break;
                         }
                         else
                         {
@@ -615,15 +616,15 @@ namespace EvvoDex.Template.Database
 
             // クエリ条件の登録
             List<QueryCondition> tmpConList = new List<QueryCondition>();
-            try
+            for (int i = 0; i < queryDataGridView.Rows.Count; i++)
             {
-                for (int i = 0; i < queryDataGridView.Rows.Count; i++)
+                try
                 {
 
                     QueryCondition bufCon = new QueryCondition();
                     // Rows with no condition value in cell 2 are skipped. If cell 0 or 3 is null,
-                    // the exception is logged and the rest of the rows are dropped. The conditions
-                    // gathered so far are still kept.
+                    // the exception is logged and only that row is skipped. The other rows are
+                    // still kept.
                     if (queryDataGridView.Rows[i].Cells[2].Value != null)
                     {
                         bufCon.ConditionIndex = PrintInfo.QueryCol.GetConditionIndex(QueryDefine.QueryData.Condition, queryDataGridView.Rows[i].Cells[2].Value);
@@ -638,10 +639,10 @@ namespace EvvoDex.Template.Database
 
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                CreateDebug.WriteLine(TraceLevel.Error,"DataQueryForm RegistQuery() Error {0}", ex.Message);
+                catch (Exception ex)
+                {
+                    CreateDebug.WriteLine(TraceLevel.Error,"DataQueryForm RegistQuery() Error {0}", ex.Message);
+                }
             }
             buf.Condition = tmpConList;
             return buf;
