@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using EvvoDex.Template.Printing;
 
 namespace EvvoDex.Template.Database
@@ -221,7 +222,7 @@ namespace EvvoDex.Template.Database
             else if (query.Condition[queryCount].ConditionIndex == (int)QueryDefine.Condition.Over)	    //: Over    A > B
             {
                 //行数、金額を表す値[1,000]、[1000]等の数値
-                if (long.TryParse(DBData, out test1) && long.TryParse(KeyWord, out test2))
+                if (long.TryParse(DBData, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test1) && long.TryParse(KeyWord, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test2))
                 {
                     if (test1 > test2)
                     {
@@ -256,7 +257,7 @@ namespace EvvoDex.Template.Database
             {
 
                  // Same numeric-then-date rule as Over, using >=.
-                 if (Int64.TryParse(DBData, out test1) && Int64.TryParse(KeyWord, out test2))
+                 if (Int64.TryParse(DBData, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test1) && Int64.TryParse(KeyWord, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test2))
                 {
                     if (test1 >= test2)
                     {
@@ -289,7 +290,7 @@ namespace EvvoDex.Template.Database
             {
 
                  // Same numeric-then-date rule as Over, using <=.
-                 if (Int64.TryParse(DBData, out test1) && Int64.TryParse(KeyWord, out test2))
+                 if (Int64.TryParse(DBData, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test1) && Int64.TryParse(KeyWord, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test2))
                  {
                      if (test1 <= test2)
                      {
@@ -322,7 +323,7 @@ namespace EvvoDex.Template.Database
             {
 
                  // Same numeric-then-date rule as Over, using <.
-                 if (Int64.TryParse(DBData, out test1) && Int64.TryParse(KeyWord, out test2))
+                 if (Int64.TryParse(DBData, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test1) && Int64.TryParse(KeyWord, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test2))
                  {
                      if (test1 < test2)
                      {
