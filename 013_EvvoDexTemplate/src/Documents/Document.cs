@@ -1269,11 +1269,12 @@ namespace EvvoDex.Template.Documents
 
                         try
                         {
-                            Image image = Image.FromFile(strSubstitute);
+                            Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(strSubstitute)));
                             ImageList.Add(image);
                         }
                         catch (System.Exception)
                         {
+                            ImageList.Add(null);
                             Success = false;
                         }
                     }
