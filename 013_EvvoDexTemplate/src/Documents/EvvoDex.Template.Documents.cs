@@ -626,7 +626,7 @@ namespace EvvoDex.Template.Documents
                     margineX = 0;
                 }
             }
-            if (kirikae2 > 0)
+            if (kirikae2 > 0 && kirikae2 + 1 < orgLocations.Count)
             {
                 // The vertical gap is read at index kirikae2 + 1, so it relies on a location
                 // existing there. For example, with 2 rises in X the gap is taken from
