@@ -715,7 +715,7 @@ namespace EvvoDex.Template.Documents
             string defExt = GetDocExtension();
             string pathExt = Path.GetExtension(path);
 
-            if (defExt == pathExt)
+            if (string.Equals(defExt, pathExt, StringComparison.OrdinalIgnoreCase))
                 return true;
 
             return false;
