@@ -43,7 +43,19 @@ namespace EvvoDex.Template.Documents
                 if (value != _backGround)
                 {
                     BeginUpdate();
+                    if (_backGround != null)
+                    {
+                        _backGround.Changing -= backGroundChanging_EventHandler;
+                        _backGround.ChangingCancel -= backGroundChangingCancel_EventHandler;
+                        _backGround.Changed -= backGroundChanged_EventHandler;
+                    }
                     _backGround = value;
+                    if (_backGround != null)
+                    {
+                        _backGround.Changing += backGroundChanging_EventHandler;
+                        _backGround.ChangingCancel += backGroundChangingCancel_EventHandler;
+                        _backGround.Changed += backGroundChanged_EventHandler;
+                    }
                     EndUpdate(true);
                 }
             }
@@ -84,6 +96,7 @@ namespace EvvoDex.Template.Documents
             {
                 CreateDebug.WriteLine(TraceLevel.Warning, "# ERROR # Layout Construct Error = {0}", ex.ToString());
             }
+            SetEventHandler();
         }
 
         /// <summary>
@@ -112,6 +125,7 @@ namespace EvvoDex.Template.Documents
         protected Layout(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            SetEventHandler();
             Version ver = (Version)info.GetValue("Layout_Version", typeof(Version));
             if (ver >= new Version(1, 0))
             {
