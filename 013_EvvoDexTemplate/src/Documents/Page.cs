@@ -3673,8 +3673,9 @@ namespace EvvoDex.Template.Documents
                         PointF[] ps = new PointF[label.BezierData.Count];
                         for (int i = 0; i < label.BezierData.Count; ++i)
                         {
-                            ps[i].X = (float)label.BezierData[i].X;
-                            ps[i].Y = (float)label.BezierData[i].Y;
+                            RectD pt = Drawing.ToOutputUnit(PaperUnit, new RectD(location.X + label.BezierData[i].X, location.Y + label.BezierData[i].Y, 0, 0));
+                            ps[i].X = (float)pt.X;
+                            ps[i].Y = (float)pt.Y;
                         }
                         gPath.AddBeziers(ps);
                     }
@@ -4293,6 +4294,7 @@ namespace EvvoDex.Template.Documents
                         Layout layout = new Layout();
                         LayoutList.Insert(labelNo, layout);
                     }
+                    ++labelNo;
                 }
             }
         }
