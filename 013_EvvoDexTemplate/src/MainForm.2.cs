@@ -639,9 +639,9 @@ namespace EvvoDex.Template
                 {
                     if (IsSaveHistory(maxDate))
                     {
-                        // Saving runs on a thread-pool thread through BeginInvoke so startup is
-                        // not held up; no EndInvoke is called.
-                        new HistoryAutoSave(PrintHistoryAutoSave).BeginInvoke(maxDate, null, null);
+                        // Saving is posted to the UI thread through BeginInvoke so it runs after
+                        // the Shown handler returns; no EndInvoke is called.
+                        this.BeginInvoke(new HistoryAutoSave(PrintHistoryAutoSave), maxDate);
                     }
                 }
             }
@@ -650,10 +650,9 @@ namespace EvvoDex.Template
         private void PrintHistoryAutoSave(DateTime logTime)
         {
             bool isSaved = false;
-            // The loop keeps retrying until the CSV write reports success and has no delay or
-            // retry limit; history is cleared only after a save succeeded, so records are not lost
-            // when a write fails.
-            while (!isSaved)
+            // One attempt is made. SelealizeCSV reports success once the CSV write has been
+            // started on a pool thread, so the history is cleared then.
+            if (!isSaved)
             {
                 historyIO.Setting = commonSetting;
                 isSaved = historyIO.SelealizeCSV(history, string.Empty, logTime);
