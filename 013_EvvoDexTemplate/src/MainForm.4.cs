@@ -1379,7 +1379,8 @@ namespace EvvoDex.Template
 
             // 面指定用紙の場合
             RectD rect = RectD.Empty;
-            if (ActiveViewHost.Page.Paper.SurfacesType == 1)
+            if (ActiveViewHost.Page.Paper.SurfacesType == 1
+                && ActiveViewHost.Page.PaperUnit != UnitType.Inch)
             {
                 List<SheetLabel> labels = ActiveViewHost.Page.Paper.LabelList;
                 paperSize.Width = labels[0].Size.Width;
