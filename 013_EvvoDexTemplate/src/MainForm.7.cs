@@ -342,6 +342,7 @@ namespace EvvoDex.Template
                     }
                     return;
                 }
+                return;
             }
             else
             {
