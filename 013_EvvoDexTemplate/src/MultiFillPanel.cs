@@ -193,9 +193,9 @@ namespace EvvoDex.Template {
                 }
             }
             //全部選択されている塗潰しの種類が違ったら「全部OFF」にする
-            if (isAllSame) {
-                // With mixed values no type stays checked, and Fill remains null until the user
-                // picks one.
+            if (isAllSame || brush == null) {
+                // With mixed values, or no brush at all, no type stays checked, and Fill remains
+                // null until the user picks one.
                 AllTypeOFF();
                 if (tempBrush == null) {
                     Brush textbrush = new TextBaseAtl().Font.Fill;
