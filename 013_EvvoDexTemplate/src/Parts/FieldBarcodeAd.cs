@@ -961,7 +961,15 @@ namespace EvvoDex.Template.Parts
                 for (int i = 0; i < sjisBytes.Length; i++)
                 {
                     byte _byte = sjisBytes[i];
-                    if (_byte == SJIS_LEFT_BRACKET)
+                    // A Shift_JIS lead byte and its trail byte are copied together, so a trail
+                    // byte is never read as a bracket.
+                    if (((_byte >= 0x81 && _byte <= 0x9F) || (_byte >= 0xE0 && _byte <= 0xFC)) && (i + 1 < sjisBytes.Length))
+                    {
+                        sjisBytesList.Add(_byte);
+                        sjisBytesList.Add(sjisBytes[i + 1]);
+                        i++;
+                    }
+                    else if (_byte == SJIS_LEFT_BRACKET)
                     {
                         // A lone '[' as the last byte has no closing bracket and makes the whole
                         // input invalid.
