@@ -199,26 +199,26 @@ namespace EvvoDex.Template.Printing {
 						val.dwCutIntervalByPage = interval; //N枚ごとのカット制御（ページ間隔）
 
 						if(labelInfo.LabelCut) {
-							// Each checked cut position adds its mode value, so the mode is a sum.
+							// Each checked cut position sets its mode value as a flag.
 							// Positions that map to the same value, such as the three that map to
-							// 4096, add that value more than once.
+							// 4096, set that flag only once.
 							for(int i = 0; i < labelInfo.BCutPositionList.Length; i++) {
 								if(labelInfo.BCutPositionList[i]) {
-									val.dwJobCuttingMode += this.GetModeValue(i);
+									val.dwJobCuttingMode |= this.GetModeValue(i);
 								}
 							}
-							// Adds 256 and 4096 on top of any values already added from the
+							// Sets 256 and 4096 alongside any values already set from the
 							// position list.
 							if(labelInfo.BRecordInnerCut) {
-								val.dwJobCuttingMode += 256;
-								val.dwJobCuttingMode += 4096;
+								val.dwJobCuttingMode |= 256;
+								val.dwJobCuttingMode |= 4096;
 							}
 
 							if(labelInfo.BFormCut && !labelInfo.BJobMiddle) {
 								// The paper type constant is used here as a number; its value is
 								// 0x10, the same as the 16 that GetModeValue returns for the
 								// driver cut position.
-								val.dwJobCuttingMode += PAPER_TYPE_LABELGAP_RFID;
+								val.dwJobCuttingMode |= PAPER_TYPE_LABELGAP_RFID;
 							}
 
 							//帳票カット ここで例外はない
