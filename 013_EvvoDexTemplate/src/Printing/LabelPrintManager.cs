@@ -275,7 +275,7 @@ namespace EvvoDex.Template.Printing
                     {
                         this.Dequeu();
                     }
-                    else if (this.VariableIndexList != null && printPage == null && this.VariableIndexList[0] < this.DataFrameCount && ppManager.GetNowPrintedCount() <= 1)
+                    else if (this.VariableIndexList != null && this.VariableIndexList.Count > 0 && printPage == null && this.VariableIndexList[0] < this.DataFrameCount && ppManager.GetNowPrintedCount() <= 1)
                     {
                         this.Dequeu();
                         if (Program.pType == PRODUCT_TYPE.CARD_SE && customInfo.BackPrintMsg)
