@@ -199,6 +199,11 @@ namespace EvvoDex.Template.Printing
 					if (pos == -1)
 					{
 						index = int.Parse(tmpStr) - 1;
+						// マイナスがあったら不正値
+						if (index < 0)
+						{
+							return false;
+						}
 						// Duplicates are dropped, and insertion order is kept rather than sorted.
 						if (!indexList.Contains(index))
 						{
