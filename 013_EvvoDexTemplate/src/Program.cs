@@ -331,10 +331,17 @@ namespace EvvoDex.Template
                 // Another process only counts as the earlier copy if its executable path is the
                 // same, compared without case. A different program with the same process name is
                 // skipped.
-                if (p.Id != myProcess.Id && string.Compare(
-                    p.MainModule.FileName, myProcess.MainModule.FileName, true) == 0)
+                try
                 {
-                    return p;
+                    if (p.Id != myProcess.Id && string.Compare(
+                        p.MainModule.FileName, myProcess.MainModule.FileName, true) == 0)
+                    {
+                        return p;
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // A process whose module cannot be read is skipped.
                 }
             }
             return null;
