@@ -188,7 +188,7 @@ namespace EvvoDex.Template
 			this.unitWidth.Name = "unitWidth";
 			this.unitWidth.Size = new System.Drawing.Size(23, 12);
 			this.unitWidth.TabIndex = 2;
-			this.unitWidth.Text = "mm";
+			this.unitWidth.Text = "pt";
 			// 
 			// width
 			// 
