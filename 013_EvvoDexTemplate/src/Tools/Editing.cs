@@ -1726,7 +1726,7 @@ namespace EvvoDex.Template.Tools
 		public void Grouping()
 		{
 			// Grouping needs at least two editable parts.
-			if (SelectingEditablePartsCount < 2 && !IsSelectUneditableParts)
+			if (SelectingEditablePartsCount < 2 || IsSelectUneditableParts)
 			{
 				return;
 			}
