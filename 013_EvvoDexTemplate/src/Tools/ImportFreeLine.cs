@@ -86,6 +86,11 @@ namespace EvvoDex.Template.Tools
 					// 図形の設定
 					//----------
 					SetFigureParts();
+					if (this._polyLine == null)
+					{
+						Cancel();
+						break;
+					}
 
 					//----------------
 					// ポインタの基点設定
@@ -306,8 +311,8 @@ namespace EvvoDex.Template.Tools
 			try
 			{
 				base.SetFigureParts();
-				// If creation fails, the message is shown and the polyline stays null, so the
-				// AddPoint call that follows in MouseDown would fail.
+				// If creation fails, the message is shown and the polyline stays null, so
+				// MouseDown cancels instead of adding points.
 				this._polyLine = this._figure as PolyLine;
 				if (this._polyLine == null)
 				{
