@@ -93,7 +93,7 @@ namespace EvvoDex.Template
             System.Drawing.Image image = null;
             try
             {
-                // The decoded image is not disposed in this method.
+                // The decoded image is disposed before this method returns.
                 image = (System.Drawing.Image)converter.ConvertFrom(imageData);
             }
             catch
@@ -113,6 +113,7 @@ namespace EvvoDex.Template
                 catch
                 { }
             }
+            image.Dispose();
             return fileType;
         }
 
@@ -245,6 +246,11 @@ namespace EvvoDex.Template
                 {
                     CreateDebug.WriteLine(System.Diagnostics.TraceLevel.Error, "DataFrameProperty::bmp.Save() Error!!! {0}", ex.Message);
                     throw new ImageOperationException(ImSourceErrorCode.Error_ImageSave);
+                }
+                finally
+                {
+                    bmp.Dispose();
+                    encParams.Dispose();
                 }
                 #endregion
             }
