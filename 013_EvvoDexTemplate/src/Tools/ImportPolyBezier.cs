@@ -85,6 +85,11 @@ namespace EvvoDex.Template.Tools
 					// 図形の設定
 					//----------
 					SetFigureParts();
+					if (_polyBezier == null)
+					{
+						Cancel();
+						return;
+					}
 
 					//----------------
 					// ポインタの基点設定
