@@ -1764,6 +1764,11 @@ namespace EvvoDex.Template
                     CreateDebug.WriteLine(TraceLevel.Error
                     , "DataFrameProperty::bmp.Save() Error!!! {0}", ex.Message);
                 }
+                finally
+                {
+                    bitmap.Dispose();
+                    ep.Dispose();
+                }
 
                 // The returns inside try still run the finally block, which resets the cursor.
                 return;

@@ -1277,7 +1277,10 @@ namespace EvvoDex.Template
                                 break;
                             }
                             ImageConverter ic = new ImageConverter();
-                            ((System.Drawing.Image)ic.ConvertFrom((byte[])dataArray[i])).Save(outPath);
+                            using (System.Drawing.Image image = (System.Drawing.Image)ic.ConvertFrom((byte[])dataArray[i]))
+                            {
+                                image.Save(outPath);
+                            }
                         }
 
                         // The byte array is replaced with a marker string holding the same field
