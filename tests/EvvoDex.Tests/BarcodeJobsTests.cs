@@ -123,6 +123,12 @@ namespace EvvoDex.Tests
                 Assert.NotNull(TextPartsTests.Find<BarcodeAdPanel2>(settings));
                 Assert.Null(TextPartsTests.Find<BarcodeAdPanel3>(settings));
                 Assert.Equal(qr.DefaultSize.Width, frame.Bounds.Width, 3);
+
+                // Binary Code 128 takes Shift_JIS text whole: the long vowel mark's trail byte is '[' (0x5B).
+                qr.CodeType = enumCodeType.CT_CODE128_Ex;
+                qr.ContainBinary = true;
+                qr.FixedText = "データ";
+                Assert.Equal(System.Text.Encoding.GetEncoding(932).GetBytes("データ"), qr.InputDataA);
             });
         }
 

@@ -295,6 +295,11 @@ namespace EvvoDex.Tests
                     Assert.Equal(1, tabControl.SelectedIndex);
                     Assert.Equal(TabTexts(tabControl), PageNames(document));
                     Assert.Equal(3, new System.Collections.Generic.HashSet<string>(PageNames(document)).Count);
+                    // The copy's form reports an edit as a change.
+                    int changes = 0;
+                    document.Pages[1].LayoutList[0].Changed += (sender, e) => changes++;
+                    document.Pages[1].LayoutList[0].PartsList.Add(new EvvoDex.Core.Parts.Figures.Rectangle());
+                    Assert.Equal(1, changes);
 
                     // File > Form > Delete, answered Yes: the selected copy and its form go, and the first
                     // form is selected and shown as 表面.

@@ -346,6 +346,8 @@ namespace EvvoDex.Tests
                 desk.Select(0, 1);
                 desk.Manager.DoLayoutMoveLeft();
                 AssertRect(40, 30, 10, 20, desk.Parts[1].Bounds);
+                desk.Manager.DoLayoutGroup();
+                Assert.Equal(3, desk.Manager.PartsList.Count);
 
                 desk.Select(0);
                 Assert.True(desk.Manager.CanLayoutUnlock);

@@ -31,6 +31,7 @@ namespace EvvoDex.Tests
         public void TextValuesJoinAndFunctionsWork()
         {
             Assert.Equal("ab12", Parse("\"ab\" & 12").StrAnswer);
+            Assert.Equal("2.5x", Parse("2.5 & \"x\"").StrAnswer);
             Assert.Equal("bcd", Parse("MID(\"abcdef\",2,3)").StrAnswer);
             Assert.Equal("say \"hi\"", Parse("\"say \"\"hi\"\"\"").StrAnswer);
         }
@@ -47,6 +48,8 @@ namespace EvvoDex.Tests
             Assert.True(divideByZero.isError);
             Assert.Equal(102, divideByZero.ErrorNo);
             Assert.Equal(2, divideByZero.CurPos);
+
+            Assert.Equal(104, Parse("1+\"abc\"").ErrorNo);
 
             var unknown = Parse("NOSUCH(1)");
             Assert.True(unknown.isError);

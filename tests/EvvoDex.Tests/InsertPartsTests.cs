@@ -271,6 +271,10 @@ namespace EvvoDex.Tests
                 Assert.Equal(91, backLabel.Width);
                 Assert.Equal(2, backLabel.Locations.Count);
                 Assert.Equal(105, backLabel.Locations[1].X);
+
+                // Turned for a landscape print with the counter-clockwise setting, the row of two keeps both labels.
+                backLabel.ChangePortrait(new SizeD(210, 297), true);
+                Assert.Equal(2, backLabel.Locations.Count);
             }
             finally
             {

@@ -91,6 +91,28 @@ namespace EvvoDex.Tests
         }
 
         [Fact]
+        public void ACopyKeepsTheBarHeightTheDivisionAndTheActiveInput()
+        {
+            RealRenderer.Use(() =>
+            {
+                var part = new BarcodeAd();
+                part.CodeType = enumCodeType.QRCode;
+                part.CellUnit = UnitType.Point;
+                part.BarHeight = 40;
+                part.Divide2 = 5;
+                part.Divide1 = 3;
+                part.InputDataA = new byte[] { 0x41 };
+                part.InputData = "EvvoDex copy";
+
+                var copy = (BarcodeAd)part.Clone();
+                Assert.Equal(40, copy.BarHeight, 6);
+                Assert.Equal(3, copy.Divide1);
+                copy.Divide1 = copy.Divide2 = 1;
+                Assert.Equal("EvvoDex copy", RenderAndDecode(copy, 300).Text);
+            });
+        }
+
+        [Fact]
         public void BarcodeAdIsRefusedWithoutItsLicense()
         {
             bool saved = ProtectKeys.License.BarcodeAd;

@@ -277,6 +277,34 @@ namespace EvvoDex.Tests
         }
 
         /// <summary>
+        /// A linear gradient at 45 degrees runs from the lower left corner to the upper right one, and
+        /// past the last colour stop it keeps the last colour.
+        /// </summary>
+        [Fact]
+        public void LinearGradientRunsAlongItsAngleAndEndsOnItsLastColour()
+        {
+            RealRenderer.Use(() =>
+            {
+                GradientBrush gradient = new GradientBrush();
+                gradient.Colors = new[] { new GradientColor(Colors.Black, 0), new GradientColor(Colors.White, 100) };
+                gradient.Angle = 45;
+                Rectangle rectangle = new Rectangle();
+                rectangle.Bounds = new RectD(0, 0, 40, 40);
+                rectangle.Fill = gradient;
+                using (Bitmap page = RealRenderer.Render(25.4, 1, 0, 0, 40, 40, rectangle))
+                {
+                    Assert.True(page.GetPixel(36, 3).G > 200);
+                    Assert.True(page.GetPixel(3, 36).G < 50);
+                }
+
+                gradient.Colors = new[] { new GradientColor(Colors.Black, 0), new GradientColor(Colors.White, 50) };
+                gradient.Angle = 0;
+                using (Bitmap page = RealRenderer.Render(25.4, 1, 0, 0, 40, 40, rectangle))
+                    Assert.True(page.GetPixel(30, 20).G > 250);
+            });
+        }
+
+        /// <summary>
         /// A pie from 0 degrees (three o'clock) to 90 (six o'clock) fills the lower right quarter
         /// when drawn clockwise and the other three quarters when drawn counter-clockwise.
         /// </summary>
