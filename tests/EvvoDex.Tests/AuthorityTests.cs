@@ -17,7 +17,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// Issue 14, authority (management mode): the setting form's OK, the administrator and limited
+    /// Authority (management mode): the setting form's OK, the administrator and limited
     /// user logins, the limited user's editable fields, the card tool's password table and the
     /// representative's print selection, run without their modal dialogs; the client's representative
     /// setting, with its form answered while shown.

@@ -14,7 +14,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// Issue 12, jobs 33 and 34: the generic 1-D barcode (汎用バーコード) and the QR / 2-D code
+    /// The generic 1-D barcode (汎用バーコード) and the QR / 2-D code
     /// (QRコード) inserted from the import toolbar on a new card, edited through their property
     /// pages as the user edits them, painted, and the drawn symbol read back with ZXing.
     /// </summary>

@@ -11,7 +11,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The CFT 1-D barcode (issue 12, job 32): Insert > Barcode from the toolbar onto a new card, the
+    /// The CFT 1-D barcode: Insert > Barcode from the toolbar onto a new card, the
     /// property area that edits it, and the frame painted with the bars of the data. The printer
     /// bar-width library answers that there is no supported printer, so the widths come from the
     /// non-adjusted path.

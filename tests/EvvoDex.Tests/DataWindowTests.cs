@@ -14,7 +14,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The database jobs of issue 13 (the data window, import from CSV and Access, update, differential
+    /// The database jobs (the data window, import from CSV and Access, update, differential
     /// import, release and conversion, colours by value, extraction, find and copies), with their modal
     /// dialogs run in the test or answered while they are shown.
     /// </summary>

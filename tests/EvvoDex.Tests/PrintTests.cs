@@ -18,7 +18,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// Issue 15, jobs 62, 63, 65 and 66: print preview and print of a card whose text is bound to a CSV
+    /// Print preview and print of a card whose text is bound to a CSV
     /// column, run through MainForm's print paths with the dialogs answered in code (never shown) and
     /// the pages drawn onto bitmaps instead of a printer; the print history's record fields, export and
     /// clear, with their dialogs answered while shown.
