@@ -12,7 +12,7 @@ using CftBarcodeTypes = EvvoDex.Core.Parts.CFTBarcode.BarcodeTypes;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The barcode parts (005 BarcodeBase, 006 CFTBarcodeBase) as the program uses them: the insert
+    /// The barcode parts (BarcodeBase, CFTBarcodeBase) as the program uses them: the insert
     /// tool creates a part of a type, the property panels set the code, check digit and widths, and
     /// the part's DefaultSize asks the barcode library to measure the symbol. The designers are
     /// registered as Program.Main registers them; drawing is tested in BarcodeRenderTests.

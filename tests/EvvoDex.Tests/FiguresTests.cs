@@ -11,7 +11,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The figures, the image part and the group (015) through the calls the program makes: the
+    /// The figures, the image part and the group (EvvoDex.Core.Parts) through the calls the program makes: the
     /// insert tools (ImportDrag, ImportFreeLine, ImportPolyBezier) build figures point by point,
     /// FigureProperty and the handles of Editing change their shape, Editing groups, moves,
     /// resizes, rotates and ungroups parts, and documents save and load them. Rendering goes

@@ -10,7 +10,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// A text part for frames to hold, as 013's FieldText does: it records the data the frame
+    /// A text part for frames to hold, as the program's FieldText does: it records the data the frame
     /// pushes into it. Regist accepts only public top-level types.
     /// </summary>
     public class FramesTestTextPart : PartsBase, IFrameInternalParts

@@ -8,7 +8,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The BarcodeAd element (001) drawn through the QRmaker replacement (stubs/QRmakerAd, ZXing.Net)
+    /// The BarcodeAd element (EvvoDex.Library.Barcode) drawn through the QRmaker replacement (stubs/QRmakerAd, ZXing.Net)
     /// and the real renderer (RealRenderer, RendererTests.cs): Render pushes the element's options into
     /// the shared control and draws its image, on screen from Picture and when printing (a page finer
     /// than the screen) from the PNG that CreateQrMetaFile writes.

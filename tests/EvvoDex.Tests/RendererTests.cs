@@ -17,7 +17,7 @@ using SolidBrush = EvvoDex.Core.Common.SolidBrush;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The real GDI+ renderer (016) for the tests: registers it as Drawing.Instance and renders
+    /// The real GDI+ renderer (EvvoDex.Core.Drawing.Fx20) for the tests: registers it as Drawing.Instance and renders
     /// parts the way PageView does, on a bitmap's Graphics at a known dpi with the view's zoom
     /// and scroll as the world transform (in millimetres, the output unit).
     /// </summary>

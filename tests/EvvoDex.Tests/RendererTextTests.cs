@@ -10,7 +10,7 @@ using Rectangle = System.Drawing.Rectangle;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// Text parts (004 TextBase) through the real GDI+ renderer: rendered at 254 dpi, zoom 1, so a
+    /// Text parts (TextBase) through the real GDI+ renderer: rendered at 254 dpi, zoom 1, so a
     /// millimetre is ten pixels; the ink is every pixel that is not white.
     /// </summary>
     [Collection("License")]
@@ -272,7 +272,7 @@ namespace EvvoDex.Tests
         }
 
         /// <summary>
-        /// 013 lays out its own lines (as CreateLineTextE does: cells from the frame's origin, the
+        /// The program lays out its own lines (as CreateLineTextE does: cells from the frame's origin, the
         /// Graphics moved to the frame) and has the base paint them with DrawLineText: two
         /// 5 x 6 mm cells, aligned Right in the line and Far in the frame, paint at the frame's
         /// bottom right corner and nowhere else.
@@ -300,7 +300,7 @@ namespace EvvoDex.Tests
             });
         }
 
-        /// <summary>A derived drawing that lays lines out itself, the way 013's CftDrawing does.</summary>
+        /// <summary>A derived drawing that lays lines out itself, the way the program's CftDrawing does.</summary>
         private sealed class LineDrawing : EvvoDex.Core.Drawing.Fx20.Drawing
         {
             private LineDrawing() : base(UnitType.Millimeter) { }

@@ -9,7 +9,7 @@ using TableSettings = EvvoDex.Core.Parts.Tables.ConfigSettings;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The table part (003) through the calls the program makes: ImportParts sizes a new table to
+    /// The table part through the calls the program makes: ImportParts sizes a new table to
     /// the dragged rectangle, TableProperty changes the row and column counts and the styles,
     /// Editing resizes by handle (Resize on the preview, then Resized on the original), and the
     /// table's cell selection merges cells (Grouping).

@@ -9,7 +9,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The type-align text part (004) through the calls the program makes: the insert tool makes a
+    /// The type-align text part through the calls the program makes: the insert tool makes a
     /// TypeAlign and sizes it, TypeAlignProperty sets the text and style and calls
     /// TypalStyleChanged(true, true), Editing resizes by handle (Resize on the preview, Resized on
     /// the original), and documents save and load it. Laying out measures the glyphs of the

@@ -108,7 +108,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 		}
 
 		/// <summary>
-		/// 013 が並べた行（lines）の文字を、書体の塗りと線で描く。g は 013 が枠の原点へ移し、
+		/// EvvoDex.Template が並べた行（lines）の文字を、書体の塗りと線で描く。g は EvvoDex.Template が枠の原点へ移し、
 		/// 文字の伸縮（ScaleTransform）をかけたもの。文字の枠（Character.Bounds）はその座標で、
 		/// rect は同じ座標の枠（塗りの範囲に使う）。文字の大きさは drawFont、
 		/// stringFormat が DirectionVertical なら縦書きとして書く。
@@ -137,7 +137,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 
 		/// <summary>
 		/// DrawLineText と同じ文字の影：影があれば（Type が None 以外）文字の大きさの 8% 右下へずらし、
-		/// 影の塗りと線で描く。013 は DrawLineText の前に呼ぶ。
+		/// 影の塗りと線で描く。EvvoDex.Template は DrawLineText の前に呼ぶ。
 		/// </summary>
 		protected void DrawLineTextShadow(Graphics g, RectD rect, TextFrame frame, TextFont font, TextShadow shadow, FontFamily fontFamily, FontStyle fontStyle, Font drawFont, StringFormat stringFormat, LineCollection lines)
 		{

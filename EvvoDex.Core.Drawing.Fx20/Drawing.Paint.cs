@@ -30,7 +30,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 
 		/// <summary>
 		/// brush の GDI+ のブラシ。塗るものがなければ（null、BrushType.None）null。
-		/// 色表（IsColorTable）の色は派生クラス（013）が解決してから渡す。
+		/// 色表（IsColorTable）の色は派生クラス（EvvoDex.Template）が解決してから渡す。
 		/// </summary>
 		public System.Drawing.Brush ToBrush(UnitType unit, RectD bounds, Brush brush)
 		{
@@ -127,7 +127,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 
 		/// <summary>
 		/// gradientBrush を EvvoDex.Library.Image.GradientBitmap で bounds の大きさ（描画先のピクセル）のビットマップに描き、
-		/// bounds に重ねるテクスチャーブラシ。013 は色表の色を解決してからこれを呼ぶ。
+		/// bounds に重ねるテクスチャーブラシ。EvvoDex.Template は色表の色を解決してからこれを呼ぶ。
 		/// OffsetX/OffsetY（-100～100 %）は中心のずれ：100 % で中心が bounds の端に来る。
 		/// </summary>
 		public virtual TextureBrush ToGradientBrush(UnitType unit, RectD bounds, GradientBrush gradientBrush)

@@ -8,7 +8,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 	/// 座標は文字を並べた座標で、文字の伸縮（stretchX、stretchY）をかける前の値。
 	/// rectangle は枠（伸縮をかけた後の値。原点は描画の原点）なので、行の中の範囲は
 	/// 枠から余白を除いた範囲を伸縮で割ったもの。
-	/// 文字の進む向き：Normal は左から右、Right2Left と Right は右から左（013 は Right を右から左の並びに使う）、
+	/// 文字の進む向き：Normal は左から右、Right2Left と Right は右から左（EvvoDex.Template は Right を右から左の並びに使う）、
 	/// Vertical と Vertical_Right は上から下。
 	/// 揃え：Left（Near、Leading）は行の始まりの側（右から左なら右端、縦書きなら上端）、Right は終わりの側、
 	/// Center は中央、Justify は文字の間を均等に空けて両端に揃える（一文字なら中央、はみ出すなら始まりの側）。
