@@ -37,7 +37,6 @@ namespace EvvoDex.Template
         /// <summary>
         /// A8.30.2010 追加
         /// 一行データを送受信するためのプロパティ
-        /// A0052の対策
         /// </summary>
         public List<string> OneLineData
         {
@@ -802,7 +801,7 @@ namespace EvvoDex.Template
         {
             // When bDoPropInit is false, the text page keeps the values of the previous frame. The
             // caller still initialises the tabs and panels.
-            if (!AppShareCommand.bDoPropInit)                  //2007.4.13 追加 A0157 Ver3.2.1.9
+            if (!AppShareCommand.bDoPropInit)                  //2007.4.13 追加 Ver3.2.1.9
                 return;
 
             FieldText fldText = this._parts.InternalParts as FieldText;
@@ -1292,7 +1291,7 @@ namespace EvvoDex.Template
 
             AppShareCommand.SetImageStream(paramInfo, fieldImage);
 
-            bool done = true; //20150630 A-00742 add
+            bool done = true;
             if (fieldImage.Source.Data == null || fieldImage.Source.Data.Length == 0)
             {
                 done = fieldImage.Source.Load(new MemoryStream(imageData));
@@ -1346,7 +1345,7 @@ namespace EvvoDex.Template
 
             fieldImage.ReplaceThumbInfo(paramInfo);
 
-            bool done = true; //20150630 A-00742 add
+            bool done = true;
             if (fieldImage.Source.Data == null || fieldImage.Source.Data.Length == 0)
             {
                 done = fieldImage.Source.Load(pathName);
@@ -1701,9 +1700,9 @@ namespace EvvoDex.Template
         {
             string saveFileName = String.Empty;
             SaveFileDialog saveDialog = new SaveFileDialog();
-            FieldImage cImage = null;  //20150630 A-00742 add
-            System.Drawing.Image image = null;   //20150630 A-00742 add
-            System.Drawing.ImageConverter ic = null;    //20150630 A-00742 add
+            FieldImage cImage = null;
+            System.Drawing.Image image = null;
+            System.Drawing.ImageConverter ic = null;
 
             saveDialog.Filter = "ビットマップ形式(*.BMP)|*.BMP";
 
@@ -1721,7 +1720,7 @@ namespace EvvoDex.Template
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
                 cImage = this._parts.InternalParts as FieldImage;
-                ic = new System.Drawing.ImageConverter(); //20150630 A-00742 add
+                ic = new System.Drawing.ImageConverter();
 
                 try
                 {
@@ -1782,7 +1781,7 @@ namespace EvvoDex.Template
             }
             finally
             {
-                if (image != null)           //20150630 A-00742 add
+                if (image != null)
                 {
                     image.Dispose();
                 }

@@ -130,7 +130,7 @@ namespace EvvoDex.Template
 				this._blockPanel.TManager = TManager;
 				this._blockPanel.Initialize(_parts, DeskBounds);
 
-				// #3087 FillTabの有効無効、対象PARTSによってTAB追加、削除 ねじ対応
+				// FillTabの有効無効、対象PARTSによってTAB追加、削除 ねじ対応
  				if (_parts is Template.Parts.LineAtl)
  				{
 					if (tabControl1.TabPages.Contains(fillPage))
@@ -186,7 +186,7 @@ namespace EvvoDex.Template
 			}
 
 			// Re-selects the text of the focused up-down after the values are reloaded.
-			figureNumericUpDowns_Enter(ActiveControl, null);	// #3300
+			figureNumericUpDowns_Enter(ActiveControl, null);
 
 			this._initializing = false;
 		}
@@ -265,7 +265,6 @@ namespace EvvoDex.Template
 		{
 			// 線と塗り→四角形に変更に伴いこれらのパーツは四角形にしない
 
-			// #3087
 
 			// これらのパーツ（ねじ）は四角形にしない
 			// LineAtl

@@ -194,7 +194,7 @@ namespace EvvoDex.Template
                 // The test connection is always closed, even when Open throws, before deciding
                 // whether to ask the user for new settings.
                 this._document.ExternalDatabase.Close();
-                // 再設定 排他処理制御あり ->機能試験No.46
+                // 再設定 排他処理制御あり
                 if (!ret || bErrSet ||
                     (string.IsNullOrEmpty(this._document.ExternalDatabase.PassWord) && 
                     this._document.ExternalDatabase.PassWordSet))

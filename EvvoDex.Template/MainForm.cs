@@ -52,7 +52,7 @@ namespace EvvoDex.Template
         private PrintHistoryIO historyIO;
         #endregion
 
-        // #13505 データベース表示モードの表示を追加
+        // データベース表示モードの表示を追加
         // データベース表示モード時インナ（デフォ）、管理モード用データベースビューの選択文字列
         private const string INNNER_DB_TEXT = "データベース編集画面";
         private const string OUT_DB_TEXT = "データベース確認画面";
@@ -107,12 +107,12 @@ namespace EvvoDex.Template
         private PageCollection pColTemp = null;
 
         /// <summary>
-        /// 起動時にログイン処理を行っているかどうかを判断用 #9693
+        /// 起動時にログイン処理を行っているかどうかを判断用
         /// </summary>
         private bool logingNow = false;
 
         /// <summary>
-        /// 起動時にログイン処理用 #9693
+        /// 起動時にログイン処理用
         /// </summary>
         private BackgroundWorker bgWorker;
         #endregion
@@ -583,7 +583,7 @@ namespace EvvoDex.Template
             // title and the later setup can reflect the mode it finds.
             if (Program.pType == PRODUCT_TYPE.CARD_SE)
             {
-                // #7800 LABEL-CREATEミニバージョンのDLL判定を取得に取得不可時にバックアップを再度試みる追加
+                // LABEL-CREATEミニバージョンのDLL判定を取得に取得不可時にバックアップを再度試みる追加
                 AppShareCommand.CheckDemoMode();
             }
             this.SetTitle();
@@ -603,11 +603,11 @@ namespace EvvoDex.Template
             IconSetup();
             //各画像アイコンを大きくした際に、全体のサイズも大きくなるように調節するメソッド
             ViewToolLayoutSpace();
-            //#11673 テーブルは管理モード内部オードデで使用しない
+            //テーブルは管理モード内部オードデで使用しない
             menuImportTable.Visible = false; 
             toolTable.Visible = false;
             
-            // #13170 入力フィールドをAlphaに固定
+            // 入力フィールドをAlphaに固定
             toolStripNumeric.Control.ImeMode = ImeMode.Alpha;
             // With overflow on, menu items that do not fit the width move into the overflow
             // drop-down instead of being clipped.
@@ -629,7 +629,7 @@ namespace EvvoDex.Template
         }
 
         /// <summary>
-        /// #9099管理モード切り替え時のデータベースの切り替えを行うか否かを判定するメソッド
+        /// 管理モード切り替え時のデータベースの切り替えを行うか否かを判定するメソッド
         /// </summary>
         /// <returns></returns>
         private bool CanOpenCheck()
@@ -690,7 +690,7 @@ namespace EvvoDex.Template
         }
 
         /// <summary>
-        /// #9099クエリ解除を行うメソッド
+        /// クエリ解除を行うメソッド
         /// </summary>
         private void toolStripQueryOff_Click(object sender, EventArgs e)
         {

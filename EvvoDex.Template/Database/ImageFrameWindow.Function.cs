@@ -972,7 +972,7 @@ namespace EvvoDex.Template.Database
                     }
                 }
             }
-            // [1.4.0.0] No50 コピーボタンのチェックを外すとエラー のエラーステップ1に当たるため（元々printInfo.CopiesFromRecordNum = replicaMenuItem.Checked; は、表示画面のコピー枚数にのみ影響するようになっていた）
+            // コピーボタンのチェックを外すとエラー のエラーステップ1に当たるため（元々printInfo.CopiesFromRecordNum = replicaMenuItem.Checked; は、表示画面のコピー枚数にのみ影響するようになっていた）
             PrintInfo.CopiesFromRecordNum = setCopiesCheckBox.Checked;
 
             UIAdjust();
@@ -1232,7 +1232,7 @@ namespace EvvoDex.Template.Database
             // grid index.
             if (e.RowIndex <= dataGridView1.Rows.Count - 2 && e.RowIndex >= 0)
             {
-                // 20250409　セル内容が変更されたら、グリッド番号を更新する。 現象No.181-55
+                // 20250409　セル内容が変更されたら、グリッド番号を更新する。
                 TManager.GridCurrentIndex = e.RowIndex;
             }
 
@@ -1278,7 +1278,7 @@ namespace EvvoDex.Template.Database
             // The shared table reference is updated before the frame text reset, so the reset sees
             // the edited data.
             AppShareCommand.dbTable = dataGridView1.Table;
-            // [1.4.0.0] No52　画像に文字が出力されない。異動の最終で一つ上のデータに戻る。
+            // 画像に文字が出力されない。異動の最終で一つ上のデータに戻る。
             if (ResetFrameText != null) { ResetFrameText(null, null); }
         }
     }

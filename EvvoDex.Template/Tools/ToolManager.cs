@@ -821,7 +821,7 @@ namespace EvvoDex.Template.Tools
 		}
 
 		//==============================
-		//ガイドバー処理⇒#BD20151102-01 [_ext-31]⇒ガイドバーが出ていなくても値を取得している為の処置
+		//ガイドバー処理⇒ガイドバーが出ていなくても値を取得している為の処置
 		//==============================
 		public bool IsGuideBar
 		{
@@ -1731,7 +1731,6 @@ namespace EvvoDex.Template.Tools
 
 		public bool SnapPoint(ref PointF point)
 		{
-			//QZW1254-08
 			//点の吸着処理
 			PointD p = new PointD(point.X, point.Y);
 			PointD[] ps = new PointD[] { p };
@@ -3394,7 +3393,7 @@ namespace EvvoDex.Template.Tools
 					// outline does not lag the scroll.
 					if (moveSze.Width != 0 || moveSze.Height != 0)
 					{
-						//2013/7/2　【M-048763】【接合型】枠内の移動時枠の場合枠が復帰するのが遅い
+						//2013/7/2　【接合型】枠内の移動時枠の場合枠が復帰するのが遅い
 						_toolEditing.DrawMovingPartsFrame();
 					}
 
@@ -3449,7 +3448,7 @@ namespace EvvoDex.Template.Tools
 
 		#endregion
 
-		#region BD20151102-01 [_ext-35] ラベル選択機能追加
+		#region ラベル選択機能追加
 		/// <summary>ラベル選択（横の選択）時のラベル枠切り替え処理
 		/// </summary>
 		/// <param name="pos"></param>

@@ -13,7 +13,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The edit and layout jobs (jobs.md 13-15, 36-41) through ToolManager and Editing, on a page shown
+    /// The edit and layout jobs through ToolManager and Editing, on a page shown
     /// in a ViewHost joined to the ToolManager the way MainForm.InsertTabPage/ActivateViewHost join
     /// them, with three rectangles on the page. The part licences and the renderer are set by
     /// RealRenderer.Use and put back afterwards.

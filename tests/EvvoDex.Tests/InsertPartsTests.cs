@@ -19,8 +19,8 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The insert jobs of OpenType text, figures, images, the background and the paper files (jobs.md 24,
-    /// 28, 31, 35, 44) from MainForm's Insert menu onto a new card, with the part licences on.
+    /// The insert jobs of OpenType text, figures, images, the background and the paper files
+    /// from MainForm's Insert menu onto a new card, with the part licences on.
     /// </summary>
     [Collection("License")]
     public class InsertPartsTests

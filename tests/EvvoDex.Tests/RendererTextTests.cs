@@ -71,7 +71,7 @@ namespace EvvoDex.Tests
                 part.Frame.Mergin = new Thickness(2, 0, 0, 0);
                 using (Bitmap page = Render(part))
                 {
-                    page.Save("/tmp/r5b-text-clip.png", ImageFormat.Png);
+                    page.Save("/tmp/evvodex-text-clip.png", ImageFormat.Png);
                     Rectangle ink = InkBounds(page);
                     Assert.False(ink.IsEmpty);
                     Assert.InRange(ink.Left, Px(12) - 1, Px(14));
@@ -103,7 +103,7 @@ namespace EvvoDex.Tests
                 Rectangle vertical;
                 using (Bitmap page = Render(part))
                 {
-                    page.Save("/tmp/r5b-text-vertical.png", ImageFormat.Png);
+                    page.Save("/tmp/evvodex-text-vertical.png", ImageFormat.Png);
                     vertical = InkBounds(page);
                 }
                 part.Frame.Direction = TextDirection.Normal;
@@ -195,7 +195,7 @@ namespace EvvoDex.Tests
                 part.Frame.Wrapping = TextWrapping.Wrap;
                 using (Bitmap page = Render(part))
                 {
-                    page.Save("/tmp/r5b-text-wrap.png", ImageFormat.Png);
+                    page.Save("/tmp/evvodex-text-wrap.png", ImageFormat.Png);
                     Assert.Equal(2, InkBands(page));
                     Rectangle ink = InkBounds(page);
                     Assert.True(ink.Right <= Px(20), "ink " + ink);
@@ -249,7 +249,7 @@ namespace EvvoDex.Tests
                 RectD bounds = part.Bounds;
                 using (Bitmap page = Render(part))
                 {
-                    page.Save("/tmp/r5b-typealign.png", ImageFormat.Png);
+                    page.Save("/tmp/evvodex-typealign.png", ImageFormat.Png);
                     Rectangle ink = InkBounds(page);
                     Assert.False(ink.IsEmpty);
                     Assert.True(ink.Left >= Px(bounds.Left) - 2 && ink.Right <= Px(bounds.Right) + 2, "ink " + ink + " bounds " + bounds);

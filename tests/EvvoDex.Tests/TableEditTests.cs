@@ -14,7 +14,7 @@ using Pen = EvvoDex.Core.Common.Pen;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The table jobs (jobs.md 29, 30): a table inserted on a new card with MainForm's table tool,
+    /// The table jobs: a table inserted on a new card with MainForm's table tool,
     /// a cell picked by a click and styled from the page menu's cell style item, and a line dragged
     /// and styled from the page menu's line style item, all through the page view's mouse events.
     /// </summary>

@@ -16,7 +16,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The text jobs (jobs.md 23, 26, 27, 42): inserting text, numbering and date frames from
+    /// The text jobs: inserting text, numbering and date frames from
     /// MainForm's menu and toolbar onto a new card, the property area that edits them, and macro
     /// text. The part licences are on for these tests (RealRenderer.Use).
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace EvvoDex.Tests
 {
     /// <summary>
-    /// The view jobs (jobs.md 17-22): the ruler and zoom from the View menu, snapping a dragged part to
+    /// The view jobs: the ruler and zoom from the View menu, snapping a dragged part to
     /// the grid and to a guide, the sheet view of a multi-label paper and the fast image display.
     /// </summary>
     [Collection("License")]
