@@ -644,13 +644,12 @@ namespace EvvoDex.Core.Parts.Barcode
         {
             set
             {
-                bool value1 = value;
                 // When a check digit is required, an attempt to turn it off is ignored without any
                 // error.
-                if (RequiredCheckDigit == true && value1 == false) {
+                if (RequiredCheckDigit == true && value == false) {
                     return;
                 }
-                if (value1 != _isCheckDigit) {
+                if (value != _isCheckDigit) {
                     
                     BeginUpdate();
                     _isCheckDigit = value;

@@ -420,10 +420,9 @@ namespace EvvoDex.Core.Parts.CFTBarcode
 			set
 			{
 
-				string code = value;
 				// IsCodeError is set inside CodesCheck and then reassigned here from its return
 				// value. A null value throws before anything is stored.
-				this.IsCodeError = this.CodesCheck(code);
+				this.IsCodeError = this.CodesCheck(value);
 
 				if (this.Code128CodeEnabled)
 				{
@@ -762,14 +761,12 @@ namespace EvvoDex.Core.Parts.CFTBarcode
 			{
 				// Clearing the check digit is refused only for types where RequiredCheckDigit is
 				// true. Every type listed there returns false, so only other values are blocked.
-				bool code = value;
-
-				if (this.RequiredCheckDigit == true && code == false)
+				if (this.RequiredCheckDigit == true && value == false)
 				{
 					return;
 				}
 
-				if (code != _isCheckDigit)
+				if (value != _isCheckDigit)
 				{
 					// Any exception from the code check, for example a null Code, is ignored so
 					// the flag can still change.
@@ -953,11 +950,11 @@ namespace EvvoDex.Core.Parts.CFTBarcode
 		{
 			get
 			{
-				double even = 0.0;
-				even += this.BarWidth;
+				double width = 0.0;
+				width += this.BarWidth;
 				// A quiet zone is added on each side of the bars.
-				even += this.MarginWidth * 2.0;
-				return even;
+				width += this.MarginWidth * 2.0;
+				return width;
 			}
 		}
 
@@ -968,17 +965,17 @@ namespace EvvoDex.Core.Parts.CFTBarcode
 		{
 			get
 			{
-				double even = 0.0;
+				double height = 0.0;
 
-				even += UnitTypeConverter.ToValue(UnitType.Millimeter, this.BarUnit, this.BarHeight);
+				height += UnitTypeConverter.ToValue(UnitType.Millimeter, this.BarUnit, this.BarHeight);
 				// Room for the human-readable text is added only when the text is printed. It is
 				// the font's size in millimetres.
 				if (this.IsText)
 				{
-					even += this.Font.GetFontSize(UnitType.Millimeter);
+					height += this.Font.GetFontSize(UnitType.Millimeter);
 				}
 
-				return UnitTypeConverter.ToValue(this.BarUnit, UnitType.Millimeter, even);
+				return UnitTypeConverter.ToValue(this.BarUnit, UnitType.Millimeter, height);
 			}
 		}
 

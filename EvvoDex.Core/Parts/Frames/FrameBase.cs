@@ -519,8 +519,7 @@ namespace EvvoDex.Core.Parts.Frames
 			// Unlike ResetText, this pushes the data without storing it back or resizing.
 			if (this.InternalParts != null)
 			{
-                string data = Text;
-				((IFrameInternalParts)this.InternalParts).UpdateData(data);
+				((IFrameInternalParts)this.InternalParts).UpdateData(Text);
 			}
 		}
 	}

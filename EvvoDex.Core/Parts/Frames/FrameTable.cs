@@ -312,8 +312,7 @@ namespace EvvoDex.Core.Parts.Frames
 
         protected virtual DataColumn GetDataColumn(int columnIndex)
         {
-            DataTable dataTable = this.DataTable;
-            return dataTable.Columns[columnIndex];
+            return this.DataTable.Columns[columnIndex];
         }
 
         public virtual void AddRow(System.Collections.ArrayList arrayList)
@@ -330,8 +329,7 @@ namespace EvvoDex.Core.Parts.Frames
 
         public virtual void AddRow(string[] items)
         {
-            DataTable dataTable = this.DataTable;
-            this.InsertRow(dataTable.Rows.Count, items);
+            this.InsertRow(this.DataTable.Rows.Count, items);
         }
 
         public virtual void InsertRow(int index, string[] items)

@@ -648,7 +648,7 @@ namespace EvvoDex.Core.Parts.Tables
                 {
                     for (j = 0; j < baseColumnCount; j++)
                     {
-                        CellInfo cell = (CellInfo)baseCell.Clone();
+                        CellInfo cell = baseCell.Clone();
                         if (j == 0)
                         {
                             cell.FrameStyle[(int)PositionType.Left].LineStyle = TableInfo.BorderStyle.Clone();
@@ -716,7 +716,7 @@ namespace EvvoDex.Core.Parts.Tables
 
                     for (m = 0; m < columnSub; m++)
                     {
-                        CellInfo cell = (CellInfo)baseCell.Clone();
+                        CellInfo cell = baseCell.Clone();
                         if (i == 0)
                         {
                             cell.FrameStyle[(int)PositionType.Top].LineStyle = TableInfo.BorderStyle.Clone();
@@ -1182,15 +1182,12 @@ namespace EvvoDex.Core.Parts.Tables
                 //横線の項目
                 for (int i = 0; i < columnCount; i++)
                 {
-                    // FrameStyle indices are used directly here. Index 2 is taken as bottom and 1
-                    // as right in the neighbour updates below (they match PositionType.Bottom and
-                    // Right in use).
                     CellInfo cell = CellInfos[line * columnCount + i];
 
-                    Pen pen = UpdatePenStyle(cell.FrameStyle[2].LineStyle, lineStyle, propertyNames);
+                    Pen pen = UpdatePenStyle(cell.FrameStyle[(int)PositionType.Bottom].LineStyle, lineStyle, propertyNames);
 
-                    cell.FrameStyle[2].LineStyle = pen;
-                    cell.FrameStyle[2].FrameType = FrameType.Line;
+                    cell.FrameStyle[(int)PositionType.Bottom].LineStyle = pen;
+                    cell.FrameStyle[(int)PositionType.Bottom].FrameType = FrameType.Line;
 
                     //下の項目
                     int targetCell = (line + 1) * columnCount + i;
@@ -1206,10 +1203,10 @@ namespace EvvoDex.Core.Parts.Tables
                 {
                     CellInfo cell = CellInfos[i * columnCount + line];
 
-                    Pen pen = UpdatePenStyle(cell.FrameStyle[1].LineStyle, lineStyle, propertyNames);
+                    Pen pen = UpdatePenStyle(cell.FrameStyle[(int)PositionType.Right].LineStyle, lineStyle, propertyNames);
 
-                    cell.FrameStyle[1].LineStyle = pen;
-                    cell.FrameStyle[1].FrameType = FrameType.Line;
+                    cell.FrameStyle[(int)PositionType.Right].LineStyle = pen;
+                    cell.FrameStyle[(int)PositionType.Right].FrameType = FrameType.Line;
 
                     //右の項目
                     int targetCell = i * columnCount + line + 1;
@@ -1385,17 +1382,17 @@ namespace EvvoDex.Core.Parts.Tables
             //設定項目なし
             if (propertyNames == null || propertyNames.Count == 0)
             {
-                return (Brush)changedBrush.Clone();
+                return changedBrush.Clone();
             }
 
             //種類が違う場合には、インスタンスを生成しコピー
             if (baseBrush.Type != changedBrush.Type)
             {
-                return (Brush)changedBrush.Clone();
+                return changedBrush.Clone();
             }
 
             //塗
-            Brush brush = (Brush)baseBrush.Clone();
+            Brush brush = baseBrush.Clone();
 
             //種類が同じ
             if (propertyNames.Contains("ObjectType") == false)
@@ -1552,11 +1549,11 @@ namespace EvvoDex.Core.Parts.Tables
             //設定項目なし
             if (propertyNames == null)
             {
-                return (Pen)changedPen.Clone();
+                return changedPen.Clone();
             }
 
             //線
-            Pen pen = (Pen)basePen.Clone();
+            Pen pen = basePen.Clone();
 
             //線種
             if (propertyNames.Contains("DashStyle") == false)
@@ -1597,7 +1594,7 @@ namespace EvvoDex.Core.Parts.Tables
             //ブラシ
             if (propertyNames.Contains("Color") == false)
             {
-                pen.Brush = (Brush)changedPen.Brush.Clone();
+                pen.Brush = changedPen.Brush.Clone();
             }
 
             return pen;
@@ -3612,7 +3609,7 @@ namespace EvvoDex.Core.Parts.Tables
                         CellInfos[cell].FillAreaNo = 0;
                         CellInfos[cell].BorderAreaNo = 0;
                         //スタイル情報を設定
-                        CellInfos[cell].CellStyle = (CellStyle)baseCellInfo.CellStyle.Clone();
+                        CellInfos[cell].CellStyle = baseCellInfo.CellStyle.Clone();
                         //文字解除
                         CellInfos[cell].Text.Text = String.Empty;
                     }
@@ -4028,24 +4025,24 @@ namespace EvvoDex.Core.Parts.Tables
 
             foreach (int areaNo in groupList)
             {
-                int s = 0;
-                int e = 0;
-                int w = 0;
-                int n = GetAreaArea(true, areaNo, out s, out e, out w);
+                int leftColumn = 0;
+                int bottomRow = 0;
+                int rightColumn = 0;
+                int topRow = GetAreaArea(true, areaNo, out leftColumn, out bottomRow, out rightColumn);
 
-                if (row == n && CellInfos[cell].FrameStyle[(int)PositionType.Top].FrameType == FrameType.CellBorder)
+                if (row == topRow && CellInfos[cell].FrameStyle[(int)PositionType.Top].FrameType == FrameType.CellBorder)
                 {
                     return true;
                 }
-                if (row == e && CellInfos[cell].FrameStyle[(int)PositionType.Bottom].FrameType == FrameType.CellBorder)
+                if (row == bottomRow && CellInfos[cell].FrameStyle[(int)PositionType.Bottom].FrameType == FrameType.CellBorder)
                 {
                     return true;
                 }
-                if (column == s && CellInfos[cell].FrameStyle[(int)PositionType.Left].FrameType == FrameType.CellBorder)
+                if (column == leftColumn && CellInfos[cell].FrameStyle[(int)PositionType.Left].FrameType == FrameType.CellBorder)
                 {
                     return true;
                 }
-                if (column == w && CellInfos[cell].FrameStyle[(int)PositionType.Right].FrameType == FrameType.CellBorder)
+                if (column == rightColumn && CellInfos[cell].FrameStyle[(int)PositionType.Right].FrameType == FrameType.CellBorder)
                 {
                     return true;
                 }
@@ -4061,49 +4058,49 @@ namespace EvvoDex.Core.Parts.Tables
         /// <returns></returns>
         private Boolean AreaBorderCheck(int areaNo)
         {
-            int s = 0;
-            int e = 0;
-            int w = 0;
-            int n = GetAreaArea(true, areaNo, out s, out e, out w);
+            int leftColumn = 0;
+            int bottomRow = 0;
+            int rightColumn = 0;
+            int topRow = GetAreaArea(true, areaNo, out leftColumn, out bottomRow, out rightColumn);
 
             // The method returns true when the area touches the table edge on a side where it
             // holds its own area-border line. Render then defers it so it is drawn over the table
             // outline.
-            if (n == 0)
+            if (topRow == 0)
             {
-                for (int i = 0; i < w - s + 1; i++)
+                for (int i = 0; i < rightColumn - leftColumn + 1; i++)
                 {
-                    if (CellInfos[GetCellNo(n, s + i)].FrameStyle[(int)PositionType.Top].FrameType == FrameType.AreaBorder)
+                    if (CellInfos[GetCellNo(topRow, leftColumn + i)].FrameStyle[(int)PositionType.Top].FrameType == FrameType.AreaBorder)
                     {
                         return true;
                     }
                 }
             }
-            if (e == TableInfo.RowCount - 1)
+            if (bottomRow == TableInfo.RowCount - 1)
             {
-                for (int i = 0; i < w - s + 1; i++)
+                for (int i = 0; i < rightColumn - leftColumn + 1; i++)
                 {
-                    if (CellInfos[GetCellNo(e, s + i)].FrameStyle[(int)PositionType.Bottom].FrameType == FrameType.AreaBorder)
+                    if (CellInfos[GetCellNo(bottomRow, leftColumn + i)].FrameStyle[(int)PositionType.Bottom].FrameType == FrameType.AreaBorder)
                     {
                         return true;
                     }
                 }
             }
-            if (s == 0)
+            if (leftColumn == 0)
             {
-                for (int i = 0; i < e - n + 1; i++)
+                for (int i = 0; i < bottomRow - topRow + 1; i++)
                 {
-                    if (CellInfos[GetCellNo(n + i, s)].FrameStyle[(int)PositionType.Left].FrameType == FrameType.AreaBorder)
+                    if (CellInfos[GetCellNo(topRow + i, leftColumn)].FrameStyle[(int)PositionType.Left].FrameType == FrameType.AreaBorder)
                     {
                         return true;
                     }
                 }
             }
-            if (w == TableInfo.ColumnCount - 1)
+            if (rightColumn == TableInfo.ColumnCount - 1)
             {
-                for (int i = 0; i < e - n + 1; i++)
+                for (int i = 0; i < bottomRow - topRow + 1; i++)
                 {
-                    if (CellInfos[GetCellNo(n + i, w)].FrameStyle[(int)PositionType.Right].FrameType == FrameType.AreaBorder)
+                    if (CellInfos[GetCellNo(topRow + i, rightColumn)].FrameStyle[(int)PositionType.Right].FrameType == FrameType.AreaBorder)
                     {
                         return true;
                     }
@@ -4120,47 +4117,47 @@ namespace EvvoDex.Core.Parts.Tables
         /// <returns></returns>
         private Boolean GroupBorderCheck(int groupNo)
         {
-            int s = 0;
-            int e = 0;
-            int w = 0;
-            int n = GetGroupArea(groupNo, out s, out e, out w);
+            int leftColumn = 0;
+            int bottomRow = 0;
+            int rightColumn = 0;
+            int topRow = GetGroupArea(groupNo, out leftColumn, out bottomRow, out rightColumn);
 
             // This follows the same rule as AreaBorderCheck, applied to group borders.
-            if (n == 0)
+            if (topRow == 0)
             {
-                for (int i = 0; i < w - s + 1; i++)
+                for (int i = 0; i < rightColumn - leftColumn + 1; i++)
                 {
-                    if (CellInfos[GetCellNo(n, s + i)].FrameStyle[(int)PositionType.Top].FrameType == FrameType.GroupBorder)
+                    if (CellInfos[GetCellNo(topRow, leftColumn + i)].FrameStyle[(int)PositionType.Top].FrameType == FrameType.GroupBorder)
                     {
                         return true;
                     }
                 }
             }
-            if (e == TableInfo.RowCount - 1)
+            if (bottomRow == TableInfo.RowCount - 1)
             {
-                for (int i = 0; i < w - s + 1; i++)
+                for (int i = 0; i < rightColumn - leftColumn + 1; i++)
                 {
-                    if (CellInfos[GetCellNo(e, s + i)].FrameStyle[(int)PositionType.Bottom].FrameType == FrameType.GroupBorder)
+                    if (CellInfos[GetCellNo(bottomRow, leftColumn + i)].FrameStyle[(int)PositionType.Bottom].FrameType == FrameType.GroupBorder)
                     {
                         return true;
                     }
                 }
             }
-            if (s == 0)
+            if (leftColumn == 0)
             {
-                for (int i = 0; i < e - n + 1; i++)
+                for (int i = 0; i < bottomRow - topRow + 1; i++)
                 {
-                    if (CellInfos[GetCellNo(n + i, s)].FrameStyle[(int)PositionType.Left].FrameType == FrameType.GroupBorder)
+                    if (CellInfos[GetCellNo(topRow + i, leftColumn)].FrameStyle[(int)PositionType.Left].FrameType == FrameType.GroupBorder)
                     {
                         return true;
                     }
                 }
             }
-            if (w == TableInfo.ColumnCount - 1)
+            if (rightColumn == TableInfo.ColumnCount - 1)
             {
-                for (int i = 0; i < e - n + 1; i++)
+                for (int i = 0; i < bottomRow - topRow + 1; i++)
                 {
-                    if (CellInfos[GetCellNo(n + i, w)].FrameStyle[(int)PositionType.Right].FrameType == FrameType.GroupBorder)
+                    if (CellInfos[GetCellNo(topRow + i, rightColumn)].FrameStyle[(int)PositionType.Right].FrameType == FrameType.GroupBorder)
                     {
                         return true;
                     }

@@ -56,8 +56,7 @@ namespace EvvoDex.Core.Parts.Text {
 		/// </summary>
 		public RectD			InnerBounds {
 			get {
-				RectD ret = new RectD( Bounds.TopLeft, _innerSize );
-				return ret;
+				return new RectD( Bounds.TopLeft, _innerSize );
 			}
 		}
 
@@ -498,11 +497,11 @@ namespace EvvoDex.Core.Parts.Text {
 				// The radius gives a 120-degree arc, from 210 to 330 degrees, whose length equals
 				// the width. Arc length is r·2π/3 = (3w/2π)·(2π/3) = w, so a width of 100 gives a
 				// radius of about 47.7.
-				double direc = width * 3 / ( System.Math.PI * 2.0 );
+				double radius = width * 3 / ( System.Math.PI * 2.0 );
 				// This is the top left of the circle's bounding square, which has side 2·radius
 				// and is centered horizontally on the text.
-				AlignData[0] = new PointD( width / 2 - direc, height );
-				AlignData[1] = new PointD( direc * 2, direc * 2 );
+				AlignData[0] = new PointD( width / 2 - radius, height );
+				AlignData[1] = new PointD( radius * 2, radius * 2 );
 				AlignData[2].X = 210;
 				AlignData[2].Y = 330;
 				AlignData[3].X = 1; AlignData[3].Y = 0;
@@ -510,9 +509,9 @@ namespace EvvoDex.Core.Parts.Text {
 			else {
 				// For right-to-left frames the text runs vertically, so the height sets the arc
 				// length and the arc runs from 300 to 60 degrees, again 120 degrees.
-				double direc = height * 3 / ( System.Math.PI * 2.0 );
-				AlignData[0] = new PointD( -width - direc * 2, height / 2 - direc );
-				AlignData[1] = new PointD( direc * 2, direc * 2 );
+				double radius = height * 3 / ( System.Math.PI * 2.0 );
+				AlignData[0] = new PointD( -width - radius * 2, height / 2 - radius );
+				AlignData[1] = new PointD( radius * 2, radius * 2 );
 				AlignData[2].X = 300;
 				AlignData[2].Y = 60;
 				AlignData[3].X = 1; AlignData[3].Y = 0;
@@ -528,9 +527,9 @@ namespace EvvoDex.Core.Parts.Text {
 			if ( Frame.Direction != TextDirection.Right2Left ) {
 				// The chord of a 120-degree arc is 2r·cos30°, so this radius makes the arc's chord
 				// span the width. A width of 100 gives r ≈ 57.7.
-				double direc = width / 2 / Math.Cos( Math.PI / 6.0 );
-				AlignData[0] = new PointD( width / 2 - direc, -direc * 2 + height );
-				AlignData[1] = new PointD( direc * 2, direc * 2 );
+				double radius = width / 2 / Math.Cos( Math.PI / 6.0 );
+				AlignData[0] = new PointD( width / 2 - radius, -radius * 2 + height );
+				AlignData[1] = new PointD( radius * 2, radius * 2 );
 				AlignData[2].X = 150;
 				AlignData[2].Y = 30;
 				// Direction flag 0 here, against 1 for ArcDown. This flag, passed on to MathLib,
@@ -538,9 +537,9 @@ namespace EvvoDex.Core.Parts.Text {
 				AlignData[3].X = 0; AlignData[3].Y = 0;
 			}
 			else {
-				double direc = height / 2 / Math.Cos( Math.PI / 6.0 );
-				AlignData[0] = new PointD( direc * 2 - width, height / 2 - direc );
-				AlignData[1] = new PointD( direc * 2, direc * 2 );
+				double radius = height / 2 / Math.Cos( Math.PI / 6.0 );
+				AlignData[0] = new PointD( radius * 2 - width, height / 2 - radius );
+				AlignData[1] = new PointD( radius * 2, radius * 2 );
 				AlignData[2].X = 240;
 				AlignData[2].Y = 120;
 				AlignData[3].X = 0; AlignData[3].Y = 0;
@@ -556,17 +555,17 @@ namespace EvvoDex.Core.Parts.Text {
 			if ( Frame.Direction != TextDirection.Right2Left ) {
 				// A full circle, with start equal to end, whose circumference equals the width.
 				// Width 100 gives r ≈ 15.9.
-				double direc = width / ( System.Math.PI * 2.0 );
-				AlignData[0] = new PointD( width / 2 - direc, height );
-				AlignData[1] = new PointD( direc * 2, direc * 2 );
+				double radius = width / ( System.Math.PI * 2.0 );
+				AlignData[0] = new PointD( width / 2 - radius, height );
+				AlignData[1] = new PointD( radius * 2, radius * 2 );
 				AlignData[2].X = 90;
 				AlignData[2].Y = 90;
 				AlignData[3].X = 1; AlignData[3].Y = 0;
 			}
 			else {
-				double direc = height / ( System.Math.PI * 2.0 );
-				AlignData[0] = new PointD( -direc * 2 - width, height / 2 - direc );
-				AlignData[1] = new PointD( direc * 2, direc * 2 );
+				double radius = height / ( System.Math.PI * 2.0 );
+				AlignData[0] = new PointD( -radius * 2 - width, height / 2 - radius );
+				AlignData[1] = new PointD( radius * 2, radius * 2 );
 				AlignData[2].X = 180;
 				AlignData[2].Y = 180;
 				AlignData[3].X = 1; AlignData[3].Y = 0;
@@ -582,17 +581,17 @@ namespace EvvoDex.Core.Parts.Text {
 			if ( Frame.Direction != TextDirection.Right2Left ) {
 				// This radius gives a circumference of 2·(width + height). Width 100 and height 20
 				// give r ≈ 38.2 and a circumference of 240.
-				double direc = ( width + height ) / System.Math.PI;
-				AlignData[0] = new PointD( width / 2 - direc, direc );
-				AlignData[1] = new PointD( direc * 2, direc * 2 );
+				double radius = ( width + height ) / System.Math.PI;
+				AlignData[0] = new PointD( width / 2 - radius, radius );
+				AlignData[1] = new PointD( radius * 2, radius * 2 );
 				AlignData[2].X = 270;
 				AlignData[2].Y = 270;
 				AlignData[3].X = 0; AlignData[3].Y = 0;
 			}
 			else {
-				double direc = ( width + height ) / System.Math.PI;
-				AlignData[0] = new PointD( -direc, height / 2 - direc );
-				AlignData[1] = new PointD( direc * 2, direc * 2 );
+				double radius = ( width + height ) / System.Math.PI;
+				AlignData[0] = new PointD( -radius, height / 2 - radius );
+				AlignData[1] = new PointD( radius * 2, radius * 2 );
 				AlignData[2].X = 0;
 				AlignData[2].Y = 0;
 				AlignData[3].X = 0; AlignData[3].Y = 0;
@@ -1037,8 +1036,7 @@ namespace EvvoDex.Core.Parts.Text {
 			if ( _characterInfos != null ) {
 				_characterInfos.Clear();
 			}
-			CollectionBase<CharacterInfo> charInfo = MakeCharacterInfo( Text, Frame, Font, AlignStyle, AlignData );
-			CharacterInfos.Copy( charInfo );
+			CharacterInfos.Copy( MakeCharacterInfo( Text, Frame, Font, AlignStyle, AlignData ) );
 		}
 		/// <summary>
 		/// Bounds become the union of the placed characters. The location is kept and BasePoint is
@@ -1097,7 +1095,7 @@ namespace EvvoDex.Core.Parts.Text {
 		/// </summary>
 		private SizeD GetTypeAlignSize( CollectionBase<CharacterInfo> characterInfos, ref RectD[] characterBounds ) {
 			int i = 0;
-			bool XXXcharacterBounds = characterBounds.Length >= characterInfos.Count;
+			bool storeCharacterBounds = characterBounds.Length >= characterInfos.Count;
 			RectD ret = RectD.Empty;
 			foreach (CharacterInfo info in characterInfos) {
 				RectD rect = info.Bounds;
@@ -1109,7 +1107,7 @@ namespace EvvoDex.Core.Parts.Text {
 				}
 				rect.Location = new PointD( pos.X, pos.Y );
 				rect = MathLib.GetBounds( MathLib.RotateRect( rect, rect.Location, angle ) );
-				if ( XXXcharacterBounds ) {
+				if ( storeCharacterBounds ) {
 					characterBounds[i] = rect;
 				}
 
@@ -1129,7 +1127,7 @@ namespace EvvoDex.Core.Parts.Text {
 		private double margin_size = 0.0;
 		public override RectD Resize( uint type, PartsBase baseParts, RectD bounds, int keys ) {
 			HandleTypes		handleType = (HandleTypes)type;
-			RectD			orgOldBounds = bounds;
+			RectD			newBounds = bounds;
 
 			// The smallest allowed size of the path, in the part's unit. It is 0.1 for millimetres
 			// and 0.004 for the other unit.
@@ -1137,23 +1135,23 @@ namespace EvvoDex.Core.Parts.Text {
 
 			// Text shorter than three characters is not resized. The incoming bounds are returned
 			// as they are.
-			if ( Text.Length < 3 ) { return orgOldBounds; }
+			if ( Text.Length < 3 ) { return newBounds; }
 
 			switch (_alignStyle) {
-				case AlignStyle.ArcDown: ResizeArc01( handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.ArcUp: ResizeArc02( handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.CircleOut: ResizeCircle01( handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.CircleIn: ResizeCircle02( handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.LineRight: ResizeLine01( handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.LineCenter: ResizeLine02( handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.LineLeft: ResizeLine03( handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.Curve1: ResizeCurve01( handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.Curve2: ResizeCurve0X( 0, handleType, baseParts, keys, ref orgOldBounds ); break;
-				case AlignStyle.Curve3: ResizeCurve0X( 1, handleType, baseParts, keys, ref orgOldBounds ); break;
+				case AlignStyle.ArcDown: ResizeArc01( handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.ArcUp: ResizeArc02( handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.CircleOut: ResizeCircle01( handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.CircleIn: ResizeCircle02( handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.LineRight: ResizeLine01( handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.LineCenter: ResizeLine02( handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.LineLeft: ResizeLine03( handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.Curve1: ResizeCurve01( handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.Curve2: ResizeCurve0X( 0, handleType, baseParts, keys, ref newBounds ); break;
+				case AlignStyle.Curve3: ResizeCurve0X( 1, handleType, baseParts, keys, ref newBounds ); break;
 			}
 			// The path and Bounds change through UpdatePartsData. The rectangle returned is the
 			// requested one.
-			return orgOldBounds;
+			return newBounds;
 		}
 
 		private void ResizeArc01( HandleTypes handleType, PartsBase baseParts, int keys, ref RectD newBounds ) {

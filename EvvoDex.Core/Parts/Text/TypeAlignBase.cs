@@ -177,8 +177,8 @@ namespace EvvoDex.Core.Parts.Text
 			Font.Fill = shape.Font.Fill.Clone();
 			TextText.Text = shape.TextText.Text;
 			Text = shape.TextText.Text;
-			Frame = (TextFrame)shape.Frame.Clone();
-			Shadow = (TextShadow)shape.Shadow.Clone();
+			Frame = shape.Frame.Clone();
+			Shadow = shape.Shadow.Clone();
 
 			EndUpdate(false);
 		}
@@ -266,10 +266,10 @@ namespace EvvoDex.Core.Parts.Text
 		/// <param name="overWidth">既存領域より小さくなってしまう場合、既存の幅を強制設定するかどうか</param>
 		/// <param name="overHeight">既存領域より小さくなってしまう場合、既存の高さを強制設定するかどうか</param>
 		/// <remarks>基本的には、テキストの文字数は固定できないようになっていることを想定</remarks>
-		public void RecalcPartsBounds(TextFont oldFont, bool overWidth, bool overHeight)
+		public void RecalcPartsBounds(TextFont font, bool overWidth, bool overHeight)
 		{
 			if (!string.IsNullOrEmpty(this.Text)) {
-				RectD newBounds = GetDefaultBounds(oldFont, overWidth, overHeight);
+				RectD newBounds = GetDefaultBounds(font, overWidth, overHeight);
 				newBounds = LimitBoundsSize(newBounds);
 				if (!newBounds.IsEmpty) {
 					Bounds = newBounds;
@@ -531,7 +531,7 @@ namespace EvvoDex.Core.Parts.Text
 	    	// A size change goes through Resize with this element as the base, so font and spacing
 	    	// scale with it; a pure move uses the base behaviour.
 	    	if ((t_bounds.Width != Bounds.Width) || (t_bounds.Height != Bounds.Height)) {
-				Resize(65664u, this, t_bounds, 0);
+				Resize((uint)HandleTypes.BoundsBottomRight, this, t_bounds, 0);
 	    	}
 	    	else {
 	    		base.SetPartsBounds(unit, bounds);
@@ -540,8 +540,7 @@ namespace EvvoDex.Core.Parts.Text
 
 		private RectD LimitBoundsSize(RectD bounds)
 		{
-			RectD newBounds = bounds;
-			return newBounds;
+			return bounds;
 		}
 	}
 }
