@@ -48,11 +48,11 @@ namespace DBAccess
                 dbConnect = new OleDbConnection(this.connectionCommand);
                 dbConnect.Open();
 
-                OleDbCommand einsatz = dbConnect.CreateCommand();
-                OleDbDataAdapter adapter = new OleDbDataAdapter(einsatz);
-                OleDbCommandBuilder refresh = new OleDbCommandBuilder(adapter);
+                OleDbCommand command = dbConnect.CreateCommand();
+                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
+                OleDbCommandBuilder builder = new OleDbCommandBuilder(adapter);
 
-                einsatz.CommandText = "SELECT * FROM ユーザー情報";
+                command.CommandText = "SELECT * FROM ユーザー情報";
 
                 adapter.Fill(dbTable);
 

@@ -351,10 +351,10 @@ namespace EvvoDex.Library.Barcode
                 // The engine reports the image size in pixels. It is converted with the device dpi
                 // so the drawn size matches the target resolution.
                 SizeD sz = UnitTypeConverter.ToSize(dpiX, dpiY, UnitType.Pixel, new SizeD(this.ImageWidth, this.ImageHeight));
-                System.Drawing.RectangleF areX = new System.Drawing.RectangleF(Convert.ToSingle(rc.X),
-                                                                               Convert.ToSingle(rc.Y),
-                                                                               Convert.ToSingle(rc.Width),
-                                                                               Convert.ToSingle(rc.Height));
+                System.Drawing.RectangleF boundsRect = new System.Drawing.RectangleF(Convert.ToSingle(rc.X),
+                                                                                     Convert.ToSingle(rc.Y),
+                                                                                     Convert.ToSingle(rc.Width),
+                                                                                     Convert.ToSingle(rc.Height));
 
                 // The clip (the paint area) is taken in the part's unit and scaled to pixels, then set
                 // again after the switch: libgdiplus (Mono) does not keep it on PageUnit/Transform.
@@ -368,7 +368,7 @@ namespace EvvoDex.Library.Barcode
                 }
                 // Clipping to Bounds keeps a symbol larger than the element from drawing over
                 // neighbouring parts.
-                outputGraphics.SetClip(areX, System.Drawing.Drawing2D.CombineMode.Intersect);
+                outputGraphics.SetClip(boundsRect, System.Drawing.Drawing2D.CombineMode.Intersect);
 
                 if (drawing.IsPrinting) {
                     // Nearest-neighbour interpolation keeps module edges sharp when the metafile

@@ -719,19 +719,19 @@ namespace EvvoDex.Library.Barcode
         /// code must not contain them.
         /// </summary>
         private bool SetDispCode(string code) {
-            int cur = code.Length;
-            string tg = "";
+            int length = code.Length;
+            string checkChar = "";
             if (IsCheckDigit) {
                 int sum = 0, tmp = 0;
-                for (int i = 0; i < cur; ++i) {
+                for (int i = 0; i < length; ++i) {
                     tmp = Drawing.getDataPositionCode39(code[i]);
                     sum += tmp;
                 }
                 tmp = sum % 43;
-                tg = Drawing.getDataCharCode39(tmp).ToString();
-                cur++;
+                checkChar = Drawing.getDataCharCode39(tmp).ToString();
+                length++;
             }
-            _DispCode = "*" + code + tg + "*";
+            _DispCode = "*" + code + checkChar + "*";
             DispDisplayText = _DispCode;
             return true;
         }
@@ -1130,10 +1130,9 @@ namespace EvvoDex.Library.Barcode
                 }
                 _DispCode = dc;
                 if (_isBearerbar) {
-                    int cur = dc.Length;
                     // Inserting from the right end keeps the earlier indices valid; only the
                     // displayed text gets spaces, and _DispCode was set before this.
-                    for (int i = cur - 1; i > 0; i -= 5) {
+                    for (int i = dc.Length - 1; i > 0; i -= 5) {
                         dc = dc.Insert(i, " ");
                     }
                 }
@@ -1212,9 +1211,9 @@ namespace EvvoDex.Library.Barcode
                         // A letter takes two symbol characters: a lower-case letter for its tens
                         // digit and a digit for its units, counting from 'A' as 0. Example: 'M' is
                         // 12, so it becomes "b2"; 'Z' is 25, so it becomes "c5".
-                        int disp = cc - 'A';
-                        int quo = disp / 10;
-                        int rem = disp % 10;
+                        int letterIndex = cc - 'A';
+                        int quo = letterIndex / 10;
+                        int rem = letterIndex % 10;
                         _DispCode += (char)(quo + 'a');
                         _DispCode += (char)(rem + '0');
                         // The extra increment counts the second character a letter occupies, so
@@ -1406,8 +1405,7 @@ namespace EvvoDex.Library.Barcode
                 Total = Total % 10;
             }
             char ch = (char)(0x30 + Total);
-            string tc = ch.ToString();
-            return tc;
+            return ch.ToString();
 
         }
 

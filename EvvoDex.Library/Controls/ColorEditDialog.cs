@@ -1083,7 +1083,7 @@ namespace EvvoDex.Library.Controls
             {
                 nValue = 255;
             }
-            return nValue / (double)255.0;
+            return nValue / 255.0;
         }
 
         /// <summary>
@@ -1138,9 +1138,9 @@ namespace EvvoDex.Library.Controls
             {
                 dValue = 0;
             }
-            else if (dValue > ((double)2.0 * Math.PI))
+            else if (dValue > (2.0 * Math.PI))
             {
-                dValue = ((double)2.0 * Math.PI);
+                dValue = (2.0 * Math.PI);
             }
             dValue = dValue / Math.PI * 180;
             // This undoes conv360To2Pai: 2π gives 359 and π gives 179.5 + 0.5 = 180. The clamp

@@ -155,7 +155,7 @@ namespace EvvoDex.Library.Controls
 
             // Items are read back by their text, so Enum.Parse throws for any item whose ToString
             // is not a DashStyle name.
-            EvvoDex.Core.Common.DashStyle str = (EvvoDex.Core.Common.DashStyle)Enum.Parse(typeof(EvvoDex.Core.Common.DashStyle), Items[e.Index].ToString());
+            EvvoDex.Core.Common.DashStyle style = (EvvoDex.Core.Common.DashStyle)Enum.Parse(typeof(EvvoDex.Core.Common.DashStyle), Items[e.Index].ToString());
 
             Color foreColor = ForeColor;
             if ((e.State & DrawItemState.Disabled) == DrawItemState.Disabled)
@@ -172,7 +172,7 @@ namespace EvvoDex.Library.Controls
             Pen p = new Pen(foreColor, rect.Height / 2);
             // GDI+ dash lengths are multiples of the pen width. At the item height of 20 the pen
             // is 10 px, so Dash draws 30 px dashes with 10 px gaps.
-            p.DashStyle = ToDashStyle(str);
+            p.DashStyle = ToDashStyle(style);
             // Flat caps end the line exactly at the inset edges and keep each dash square.
             p.DashCap = DashCap.Flat;
             p.StartCap = LineCap.Flat;

@@ -177,8 +177,7 @@ namespace EvvoDex.Library.Controls {
 				// GetValues returns only defined members, so every style is listed, in declaration
 				// order.
 				if(Enum.IsDefined(typeof(GradientBrushStyle), value)){
-					var style = (GradientBrushStyle)value;
-					list.Add(style);
+					list.Add((GradientBrushStyle)value);
 				}
 			}
 			var array = new GradientBrushStyle[list.Count];

@@ -154,8 +154,7 @@ namespace EvvoDex.Library.Controls {
 				// GetValues returns only defined members, so this check never drops one. Every
 				// member is listed in declaration order.
 				if(Enum.IsDefined(typeof(HatchBrushStyle), value)){
-					var style = (HatchBrushStyle)value;
-					list.Add(style);
+					list.Add((HatchBrushStyle)value);
 				}
 			}
 			var array = new HatchBrushStyle[list.Count];

@@ -430,14 +430,13 @@ namespace EvvoDex.Library.Controls
 			}
 			else
 			{
-				int x_swap = 0;
+				int padWidth = 0;
 
-				// x_swap is the longer text length. Left-padding both texts to it right-aligns
+				// padWidth is the longer text length. Left-padding both texts to it right-aligns
 				// them, so "9x" vs "10x" compares " 9x" with "10x".
-				x_swap = item1.SubItems[_column].Text.Length >= item2.SubItems[_column].Text.Length ? item1.SubItems[_column].Text.Length : item2.SubItems[_column].Text.Length;
+				padWidth = item1.SubItems[_column].Text.Length >= item2.SubItems[_column].Text.Length ? item1.SubItems[_column].Text.Length : item2.SubItems[_column].Text.Length;
 
-				ComparerMode incm = _mode;
-				switch (incm)
+				switch (_mode)
 				{
 					case ComparerMode.String:	// 文字の場合
 						result = string.Compare(item1.SubItems[_column].Text, item2.SubItems[_column].Text);
@@ -459,7 +458,7 @@ namespace EvvoDex.Library.Controls
 						}
 						else
 						{
-							result = string.Compare(item1.SubItems[_column].Text.PadLeft(x_swap), item2.SubItems[_column].Text.PadLeft(x_swap));
+							result = string.Compare(item1.SubItems[_column].Text.PadLeft(padWidth), item2.SubItems[_column].Text.PadLeft(padWidth));
 						}
 						break;
 					case ComparerMode.DateTime:	// 日時の場合
@@ -625,8 +624,7 @@ namespace EvvoDex.Library.Controls
 			ListViewItem item2 = (ListViewItem)y;
 
 			// Every item needs a subitem at _column; otherwise SubItems[_column] throws.
-			ComparerMode incm = _mode;
-			switch (incm)
+			switch (_mode)
 			{
 				case ComparerMode.String:	// 文字の場合
 					result = string.Compare(item1.SubItems[_column].Text, item2.SubItems[_column].Text);
@@ -645,11 +643,11 @@ namespace EvvoDex.Library.Controls
 					}
 					else
 					{
-						int x_swap = 0;
-						x_swap = item1.SubItems[_column].Text.Length >= item2.SubItems[_column].Text.Length ? item1.SubItems[_column].Text.Length : item2.SubItems[_column].Text.Length;
+						int padWidth = 0;
+						padWidth = item1.SubItems[_column].Text.Length >= item2.SubItems[_column].Text.Length ? item1.SubItems[_column].Text.Length : item2.SubItems[_column].Text.Length;
 						// Text is right-aligned by left-padding to the longer length, so shorter
 						// numeric-looking strings sort first.
-						result = string.Compare(item1.SubItems[_column].Text.PadLeft(x_swap), item2.SubItems[_column].Text.PadLeft(x_swap));
+						result = string.Compare(item1.SubItems[_column].Text.PadLeft(padWidth), item2.SubItems[_column].Text.PadLeft(padWidth));
 					}
 					break;
 				case ComparerMode.DateTime:	// 日時の場合

@@ -390,16 +390,16 @@ namespace EvvoDex.Library.Image
             // 色を決定。単調なので、テーブル
             for (int i = 0; i < 256; i++)
             {
-                double a;
-                double b;
-                double c;
+                double red;
+                double green;
+                double blue;
                 // One entry per grey level: each lightness 0..255 maps to the tint colour at that
                 // lightness, built once and reused for every pixel.
-                HSL2RGB(H, S, i / 255.0, out a, out b, out c);
+                HSL2RGB(H, S, i / 255.0, out red, out green, out blue);
 
-                ColorTable[i, 2] = (int)((a * 255) + 0.5);
-                ColorTable[i, 1] = (int)((b * 255) + 0.5);
-                ColorTable[i, 0] = (int)((c * 255) + 0.5);
+                ColorTable[i, 2] = (int)((red * 255) + 0.5);
+                ColorTable[i, 1] = (int)((green * 255) + 0.5);
+                ColorTable[i, 0] = (int)((blue * 255) + 0.5);
             }
 
             // 色を反映
@@ -603,11 +603,9 @@ namespace EvvoDex.Library.Image
                         int index = stride * y + ax * 4;
                         for (int x = ax; x < ax + size && x < pixelWidth; x++)
                         {
-                            // Named r and b are swapped relative to the BGRA layout, but
-                            // write-back uses the same offsets, so each channel keeps its place.
-                            r += pixels[index];
+                            b += pixels[index];
                             g += pixels[index + 1];
-                            b += pixels[index + 2];
+                            r += pixels[index + 2];
                             index += 4;
                             i++;
                         }
@@ -625,9 +623,9 @@ namespace EvvoDex.Library.Image
                         int index = stride * y + ax * 4;
                         for (int x = ax; x < ax + size && x < pixelWidth; x++)
                         {
-                            pixels[index] = Convert.ToByte(r);
+                            pixels[index] = Convert.ToByte(b);
                             pixels[index + 1] = Convert.ToByte(g);
-                            pixels[index + 2] = Convert.ToByte(b);
+                            pixels[index + 2] = Convert.ToByte(r);
                             index += 4;
                         }
                     }
@@ -700,7 +698,7 @@ namespace EvvoDex.Library.Image
                     int b = pixels[index + 0];
                     index += 4;
                     // グレースケールの濃さを取得
-                    temp[y, x] = (byte)((double)(0.299 * r + 0.587 * g + 0.114 * b));
+                    temp[y, x] = (byte)(0.299 * r + 0.587 * g + 0.114 * b);
                 }
             }
             // 行列の取得
@@ -738,8 +736,7 @@ namespace EvvoDex.Library.Image
                             {
                                 // With Floyd–Steinberg, an error of 100 adds 43 to the right
                                 // neighbour and 18, 31 and 6 below (truncated toward zero).
-                                int col2 = (int)(temp[iY, iX] + error * matrix[iHMat, iWMat]);
-                                temp[iY, iX] = col2;
+                                temp[iY, iX] = (int)(temp[iY, iX] + error * matrix[iHMat, iWMat]);
                             }
                         }
                     }

@@ -208,11 +208,11 @@ namespace EvvoDex.Library.Image
                     }
                     // Distance from centre is compared with the distance to the image border in
                     // the same direction, giving 100% on a rectangle the image's shape.
-                    double scale = Math.Sqrt(dx * dx + dy * dy); // 距離
+                    double length = Math.Sqrt(dx * dx + dy * dy); // 距離
 
-                    double length = GetDistanceToRect(rectPixel, dx, dy);
+                    double scale = GetDistanceToRect(rectPixel, dx, dy);
 
-                    byte[] col = GetColor(colors, length, scale);
+                    byte[] col = GetColor(colors, scale, length);
                     Array.Copy(col, 0, pixels, index, col.Length);
                     index += col.Length;
                 }
@@ -260,7 +260,7 @@ namespace EvvoDex.Library.Image
                     }
                     // yy is in degrees, counter-clockwise with y pointing down, relative to the
                     // requested angle.
-                    yy = Angles.NormalizeDegree(Convert.ToDouble(yy) - angle);
+                    yy = Angles.NormalizeDegree(yy - angle);
                     if (yy > 180)
                     {
                         yy = 360 - yy;
@@ -281,7 +281,7 @@ namespace EvvoDex.Library.Image
             // by zero.
             if (scale != 0)
             {
-                ratioColor = (Convert.ToDouble(length / scale)) * 100;
+                ratioColor = (length / scale) * 100;
             }
             int indexColor = GetColorPositionIndex(colors, ratioColor);
             int iLastStart = 0;
