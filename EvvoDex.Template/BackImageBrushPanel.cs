@@ -391,8 +391,8 @@ namespace EvvoDex.Template
 			this.label1.Enabled = this.tileNumberX.Enabled;
 			this.label2.Enabled = this.tileNumberY.Enabled;
 
-			var sourceUpdate = this.stretchUniform.Checked;
-			var isHeightStretchNone = this.stretchUniformToFill.Checked;
+			var noHorizontalAlignment = this.stretchUniform.Checked;
+			var noVerticalAlignment = this.stretchUniformToFill.Checked;
 
 			// With Stretch None, the ratio test picks which axis the image overflows. Example:
 			// bounds 200x100 give 2.0 and a 300x300 image gives 1.0; since 2.0 >= 1.0, horizontal
@@ -403,13 +403,13 @@ namespace EvvoDex.Template
 				// The cast to double keeps this from being integer division. For example, 4 / 3
 				// gives 1.33 rather than 1.
 				var imageRatio = this._brush.Source.Width / (double)this._brush.Source.Height;
-				sourceUpdate = widthHeightRatio >= imageRatio;
-				isHeightStretchNone = !sourceUpdate;
+				noHorizontalAlignment = widthHeightRatio >= imageRatio;
+				noVerticalAlignment = !noHorizontalAlignment;
 			}
 
 			// ストレッチがUniformUniformToFillFillによって画像の配置有効状態が異なる
-			var horizontal = canuse && (!(sourceUpdate || this.stretchFill.Checked));
-			var vertical = canuse && (!(isHeightStretchNone || this.stretchFill.Checked));
+			var horizontal = canuse && (!(noHorizontalAlignment || this.stretchFill.Checked));
+			var vertical = canuse && (!(noVerticalAlignment || this.stretchFill.Checked));
 
 			// 画像の配置
 			this.alignmentXLeft.Enabled = horizontal;
@@ -500,13 +500,13 @@ namespace EvvoDex.Template
 				imageInfo.FileType = fileType;
 			}
 
-			byte[] read_big = null;
-			byte[] readbutton = null;
+			byte[] fileData = null;
+			byte[] bmpData = null;
 
 			//ファイルの全てをbyte配列にして保持
 			try
 			{
-				read_big = File.ReadAllBytes(pathName);
+				fileData = File.ReadAllBytes(pathName);
 			}
 			catch
 			{
@@ -514,39 +514,39 @@ namespace EvvoDex.Template
 				// for WMF files.
 				if (fileType == "WMF")
 				{
-					ImageSourceOperator.WMFImageOperation(pathName, ref readbutton, ref imageInfo, ref read_big);
+					ImageSourceOperator.WMFImageOperation(pathName, ref bmpData, ref imageInfo, ref fileData);
 				}
 			}
 
-			var b = ImageSourceOperator.BmpConvertPossible(fileType);
-			// readbutton is non-null here only when the WMF reader produced it.
-			if ((readbutton == null))
+			var canConvertToBmp = ImageSourceOperator.BmpConvertPossible(fileType);
+			// bmpData is non-null here only when the WMF reader produced it.
+			if ((bmpData == null))
 			{
-				if (b)
+				if (canConvertToBmp)
 				{
 					// ファイル種類に応じて、再描画bmp画像データの作成
 					try
 					{
-						// If conversion throws ImageOperationException, readbutton stays null and
+						// If conversion throws ImageOperationException, bmpData stays null and
 						// AppBaseImage is set to null.
-						readbutton = ImageSourceOperator.BmpConverter(read_big);
+						bmpData = ImageSourceOperator.BmpConverter(fileData);
 					}
 					catch (ImageOperationException)
 					{
 					}
 					// 再描画用画像と表示するイメージデータの作成
-					imageInfo.AppBaseImage = readbutton;
-					imageInfo.OrgBaseImage = read_big;
+					imageInfo.AppBaseImage = bmpData;
+					imageInfo.OrgBaseImage = fileData;
 				}
 				else
 				{
 					// Types that cannot be converted to BMP use the raw bytes as the display image
 					// and keep no separate original.
-					imageInfo.AppBaseImage = read_big;
+					imageInfo.AppBaseImage = fileData;
 					imageInfo.OrgBaseImage = null;
 				}
 			}
-			else if (!b)
+			else if (!canConvertToBmp)
 			{
 				imageInfo.OrgBaseImage = null;
 			}

@@ -39,7 +39,7 @@ namespace EvvoDex.Template
         /// 枠の編集可否（PartsBase.Editables）。Initialize の前に設定する。
         /// PartsEditable.FormFix なら何も変更できない。
         /// </summary>
-        public int partsEditables = 1;
+        public int partsEditables = Editables.Editable;
 
         #endregion
 

@@ -128,8 +128,7 @@ namespace EvvoDex.Template
 
             if (sender == barHeight)
             {
-                double val = Convert.ToDouble(barHeight.Value);
-                _parts.BarHeight = UnitTypeConverter.ToValue(_parts.CellUnit, UnitType.Cell, val);
+                _parts.BarHeight = UnitTypeConverter.ToValue(_parts.CellUnit, UnitType.Cell, Convert.ToDouble(barHeight.Value));
             }
             else if (sender == nwRatio)
             {

@@ -434,7 +434,7 @@ namespace EvvoDex.Template
 		/// Cache state shared by every instance. The instance fields are compared against these
 		/// values in GetBarcodeWidth.
 		/// </summary>
-		private static bool	firstCall = false;
+		private static bool	hasCachedWidths = false;
 		private static int	lastCall_adjustValue = 0;
 		private static bool	lastCall_useHighQualityPaper = false;
 
@@ -493,7 +493,7 @@ namespace EvvoDex.Template
 
 			_blacks = (int[])blacks.Clone();
 			_whites = (int[])whites.Clone();
-			if( false == firstCall ){
+			if( false == hasCachedWidths ){
 				isUpdate = true;
 			}
 			
@@ -540,7 +540,7 @@ namespace EvvoDex.Template
 				if(ret){
 					_blacks = (int[])blacks.Clone();
 					_whites = (int[])whites.Clone();
-					firstCall = true;
+					hasCachedWidths = true;
 
 					lastCall_resulution = resulution;
 					lastCall_barTypeID = barTypeID;
@@ -677,7 +677,7 @@ namespace EvvoDex.Template
 				case CFT.BarcodeTypes.Ean128:
 					// Four element widths in a 1:2:3:4 ratio of the narrow bar. Example: black1 =
 					// 3 gives blacks 3,6,9,12, and with an add of 1, whites 4,7,10,13.
-					blacks[0] = (int)black1;
+					blacks[0] = black1;
 					blacks[1] = blacks[0] * 2;
 					blacks[2] = blacks[0] * 3;
 					blacks[3] = blacks[0] * 4;
@@ -690,7 +690,7 @@ namespace EvvoDex.Template
 
 				case CFT.BarcodeTypes.Itf:
 				case CFT.BarcodeTypes.Nw7:
-                    blacks[0] = (int)black1;
+                    blacks[0] = black1;
                     // Two-width symbologies use a 2.5 wide-to-narrow ratio, truncated toward zero.
                     // Example: black1 = 3 gives 7. Entries 2 and 3 are zero because only two
                     // widths exist.

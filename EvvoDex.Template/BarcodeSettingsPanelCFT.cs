@@ -37,7 +37,7 @@ namespace EvvoDex.Template
 		/// Copied into the 1D panel on each Initialize for the listed types, so change it before
 		/// calling Initialize.
 		/// </summary>
-		public int partsEditables = 1;
+		public int partsEditables = Editables.Editable;
 
 		public BarcodeSettingsPanelCFT(bool isFrame)
 		{

@@ -379,11 +379,11 @@ namespace EvvoDex.Template
 
             if (this._parts != null)
             {
-                bool t1Found = this.tabControl1.TabPages.Contains(this.textFontPage);
-                bool t3Found = this.tabControl1.TabPages.Contains(this.imageAttributesPage);
-                bool t4Found = false;
-                bool t5Found = false;
-                bool t6Found = false;
+                bool textTabsShown = this.tabControl1.TabPages.Contains(this.textFontPage);
+                bool imageTabsShown = this.tabControl1.TabPages.Contains(this.imageAttributesPage);
+                bool barcodeTabsShown = false;
+                bool barcodeCftTabsShown = false;
+                bool barcodeAdTabsShown = false;
 
                 // Reset on every call; only the text case with fixed data turns it back on.
                 this._blockPanel.LiteFixedView(false);
@@ -392,9 +392,9 @@ namespace EvvoDex.Template
                     // Once barcodePage is in the tab control it holds exactly one of the three
                     // common panels, so Controls[0] shows which barcode layout is on screen. A
                     // match lets the tabs be reused instead of rebuilt.
-                    t4Found = (this.barcodePage.Controls[0] == this._barcodeCommonPanel);
-                    t5Found = (this.barcodePage.Controls[0] == this._barcodeCommonPanelCFT);
-                    t6Found = (this.barcodePage.Controls[0] == this._barcodeAdCommonPanel);
+                    barcodeTabsShown = (this.barcodePage.Controls[0] == this._barcodeCommonPanel);
+                    barcodeCftTabsShown = (this.barcodePage.Controls[0] == this._barcodeCommonPanelCFT);
+                    barcodeAdTabsShown = (this.barcodePage.Controls[0] == this._barcodeAdCommonPanel);
                 }
 
                 // Set before Initialize so the block panel already has it during that call.
@@ -409,7 +409,7 @@ namespace EvvoDex.Template
                         FieldText tmpText = this._parts.InternalParts as FieldText;
                         bool isLiteView = (tmpText.DataType == DataTypes.Fix);
                         bool pageReconstruct = false;
-                        if (t1Found == true)
+                        if (textTabsShown == true)
                         {
                             // raxis font page check
                             if (tmpText.Config.FontType != 1 && this.textFontPage.Controls[0] == this._textFontPanelOtf)
@@ -427,7 +427,7 @@ namespace EvvoDex.Template
                         // The text layout is rebuilt only when no text tabs are present or the
                         // font panel has to be swapped. Otherwise the existing tabs are left as
                         // they are, including any removed for FontType 1 further down.
-                        if (!t1Found || pageReconstruct)
+                        if (!textTabsShown || pageReconstruct)
                         {
 
                             // The order matters. textPage goes first, which the lite loop relies
@@ -488,8 +488,7 @@ namespace EvvoDex.Template
                             // background panel gets a transparent brush instead of the frame fill.
                             // The stroke and shadow panels below get a transparent-brushed pen
                             // from Clone and a new TextShadow.
-                            Brush transparent = Brushes.Transparent;
-                            this._textBackPanel.Initialize(transparent, atlContent, ImageTarget.BackGround);
+                            this._textBackPanel.Initialize(Brushes.Transparent, atlContent, ImageTarget.BackGround);
 
                         }
 
@@ -549,7 +548,7 @@ namespace EvvoDex.Template
 
                     case FrameTypes.Image:
                         this.InitializeImagePage();
-                        if (!t3Found)
+                        if (!imageTabsShown)
                         {
                             this.tabControl1.TabPages.Clear();
 
@@ -567,7 +566,7 @@ namespace EvvoDex.Template
 
                     case FrameTypes.Barcode:
                         {
-                            if (!t4Found)
+                            if (!barcodeTabsShown)
                             {
                                 this.barcodePage.Controls.Clear();
                                 this.barcodePage.Controls.Add(this._barcodeCommonPanel);
@@ -590,7 +589,7 @@ namespace EvvoDex.Template
 
                     case FrameTypes.BarcodeCft:
                         {
-                            if (!t5Found)
+                            if (!barcodeCftTabsShown)
                             {
                                 this.tabControl1.TabPages.Clear();
                                 this.barcodePage.Controls.Clear();
@@ -617,7 +616,7 @@ namespace EvvoDex.Template
 
                     case FrameTypes.BarcodeAd:
                         {
-                            if (!t6Found)
+                            if (!barcodeAdTabsShown)
                             {
                                 this.tabControl1.TabPages.Clear();
 
@@ -1379,7 +1378,7 @@ namespace EvvoDex.Template
         {
             // Loads an image file into the frame, giving priority to a bitmap passed in bmpData.
             // Returns the result of the last load attempt, and false when no attempt ran.
-            bool stream = false;
+            bool loaded = false;
             ImageSourceParam myInfo = fieldImage.GetThumbInfo(ImageTarget.Image);
 
             string codecFormatName = string.Empty;
@@ -1504,7 +1503,7 @@ namespace EvvoDex.Template
                 {
                     try
                     {
-                        stream = fieldImage.Source.Load(ms);
+                        loaded = fieldImage.Source.Load(ms);
                     }
                     catch
                     {
@@ -1524,10 +1523,10 @@ namespace EvvoDex.Template
             // Falls back to the file itself when the source still holds no bytes.
             if (fieldImage.Source.Data == null || fieldImage.Source.Data.Length == 0)
             {
-                stream = fieldImage.Source.Load(pathName);
+                loaded = fieldImage.Source.Load(pathName);
             }
 
-            return stream; /// 読み込み最終
+            return loaded; /// 読み込み最終
         }
 
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e)

@@ -157,7 +157,7 @@ namespace EvvoDex.Template
 
 				// Edit関係
 				for (int i = 0; i < tabControl1.TabPages.Count - 1; i++)
-					tabControl1.TabPages[i].Enabled = _parts.Editables != 0;
+					tabControl1.TabPages[i].Enabled = _parts.Editables != Editables.None;
 
 				if ((!(_parts is Template.Parts.LineAtl))
 					&& (!(_parts is Template.Parts.PolyLineAtl))
@@ -268,22 +268,22 @@ namespace EvvoDex.Template
 
 			// これらのパーツ（ねじ）は四角形にしない
 			// LineAtl
-			bool flag1 = !(_parts is Template.Parts.LineAtl);
+			bool notLine = !(_parts is Template.Parts.LineAtl);
 			// Each nested call overrides the one before, so the final setting is false for line,
 			// arc and ellipse figures and true for all others.
-			this._strokePanel.QuadrangleCtrl(flag1);
+			this._strokePanel.QuadrangleCtrl(notLine);
 
-			if (flag1)
+			if (notLine)
 			{
 				// ArcAtl
-				bool flag2 = !(_parts is Template.Parts.ArcAtl);
-				this._strokePanel.QuadrangleCtrl(flag2);
+				bool notArc = !(_parts is Template.Parts.ArcAtl);
+				this._strokePanel.QuadrangleCtrl(notArc);
 
-				if (flag2)
+				if (notArc)
 				{
 					// EllipseAtl
-					bool flag3 = !(_parts is Template.Parts.EllipseAtl);
-					this._strokePanel.QuadrangleCtrl(flag3);
+					bool notEllipse = !(_parts is Template.Parts.EllipseAtl);
+					this._strokePanel.QuadrangleCtrl(notEllipse);
 				}
 
 			}
@@ -625,13 +625,11 @@ namespace EvvoDex.Template
 			{
 				if (sender == shapeStartAngle)
 				{
-					double startAngle = Convert.ToDouble(shapeStartAngle.Value);
-					_arcParts.StartAngle = Convert.ToDouble(ConvertAngleOrg(startAngle, false));
+					_arcParts.StartAngle = ConvertAngleOrg(Convert.ToDouble(shapeStartAngle.Value), false);
 				}
 				else if (sender == shapeEndAngle)
 				{
-					double endAngle = Convert.ToDouble(shapeEndAngle.Value);
-					_arcParts.EndAngle = Convert.ToDouble(ConvertAngleOrg(endAngle, false));
+					_arcParts.EndAngle = ConvertAngleOrg(Convert.ToDouble(shapeEndAngle.Value), false);
 				}
 			}
 		}

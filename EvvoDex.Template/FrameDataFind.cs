@@ -112,8 +112,7 @@ namespace EvvoDex.Template
 			// nCount negative.
 			while (nCount >= 0)
 			{
-				string strHeaderText = this.dataGrid.GetColumnHeaderText(ref nCount);
-				this.comboBoxFindItem.Items.Add(strHeaderText);
+				this.comboBoxFindItem.Items.Add(this.dataGrid.GetColumnHeaderText(ref nCount));
 			}
 			//item에서 이전에 선택했던 정보 기억
 			this.comboBoxFindItem.SelectedIndex = this.selectedItemIndex;

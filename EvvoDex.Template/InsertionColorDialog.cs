@@ -107,8 +107,7 @@ namespace EvvoDex.Template
                     this.colorGrid.Rows[n].Cells[this.colorColumn.Index].Style.BackColor = row.RowColor;
                     this.colorGrid.Rows[n].Cells[this.colorColumn.Index].Style.SelectionBackColor = row.RowColor;
                 }
-                Color defaultColor = table.DefaultColor != null ? table.DefaultColor.RowColor : Color.Black;
-                this.defaultColorButton.BackColor = defaultColor;
+                this.defaultColorButton.BackColor = table.DefaultColor != null ? table.DefaultColor.RowColor : Color.Black;
             }
             finally
             {

@@ -275,8 +275,7 @@ namespace EvvoDex.Template
                     // handlers through AddItem.
                     for (int i = 0; i < count - listCount; i++)
                     {
-                        Layout tmp = new Layout();
-                        AddItem(tmp);
+                        AddItem(new Layout());
                     }
                 }
 

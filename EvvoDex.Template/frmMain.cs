@@ -290,8 +290,7 @@ namespace EvvoDex.Template
                     return path;
                 }
 
-                string guid = Common.AppShareCommand.activeDoc.MyGuid.ToString();
-                path = System.IO.Path.Combine(path, guid);
+                path = System.IO.Path.Combine(path, Common.AppShareCommand.activeDoc.MyGuid.ToString());
 
                 if (!Directory.Exists(path))
                 {
@@ -377,8 +376,7 @@ namespace EvvoDex.Template
                 {
                     return;
                 }
-                string guid = Common.AppShareCommand.activeDoc.MyGuid.ToString();
-                path = System.IO.Path.Combine(path, guid);
+                path = System.IO.Path.Combine(path, Common.AppShareCommand.activeDoc.MyGuid.ToString());
 
                 if (System.IO.Directory.Exists(path))
                 {
