@@ -961,7 +961,7 @@ namespace EvvoDex.Template
                 // インポートツールバーのボタンのチェックを外す
                 foreach (object tsItem in this.importToolStrip.Items)
                 {
-                    ToolStripButton tsb = tsItem as ToolStripItem as ToolStripButton;
+                    ToolStripButton tsb = tsItem as ToolStripButton;
                     if (tsb != null) tsb.Checked = false;
 
                 }

@@ -303,7 +303,7 @@ namespace EvvoDex.Template
             material.Type = PrintType.Preview;
             // This is the grid row count minus 2, plus 1 once a query has run. For example, 12
             // rows without a query gives 10; with a query it gives 11.
-            material.DbRecordMax = ((DataGridView)_dataWindow.GridView).Rows.Count - 2 + (_dataWindow.QueryExecute ? 1 : 0);
+            material.DbRecordMax = _dataWindow.GridView.Rows.Count - 2 + (_dataWindow.QueryExecute ? 1 : 0);
             // Marks the next SetPaperType call as the first preview, so its warnings may show.
             material.CurrentFirstPreview = true;
         }
@@ -1367,13 +1367,13 @@ namespace EvvoDex.Template
                     List<SheetLabel> labels = ActiveViewHost.Page.Paper.LabelList;
                     // Inches are converted to millimetres at 25.4 mm per inch. For example, 2 in
                     // becomes 50.8 mm.
-                    paperSize.Width = labels[0].Size.Width * 25.4;
-                    paperSize.Height = labels[0].Size.Height * 25.4;
+                    paperSize.Width = labels[0].Size.Width * Resulution.inchMagnification;
+                    paperSize.Height = labels[0].Size.Height * Resulution.inchMagnification;
                 }
                 else
                 {
-                    paperSize.Width = ActiveViewHost.Page.PaperSize.Width * 25.4;
-                    paperSize.Height = ActiveViewHost.Page.PaperSize.Height * 25.4;
+                    paperSize.Width = ActiveViewHost.Page.PaperSize.Width * Resulution.inchMagnification;
+                    paperSize.Height = ActiveViewHost.Page.PaperSize.Height * Resulution.inchMagnification;
                 }
             }
 

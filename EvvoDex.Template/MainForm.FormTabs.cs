@@ -486,8 +486,8 @@ namespace EvvoDex.Template
             page.Id = this.GetFormID(this.GetFormIDList()).ToString();
             if (tabCount > 0)
             {
-                page.Paper = ((EvvoDex.Template.Documents.Page)this._document.Pages[selectedIndex]).Paper.Clone();
-                page.SameLayout = ((EvvoDex.Template.Documents.Page)this._document.Pages[selectedIndex]).SameLayout;
+                page.Paper = this._document.Pages[selectedIndex].Paper.Clone();
+                page.SameLayout = this._document.Pages[selectedIndex].SameLayout;
             }
             // A new page gets one empty layout per label on the paper.
             if (page.LayoutList.Count == 0)
@@ -845,7 +845,7 @@ namespace EvvoDex.Template
             List<string> formList = new List<string>();
             for (int i = 0; i < this._document.Pages.Count; i++)
             {
-                formList.Add(((Page)this._document.Pages[i]).Name);
+                formList.Add(this._document.Pages[i].Name);
             }
             tabInfo.FormList = formList;
             FormCopyAndMove move = new FormCopyAndMove(tabInfo, this.tabCountLimit);
@@ -866,7 +866,7 @@ namespace EvvoDex.Template
         private void OtherDocTabChange(FormCopyAndMoveInfo copyAndMoveInfo)
         {
             // A copy is taken before any removal, so the source form survives being removed here.
-            this.mouseDownPage = ((Page)this._document.Pages[this.tabControl.SelectedIndex]).Clone();
+            this.mouseDownPage = this._document.Pages[this.tabControl.SelectedIndex].Clone();
 
             this.formRemove = !copyAndMoveInfo.Copy;
             if (this.formRemove)
@@ -895,7 +895,7 @@ namespace EvvoDex.Template
 
         private void SameDocTabChange(FormCopyAndMoveInfo copyAndMoveInfo)
         {
-            this.mouseDownPage = (Page)this._document.Pages[this.tabControl.SelectedIndex];
+            this.mouseDownPage = this._document.Pages[this.tabControl.SelectedIndex];
             this.formRemove = !copyAndMoveInfo.Copy;
             this.mouseDownIndex = this.tabControl.SelectedIndex;
             this.mouseUpIndex = copyAndMoveInfo.InsertIndex;

@@ -233,8 +233,7 @@ namespace EvvoDex.Template {
         selectIndex.Sort();
         this._printManager.SetClient(selectIndex);
         this.basePrintSetting.CopiesFromRecordNum = true;
-        string paperStr = PrintCommonMethod.RemakeSentence(selectIndex);
-        this.basePrintSetting.RecordRangeWord = paperStr;
+        this.basePrintSetting.RecordRangeWord = PrintCommonMethod.RemakeSentence(selectIndex);
         if (this.basePrintSetting.PrinterName == string.Empty) {
           this.basePrintSetting.PrinterName = this._document.DocEnv.PrinterName;
         }

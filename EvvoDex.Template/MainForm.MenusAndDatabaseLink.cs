@@ -255,16 +255,16 @@ namespace EvvoDex.Template
             string[] pArgs = System.Environment.GetCommandLineArgs();
             if (pArgs.Length > 1)
             {
-                string question;
-                question = pArgs[1];
+                string argument;
+                argument = pArgs[1];
                 // The other-process option is removed only once, at its first occurrence. The rest
                 // of the first argument is opened as a document path.
-                int indexNum = question.IndexOf(Settings.Default.OtherProcessOption);
-                if (question.Contains(Settings.Default.OtherProcessOption))
+                int indexNum = argument.IndexOf(Settings.Default.OtherProcessOption);
+                if (argument.Contains(Settings.Default.OtherProcessOption))
                 {
-                    question = question.Remove(indexNum, Settings.Default.OtherProcessOption.Length);
+                    argument = argument.Remove(indexNum, Settings.Default.OtherProcessOption.Length);
                 }
-                OpenDocumentFile(question);
+                OpenDocumentFile(argument);
             }
         }
 
@@ -605,26 +605,26 @@ namespace EvvoDex.Template
                     this.menuViewGuideClear.Enabled = this.IsGuideBar;
                 }
 
-                ZoomType zi = this.ZoomType;
-                double za = this.ZoomRatio;
-                switch (zi)
+                ZoomType zoomType = this.ZoomType;
+                double zoomRatio = this.ZoomRatio;
+                switch (zoomType)
                 {
                     case ZoomType.Ratio:
                         {
-                            string stri;
+                            string tagText;
                             // Zoom items are matched by comparing their Tag with the ratio as a
                             // string, so a Tag checks only when its text equals Convert.ToString
                             // of the ratio exactly.
-                            string strz = Convert.ToString(za);
+                            string ratioText = Convert.ToString(zoomRatio);
                             foreach (ToolStripItem item in this.menuViewZoom.DropDownItems)
                             {
                                 ToolStripMenuItem menuItem = item as ToolStripMenuItem;
                                 if (menuItem != null && menuItem.Tag != null)
                                 {
-                                    stri = menuItem.Tag.ToString();
-                                    if (!String.IsNullOrEmpty(stri))
+                                    tagText = menuItem.Tag.ToString();
+                                    if (!String.IsNullOrEmpty(tagText))
                                     {
-                                        menuItem.Checked = stri.Equals(strz);
+                                        menuItem.Checked = tagText.Equals(ratioText);
                                     }
                                 }
                             }
@@ -636,9 +636,9 @@ namespace EvvoDex.Template
 
                     default:
                         {
-                            this.menuViewZoomFitWidth.Checked = (zi == ZoomType.FitWidth);
-                            this.menuViewZoomFitHeight.Checked = (zi == ZoomType.FitHeight);
-                            this.menuViewZoomFitBoth.Checked = (zi == ZoomType.FitBoth);
+                            this.menuViewZoomFitWidth.Checked = (zoomType == ZoomType.FitWidth);
+                            this.menuViewZoomFitHeight.Checked = (zoomType == ZoomType.FitHeight);
+                            this.menuViewZoomFitBoth.Checked = (zoomType == ZoomType.FitBoth);
                             foreach (ToolStripItem item in this.menuViewZoom.DropDownItems)
                             {
                                 ToolStripMenuItem menuItem = item as ToolStripMenuItem;
@@ -763,8 +763,8 @@ namespace EvvoDex.Template
                     // the record range text.
                     if (!_document.Authority.IsAuthorityManagement && _document.Authority.ManagementMode)
                     {
-                        List<string> row = _document.RCollection.GetRepList(_document.Authority.LoginUser);
-                        List<string> clientList = _document.Authority.GetClientList(row);
+                        List<string> repList = _document.RCollection.GetRepList(_document.Authority.LoginUser);
+                        List<string> clientList = _document.Authority.GetClientList(repList);
                         int loginUserIndex = _document.Authority.GetLoginUserIndex();
                         List<int> list = new List<int>();
                         for (int i = 0; i < clientList.Count; i++)
@@ -774,13 +774,12 @@ namespace EvvoDex.Template
 
                         // 管理者が配下のレコードをdbIndexに持っているはずなので、
                         // そのレコードの中にユーザの存在するレコード番号が入っている。
-                        List<int> allIndex = _dataWindow.DBIndex(_document.Authority.GetLoginIndex(), row, list);
+                        List<int> allIndex = _dataWindow.DBIndex(_document.Authority.GetLoginIndex(), repList, list);
                         allIndex.Add(loginUserIndex + 1);
                         allIndex.Sort();
                         _printManager.SetClient(allIndex);
                         this.basePrintSetting.RecordSelectCheckState = true;
-                        string remakeRecordIndex = PrintCommonMethod.RemakeSentence(allIndex);
-                        this.basePrintSetting.RecordRangeWord = remakeRecordIndex;
+                        this.basePrintSetting.RecordRangeWord = PrintCommonMethod.RemakeSentence(allIndex);
                         // An empty printer name falls back to the printer saved in the document.
                         if (this.basePrintSetting.PrinterName == string.Empty)
                         {
@@ -865,7 +864,7 @@ namespace EvvoDex.Template
         {
             // The data window's owner is saved before the try and put back in the finally, and
             // TopMost is cleared on both forms afterwards.
-            Form watchThis = _dataWindow.Owner;
+            Form savedOwner = _dataWindow.Owner;
             try
             {
                 // 実際に取り込めたとき。
@@ -898,7 +897,7 @@ namespace EvvoDex.Template
             finally
             {
                 this.TopMost = false;
-                _dataWindow.Owner = watchThis;
+                _dataWindow.Owner = savedOwner;
 
                 if (_dataWindow.TopMost)
                 {
@@ -1117,8 +1116,7 @@ namespace EvvoDex.Template
                 }
 
                 // 差込項目一覧作成
-                List<DataFrame> dataList = this.SetDBColmuns();
-                this.NameIntervalConnect(dataList, this.dbColmuns);
+                this.NameIntervalConnect(this.SetDBColmuns(), this.dbColmuns);
                 this._dataWindow.ColmunsNameList();
 
                 // store that an external database has been opened.

@@ -32,8 +32,7 @@ namespace EvvoDex.Template
             // no table leaves the current table in place.
             if (pathName == string.Empty && _document.FrameTable == null)
             {
-                FrameTable newTable = new FrameTable();
-                SetTable(newTable);
+                SetTable(new FrameTable());
                 return;
             }
 
@@ -41,8 +40,7 @@ namespace EvvoDex.Template
             {
                 try
                 {
-                    FrameTable clonedTable = _document.FrameTable.Clone();
-                    SetTable(clonedTable);
+                    SetTable(_document.FrameTable.Clone());
                 }
                 catch
                 {
@@ -224,7 +222,7 @@ namespace EvvoDex.Template
                 int columnIndex = 0;
                 foreach (DataColumn column in _frameTable.DataTable.Columns)
                 {
-                    column.Caption = Printing.PrintCommonMethod.RejectColmunHeader(((DataGridView)_dataWindow.dataGridView1).Columns[columnIndex].HeaderText);
+                    column.Caption = Printing.PrintCommonMethod.RejectColmunHeader(_dataWindow.dataGridView1.Columns[columnIndex].HeaderText);
                     columnIndex++;
                 }
             }
@@ -305,7 +303,7 @@ namespace EvvoDex.Template
                     {
                         // Only one selected editable table counts, and any exception is discarded
                         // without showing a control.
-                        if (parts.Selected && parts.Editables != 0)
+                        if (parts.Selected && parts.Editables != Editables.None)
                         {
                             selectedParts.Add(parts);
                         }
@@ -336,7 +334,7 @@ namespace EvvoDex.Template
                 {
                     foreach (PartsBase parts in partsList)
                     {
-                        if (parts.Selected && parts.Editables != 0)
+                        if (parts.Selected && parts.Editables != Editables.None)
                         {
                             selectedParts.Add(parts);
                         }

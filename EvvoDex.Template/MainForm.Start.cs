@@ -734,7 +734,7 @@ namespace EvvoDex.Template
             this.locationLabel.Text = string.Empty;
             this.sizeLabel.Text = string.Empty;
 
-            var temp = new List<ToolStripItem>();
+            var zoomItems = new List<ToolStripItem>();
             foreach (ToolStripItem item in this.menuViewZoom.DropDownItems)
             {
                 ToolStripItem newItem = new ToolStripSeparator();
@@ -750,10 +750,10 @@ namespace EvvoDex.Template
                 {
                     newItem = new ToolStripSeparator();
                 }
-                temp.Add(newItem);
+                zoomItems.Add(newItem);
             }
 
-            this.zoomDropDownButton.DropDownItems.AddRange(temp.ToArray());
+            this.zoomDropDownButton.DropDownItems.AddRange(zoomItems.ToArray());
         }
 
         #endregion

@@ -92,7 +92,7 @@ namespace EvvoDex.Template {
 					// Renaming the part would otherwise count as a document change. The previous
 					// avoidance flag is saved and restored in finally, so a nested caller's
 					// setting survives even if naming throws.
-					bool isModified = AppShareCommand.isModifiedAvoidance;
+					bool oldAvoidance = AppShareCommand.isModifiedAvoidance;
 					try {
 						AppShareCommand.isModifiedAvoidance = true;
 						// SetPartsName returns an empty string for every part type except text
@@ -101,7 +101,7 @@ namespace EvvoDex.Template {
 						slected[0].Name = this.SetPartsName(slected[0]);
 					} catch {
 					} finally {
-						AppShareCommand.isModifiedAvoidance = isModified;
+						AppShareCommand.isModifiedAvoidance = oldAvoidance;
 					}
 					this.statusLabel.Text = slected[0].Name;
 				} else {

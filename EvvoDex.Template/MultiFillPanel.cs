@@ -167,7 +167,7 @@ namespace EvvoDex.Template {
             bool initFlag = true;                                   // データがすでに初期値として取得済みかのフラグ
             Brush brush = null;
 
-            bool isAllSame = false;
+            bool isMixed = false;
 
             //フォーカスされている図形要素から値を取得します
             foreach (PartsBase parts in partsCollection) {
@@ -179,27 +179,26 @@ namespace EvvoDex.Template {
                         brush = tempBrush.Clone();
                         initFlag = false;
                     } else {
-                        // isAllSame becomes true as soon as two selected brushes differ in type or
+                        // isMixed becomes true as soon as two selected brushes differ in type or
                         // detail, and the loop stops there.
                         if (brush.Type != tempBrush.Type) {
-                            isAllSame = true;
+                            isMixed = true;
                             break;
                         }
                         if (!(CheckBrushDetail(brush, tempBrush))) {
-                            isAllSame = true;
+                            isMixed = true;
                             break;
                         }
                     }
                 }
             }
             //全部選択されている塗潰しの種類が違ったら「全部OFF」にする
-            if (isAllSame || brush == null) {
+            if (isMixed || brush == null) {
                 // With mixed values, or no brush at all, no type stays checked, and Fill remains
                 // null until the user picks one.
                 AllTypeOFF();
                 if (tempBrush == null) {
-                    Brush textbrush = new TextBaseAtl().Font.Fill;
-                    _solidBrush = textbrush as SolidBrush;
+                    _solidBrush = new TextBaseAtl().Font.Fill as SolidBrush;
                 }
 
             } else {//値が同じだったら
@@ -401,14 +400,14 @@ namespace EvvoDex.Template {
                                 brush = bezier.Fill;
                             }
                         } else if (parts is PolygonAtl) {
-                            PolygonAtl bezier = parts as PolygonAtl;
-                            if (bezier.Closed) {
-                                brush = bezier.Fill;
+                            PolygonAtl polygon = parts as PolygonAtl;
+                            if (polygon.Closed) {
+                                brush = polygon.Fill;
                             }
                         } else if (parts is PolyLineAtl) {
-                            PolyLineAtl bezier = parts as PolyLineAtl;
-                            if (bezier.Closed) {
-                                brush = bezier.Fill;
+                            PolyLineAtl polyLine = parts as PolyLineAtl;
+                            if (polyLine.Closed) {
+                                brush = polyLine.Fill;
                             }
                         } else if (parts is RectangleAtl) {
                             brush = (parts as RectangleAtl).Fill;

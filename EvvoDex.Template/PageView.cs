@@ -534,9 +534,9 @@ namespace EvvoDex.Template
         public void ScrollView(Keys keyCode, bool isSelectedParts)
         {
             ScrollEventType eventType = ScrollEventType.ThumbPosition;
-            // horizontal stays true for Up, Down, PageUp and PageDown, which move the vertical
+            // vertical stays true for Up, Down, PageUp and PageDown, which move the vertical
             // bar. Only Left and Right set it false, and they move the horizontal bar.
-            bool horizontal = true;
+            bool vertical = true;
             int oldPos = 0;
             int newPos = 0;
 
@@ -556,7 +556,7 @@ namespace EvvoDex.Template
                 case Keys.Left:
                     if (!isSelectedParts)
                     {
-                        horizontal = false;
+                        vertical = false;
                         oldPos = (int)Math.Round(_scrollPosition.X, 0, MidpointRounding.AwayFromZero);
                         newPos = (oldPos - 5);
                     }
@@ -564,7 +564,7 @@ namespace EvvoDex.Template
                 case Keys.Right:
                     if (!isSelectedParts)
                     {
-                        horizontal = false;
+                        vertical = false;
                         oldPos = (int)Math.Round(_scrollPosition.X, 0, MidpointRounding.AwayFromZero);
                         newPos = (oldPos + 5);
                     }
@@ -601,7 +601,7 @@ namespace EvvoDex.Template
             }
 
             // Horizontal
-            if (!horizontal && this.HScroll)
+            if (!vertical && this.HScroll)
             {
                 int maximum = this.AutoScrollMinSize.Width - this.ClientSize.Width;
                 if (newPos < 0)
@@ -628,7 +628,7 @@ namespace EvvoDex.Template
                 Point pos = this.AutoScrollPosition;
                 this.AutoScrollPosition = new Point((int)_scrollPosition.X, -pos.Y);
             }
-            else if (horizontal && this.VScroll)
+            else if (vertical && this.VScroll)
             {
                 int maximum = this.AutoScrollMinSize.Height - this.ClientSize.Height;
                 if (newPos < 0)
@@ -662,7 +662,7 @@ namespace EvvoDex.Template
         /// </summary>
         public Size GetScrollSize(Keys keyCode, bool isSelectedParts)
         {
-            bool horizontal = true;
+            bool vertical = true;
             int oldPos = 0;
             int newPos = 0;
             Size size = Size.Empty;
@@ -679,7 +679,7 @@ namespace EvvoDex.Template
                 case Keys.Left:
                     if (!isSelectedParts)
                     {
-                        horizontal = false;
+                        vertical = false;
                         oldPos = (int)Math.Round(_scrollPosition.X, 0, MidpointRounding.AwayFromZero);
                         newPos = oldPos-5;
                     }
@@ -687,7 +687,7 @@ namespace EvvoDex.Template
                 case Keys.Right:
                     if (!isSelectedParts)
                     {
-                        horizontal = false;
+                        vertical = false;
                         oldPos = (int)Math.Round(_scrollPosition.X, 0, MidpointRounding.AwayFromZero);
                         newPos = oldPos+5;
                     }
@@ -712,7 +712,7 @@ namespace EvvoDex.Template
                     return size;
             }
 
-            if (!horizontal && this.HScroll)
+            if (!vertical && this.HScroll)
             {
                 int maximum = this.AutoScrollMinSize.Width - this.ClientSize.Width;
                 if (newPos < 0)
@@ -725,7 +725,7 @@ namespace EvvoDex.Template
                 }
                 size.Width = newPos - oldPos;
             }
-            else if (horizontal && this.VScroll)
+            else if (vertical && this.VScroll)
             {
                 int maximum = this.AutoScrollMinSize.Height - this.ClientSize.Height;
                 if (newPos < 0)

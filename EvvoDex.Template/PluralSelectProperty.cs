@@ -527,20 +527,20 @@ namespace EvvoDex.Template
                     else if (changeEvent == ChangeDataEvent.FONT_HEIGHTSIZE)
                     {
                         //フォントの幅は変化なし
-                        config.SetFontWidth(EvvoDex.Core.Common.UnitType.Pixel, Convert.ToDouble(field.Config.FontWidth));
+                        config.SetFontWidth(EvvoDex.Core.Common.UnitType.Pixel, field.Config.FontWidth);
                         // The panel's width was already copied into the config, and the call above
                         // puts the part's own width back. Example: a part of width 20, with the
                         // panel at height 30 and width 10, ends at height 30 and width 20.
-                        config.SetFontHeight(EvvoDex.Core.Common.UnitType.Pixel, Convert.ToDouble(this._MulfontPanel._config.FontHeight));
+                        config.SetFontHeight(EvvoDex.Core.Common.UnitType.Pixel, this._MulfontPanel._config.FontHeight);
                     }
                     //高幅比固定モードの場合だけ、高さを変更
                     else if (changeEvent == ChangeDataEvent.FONT_WIDTHSIZE)
                     {
                         //フォントの高さは変化なし
-                        config.SetFontHeight(EvvoDex.Core.Common.UnitType.Pixel, Convert.ToDouble(field.Config.FontHeight));
+                        config.SetFontHeight(EvvoDex.Core.Common.UnitType.Pixel, field.Config.FontHeight);
                         // This mirrors the height case. Example: a part of height 30, with the
                         // panel at height 12 and width 8, ends at height 30 and width 8.
-                        config.SetFontWidth(EvvoDex.Core.Common.UnitType.Pixel, Convert.ToDouble(this._MulfontPanel._config.FontWidth));
+                        config.SetFontWidth(EvvoDex.Core.Common.UnitType.Pixel, this._MulfontPanel._config.FontWidth);
                     }
 
                     // The field's Config is replaced in a single assignment, after all three size

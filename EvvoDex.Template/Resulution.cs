@@ -256,7 +256,7 @@ namespace EvvoDex.Template
                         }
                         NileDevDefine.DRVDEVMODE_NTW vDev = (NileDevDefine.DRVDEVMODE_NTW)Marshal.PtrToStructure(pVirDev, typeof(NileDevDefine.DRVDEVMODE_NTW));
 
-                        if (((uint)vDev.ddmCMMInfo.CMMUiInfo.dwReserved2 & 4u) != 0u)
+                        if ((vDev.ddmCMMInfo.CMMUiInfo.dwReserved2 & 4u) != 0u)
                         {
                             iSupportCFT = 1; // TKK
                             cftRSDK.CFTClosePrinter();

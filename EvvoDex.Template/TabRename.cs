@@ -81,7 +81,7 @@ namespace EvvoDex.Template
             }
             for (int i = 0; i < _document.Pages.Count; i++)
             {
-                Page page = _document.Pages[i] as Page;
+                Page page = _document.Pages[i];
                 if (page != null && page.Name == name)
                 {
                     return true;

@@ -197,7 +197,7 @@ namespace EvvoDex.Template
 							int count = 0;
 							while (Math.Abs(diff.Width) > maxerror || Math.Abs(diff.Height) > maxerror)
 							{
-								((TypeAlignBase) this._parts).Resize((uint) InflateHandle.Target, this._parts, originalBounds, 0);
+								this._parts.Resize((uint) InflateHandle.Target, this._parts, originalBounds, 0);
 								diff = originalBounds.Size - this._parts.Bounds.Size;
 								count++;
 								// This caps the loop at 11 Resize calls, and it leaves with
@@ -214,7 +214,7 @@ namespace EvvoDex.Template
 				// This pairs with BeginUpdate above. Both happen only on this branch.
 				this._parts.EndUpdate( true );
 			}
-			else if (isTextModify && ((TypeAlign)this._parts).IsAlignCurve == true)
+			else if (isTextModify && this._parts.IsAlignCurve == true)
 			{
 				// Text edited on a curve-aligned part is re-laid out without resizing and without
 				// BeginUpdate/EndUpdate.
