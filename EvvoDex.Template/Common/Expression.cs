@@ -245,10 +245,8 @@ namespace EvvoDex.Template.Common
 			// After the specifier letters are removed, the remainder is either appended as literal
 			// text (singlData true) or formatted with the ja-JP culture against the same date.
 			str2 = str2.Replace(repstr, "");
-			var simdataresult = false; ;
-			if (singlData == true) simdataresult = true;
 			// An empty remainder leaves just the number.
-			if (str2 != "") { if (simdataresult == true) { strnow = strnow + str2; } else { strnow = strnow + dt.ToString(str2,(IFormatProvider)mycultureinfo); } }
+			if (str2 != "") { if (singlData == true) { strnow = strnow + str2; } else { strnow = strnow + dt.ToString(str2,mycultureinfo); } }
 			return strnow;
 		}
 

@@ -192,12 +192,12 @@ namespace EvvoDex.Template.Common
             while (tmp.EndsWith(lineFeed))
             {
                 char[] btChar = tmp.ToCharArray();
-                List<char> xyz = new List<char>();
+                List<char> keptChars = new List<char>();
                 for (int i = 0; i < btChar.Length - lineFeed.Length; i++)
                 {
-                    xyz.Add(btChar[i]);
+                    keptChars.Add(btChar[i]);
                 }
-                tmp = new string(xyz.ToArray());
+                tmp = new string(keptChars.ToArray());
 
             }
             fText.FixText = tmp;

@@ -63,7 +63,7 @@ namespace EvvoDex.Template.Database
             // designed height of 21 becomes 31.
             double num2 = dpiX / 96f;
             this.queryDataGridView.RowTemplate.Height = (int) (this.queryDataGridView.RowTemplate.Height * num2);
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < queryDataMax; i++)
             {
                 this.queryDataGridView.Rows.Add();
             }
@@ -265,7 +265,7 @@ namespace EvvoDex.Template.Database
                 // Removing row 0 and appending a blank row, five times over, blanks the grid while
                 // keeping exactly five rows. Each removal raises RowsRemoved, which puts default
                 // combo values on whatever is then row 0, so the final blank row 0 also gets them.
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < queryDataMax; i++)
                 {
                     this.queryDataGridView.Rows.RemoveAt(0);
                     this.queryDataGridView.Rows.Add();
@@ -1198,7 +1198,7 @@ namespace EvvoDex.Template.Database
             }
             // At most five conditions are shown, and surplus conditions are not displayed. Rows
             // beyond the query's conditions are cleared.
-            for (int k = 0; k < 5; k++)
+            for (int k = 0; k < queryDataMax; k++)
             {
                 if (query.Condition.Count > k)
                 {

@@ -782,8 +782,7 @@ namespace EvvoDex.Template.Database
             List<int> copiesList = new List<int>();
             bool recordCopy = false;
             this.GetSelectedRowIndex(ref indexList, ref copiesList, ref recordCopy);
-            string tmp = EvvoDex.Template.Printing.PrintCommonMethod.RemakeSentence(indexList);
-            this.PrintInfo.RecordRangeWord = tmp;
+            this.PrintInfo.RecordRangeWord = EvvoDex.Template.Printing.PrintCommonMethod.RemakeSentence(indexList);
             this.PrintInfo.CopiesTemp = copiesList;
             this.PrintInfo.CopyModePrintByDBorRecord = recordCopy;
         }

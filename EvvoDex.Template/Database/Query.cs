@@ -51,12 +51,12 @@ namespace EvvoDex.Template.Database
 
         private List<QueryCondition> CloneCondition()
         {
-            List<QueryCondition> na = new List<QueryCondition>();
+            List<QueryCondition> conditions = new List<QueryCondition>();
             foreach (QueryCondition card in Condition)
             {
-                na.Add(card.Clone());
+                conditions.Add(card.Clone());
             }
-            return na;
+            return conditions;
         }
 
 

@@ -1486,7 +1486,7 @@ namespace EvvoDex.Template.Documents
                 {
                     foreach (PartsBase p in lay.PartsList)
                     {
-                        p.Editables = 0;
+                        p.Editables = Editables.None;
                         p.Editable = false;
                     }
                 }

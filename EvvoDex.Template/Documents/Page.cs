@@ -3463,7 +3463,7 @@ namespace EvvoDex.Template.Documents
         /// <param name="parts">定義情報</param>
         private void AutoFitFrameSizeForBarCode(PartsBase parts)
         {
-            PartsBase pBase = (PartsBase)parts as FrameBase;
+            PartsBase pBase = parts as FrameBase;
             PartsBase pBaseI = parts;
             RectD bounds;
             bounds = pBase.Bounds;

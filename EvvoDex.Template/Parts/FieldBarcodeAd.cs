@@ -1233,7 +1233,7 @@ namespace EvvoDex.Template.Parts
             bool ret = false;
             // The ratio is taken from the old resolution, so it is computed before CellPitchRes is
             // overwritten.
-            double resulutionRatio = (double)((double)newResulution / (double)(this.CellPitchRes));
+            double resulutionRatio = newResulution / (double)this.CellPitchRes;
             this.CellPitchRes = (int)newResulution;
 
             //new CellPitch

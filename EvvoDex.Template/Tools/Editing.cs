@@ -307,7 +307,7 @@ namespace EvvoDex.Template.Tools
 						var selectedPartsList = new PartsCollection();
 						foreach (var parts in partsList)
 						{
-							if (parts.Selected && parts.Editables == 1)
+							if (parts.Selected && parts.Editables == Editables.Editable)
 							{
 								selectedPartsList.Add(parts);
 							}
@@ -1137,7 +1137,7 @@ namespace EvvoDex.Template.Tools
 				int result = 0;
 				foreach (PartsBase parts in PartsList)
 				{
-					if (parts.Selected && parts.Editables == 1 && parts.Visible)
+					if (parts.Selected && parts.Editables == Editables.Editable && parts.Visible)
 					{
 						result++;
 					}
@@ -1178,7 +1178,7 @@ namespace EvvoDex.Template.Tools
 			{
 				foreach (PartsBase parts in Manager.PartsList)
 				{
-					if (parts.Selected && parts.Visible && (parts.Editables == 1))
+					if (parts.Selected && parts.Visible && (parts.Editables == Editables.Editable))
 					{
 						return true;
 					}
@@ -1195,7 +1195,7 @@ namespace EvvoDex.Template.Tools
 			{
 				foreach (PartsBase parts in Manager.PartsList)
 				{
-					if (parts.Selected && parts.Visible && (parts.Editables != 1))
+					if (parts.Selected && parts.Visible && (parts.Editables != Editables.Editable))
 					{
 						return true;
 					}
@@ -1214,7 +1214,7 @@ namespace EvvoDex.Template.Tools
 				{
 					//parts.Editables:　-1位置ロック、 0ロック、
 
-					if (parts.Selected && parts.Visible && (parts.Editables != 0))
+					if (parts.Selected && parts.Visible && (parts.Editables != Editables.None))
 					{
 						return true;
 					}
@@ -1267,7 +1267,7 @@ namespace EvvoDex.Template.Tools
 			{
 				foreach (PartsBase parts in Manager.PartsList)
 				{
-					if ((parts is TableAtl) && parts.Selected && parts.Visible && (parts.Editables != 0))
+					if ((parts is TableAtl) && parts.Selected && parts.Visible && (parts.Editables != Editables.None))
 					{
 						return (parts as TableAtl).CellSelected;
 					}
@@ -1295,7 +1295,7 @@ namespace EvvoDex.Template.Tools
 					{
 						return 0;
 					}
-					else if(parts.Editables==1 && parts.Visible && ReGroupID != 0){
+					else if(parts.Editables==Editables.Editable && parts.Visible && ReGroupID != 0){
 						// An ID seen a second time among visible editable parts becomes a common
 						// candidate. The largest candidate is returned, or 0 if there is none.
 						if(!ReGroupIDList.Contains(ReGroupID)){
@@ -1327,7 +1327,7 @@ namespace EvvoDex.Template.Tools
 			foreach (PartsBase parts in Manager.PartsList)
 			{
 				// The bounds use render bounds, so rotated parts are measured as they appear.
-				if (parts.Selected && (!editableOnly || (editableOnly && parts.Editables == 1)))
+				if (parts.Selected && (!editableOnly || (editableOnly && parts.Editables == Editables.Editable)))
 				{
 					RectD bounds = parts.RenderBounds;
 					if (flag)
@@ -1645,7 +1645,7 @@ namespace EvvoDex.Template.Tools
 			PartsList.BeginUpdateParts();
 			foreach (PartsBase parts in PartsList)
 			{
-				if (parts.Selected && (-1 != parts.Editables))
+				if (parts.Selected && (-Editables.Editable != parts.Editables))
 				{
 					parts.Editables = -1;
 					// A position-locked part can still be edited, but auto-fitting its size is
@@ -1691,9 +1691,9 @@ namespace EvvoDex.Template.Tools
 			PartsList.BeginUpdateParts();
 			foreach (PartsBase parts in PartsList)
 			{
-				if (parts.Selected && (0 != parts.Editables))
+				if (parts.Selected && (Editables.None != parts.Editables))
 				{
-					parts.Editables = 0;
+					parts.Editables = Editables.None;
 					parts.Editable = false;
 				}
 			}
@@ -1712,9 +1712,9 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 != parts.Editables))
+				if (parts.Selected && (Editables.Editable != parts.Editables))
 				{
-					parts.Editables = 1;
+					parts.Editables = Editables.Editable;
 					parts.Editable = true;
 				}
 			}
@@ -1768,7 +1768,7 @@ namespace EvvoDex.Template.Tools
 			PartsBase[] targetPartsList = partsList.ToArray();
 			foreach (PartsBase parts in targetPartsList)
 			{
-				if ((parts is GroupBase) && parts.Selected && (1 == parts.Editables))
+				if ((parts is GroupBase) && parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					// All members released from one group share a new ID, so they can be
 					// re-grouped later.
@@ -1810,7 +1810,7 @@ namespace EvvoDex.Template.Tools
 			GroupBase grBase = new GroupBase();
 			foreach (PartsBase parts in targetPartsList)
 			{
-				if((parts.Editables==1) && parts.Visible && (parts.ReGroupID == CmnGrpId)){
+				if((parts.Editables==Editables.Editable) && parts.Visible && (parts.ReGroupID == CmnGrpId)){
 					Manager.RemoveParts(this, parts);
 					parts.Selected = false;
 					parts.ReGroupID = 0;
@@ -1842,7 +1842,7 @@ namespace EvvoDex.Template.Tools
 			PartsCollection newTempList = new PartsCollection();
 			foreach (PartsBase parts in tempList)
 			{
-				if (parts.Selected && (1 == parts.Editables) && parts.Visible)
+				if (parts.Selected && (Editables.Editable == parts.Editables) && parts.Visible)
 				{
 					newTempList.Add(parts);
 				}
@@ -1871,7 +1871,7 @@ namespace EvvoDex.Template.Tools
 			for (int i = parts2.Length - 1; i >= 0; i--)
 			{
 				PartsBase parts = parts2[i];
-				if (parts.Selected && (1 == parts.Editables) && parts.Visible)
+				if (parts.Selected && (Editables.Editable == parts.Editables) && parts.Visible)
 				{
 					int num = i + 1;
 					if (num < parts2.Length)
@@ -1903,7 +1903,7 @@ namespace EvvoDex.Template.Tools
 			for (int i = 0; i < parts2.Length; i++)
 			{
 				PartsBase parts = parts2[i];
-				if (parts.Selected && (1 == parts.Editables) && parts.Visible)
+				if (parts.Selected && (Editables.Editable == parts.Editables) && parts.Visible)
 				{
 					int num = i - 1;
 					if (0 <= num)
@@ -1934,7 +1934,7 @@ namespace EvvoDex.Template.Tools
 			PartsCollection newTempList = new PartsCollection();
 			foreach (PartsBase parts in tempList)
 			{
-				if (parts.Selected && (1 == parts.Editables) && parts.Visible)
+				if (parts.Selected && (Editables.Editable == parts.Editables) && parts.Visible)
 				{
 					newTempList.Insert(k++, parts);
 				}
@@ -1958,7 +1958,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					parts.RotationAngle += 90;
 				}
@@ -1978,7 +1978,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					parts.RotationAngle -= 90;
 				}
@@ -1998,7 +1998,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					parts.RotationAngle = 0;
 				}
@@ -2018,7 +2018,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					FlipType oldFlipType = parts.FlipType;
 					FlipType newFlipType = FlipType.FlipX;
@@ -2048,7 +2048,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					FlipType oldFlipType = parts.FlipType;
 					FlipType newFlipType = FlipType.FlipY;
@@ -2078,7 +2078,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD bounds = parts.Bounds;
 					PointD point = new PointD((rect.Center.Y - bounds.Center.X), 0);
@@ -2102,7 +2102,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD bounds = parts.Bounds;
 					PointD point = new PointD((rect.Center.X - bounds.Center.X), 0);
@@ -2126,7 +2126,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD bounds = parts.Bounds;
 					PointD point = new PointD(0, rect.Center.X - bounds.Center.Y);
@@ -2150,7 +2150,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD bounds = parts.Bounds;
 					PointD point = new PointD(0, rect.Center.Y - bounds.Center.Y);
@@ -2176,7 +2176,7 @@ namespace EvvoDex.Template.Tools
 
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD bounds = parts.Bounds;
 					PointD point = new PointD(rect.Center.X - bounds.Center.X, rect.Center.Y - bounds.Center.Y);
@@ -2200,7 +2200,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD bounds = parts.Bounds;
 					PointD point = new PointD(rect.Center.Y - bounds.Center.X, rect.Center.X - bounds.Center.Y);
@@ -2225,7 +2225,7 @@ namespace EvvoDex.Template.Tools
 			RectD bounds = GetSelectingPartsBounds(true);
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD target = parts.RenderBounds;
 					PointD point = new PointD(bounds.Left - target.Left, 0);
@@ -2250,7 +2250,7 @@ namespace EvvoDex.Template.Tools
 			RectD bounds = GetSelectingPartsBounds(true);
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD target = parts.RenderBounds;
 					PointD point = new PointD(bounds.Center.X - target.Center.X, 0);
@@ -2275,7 +2275,7 @@ namespace EvvoDex.Template.Tools
 			RectD bounds = GetSelectingPartsBounds(true);
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD target = parts.RenderBounds;
 					PointD point = new PointD(bounds.Right - target.Right, 0);
@@ -2302,7 +2302,7 @@ namespace EvvoDex.Template.Tools
 			double SumWidth = 0;
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD target = parts.RenderBounds;
 					bool done = false;
@@ -2325,7 +2325,7 @@ namespace EvvoDex.Template.Tools
 			}
 			// The free space is the union width minus the total part width, shared evenly between
 			// count−1 gaps. Example: union 100 and widths 10+20+10 leave 60, so each gap is 30.
-			double HeightTotal = bounds.Width - SumWidth;
+			double WidthCount = bounds.Width - SumWidth;
 			int SpaceNum = 1;
 			double x = bounds.Left;
 			double HTempTotal = 0;
@@ -2338,7 +2338,7 @@ namespace EvvoDex.Template.Tools
 				RectTemp.Offset(point);
 				parts.Bounds = RectTemp;
 				HTempTotal = HTempTotal + target.Width;
-				x = (bounds.Left + HTempTotal) + HeightTotal * SpaceNum / (partsCollection.Count - 1);
+				x = (bounds.Left + HTempTotal) + WidthCount * SpaceNum / (partsCollection.Count - 1);
 				SpaceNum++;
 			}
 			partsCollection.Clear();
@@ -2358,7 +2358,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD target = parts.RenderBounds;
 					PointD point = new PointD(0, bounds.Top - target.Top);
@@ -2383,7 +2383,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD target = parts.RenderBounds;
 					PointD point = new PointD(0, bounds.Center.Y - target.Center.Y);
@@ -2408,7 +2408,7 @@ namespace EvvoDex.Template.Tools
 			partsList.BeginUpdateParts();
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD target = parts.RenderBounds;
 					PointD point = new PointD(0, bounds.Bottom - target.Bottom);
@@ -2435,7 +2435,7 @@ namespace EvvoDex.Template.Tools
 			double HeightTotal = 0;
 			foreach (PartsBase parts in partsList)
 			{
-				if (parts.Selected && (1 == parts.Editables))
+				if (parts.Selected && (Editables.Editable == parts.Editables))
 				{
 					RectD target = parts.RenderBounds;
 					bool done = false;
@@ -2590,7 +2590,7 @@ namespace EvvoDex.Template.Tools
 						// cannot be moved by another part's handle.
 						if (midResultPL.Count == 1)
 						{
-							if (partsfocus.Editables == 1)
+							if (partsfocus.Editables == Editables.Editable)
 							{
 								_handle = Manager.HitTestHandles(partsfocus, ConvertToSpecifiedUnit(partsfocus.Unit, e.Location));
 								found = true;
@@ -2600,7 +2600,7 @@ namespace EvvoDex.Template.Tools
 						{
 							foreach (PartsBase partsFocus2 in midResultPL)
 							{
-								if (partsFocus2.Editables == 1)
+								if (partsFocus2.Editables == Editables.Editable)
 								{
 									_handle = Manager.HitTestHandles(partsFocus2, ConvertToSpecifiedUnit(partsFocus2.Unit, e.Location));
 									if (null != _handle && ((_handle.Type & HandleTypes.ResizeAnyHandle) > 0))
@@ -2706,7 +2706,7 @@ namespace EvvoDex.Template.Tools
 								for (int i = PartsList.LastIndex; i >= 0; i--)
 								{
 									PartsBase parts = PartsList[i];
-									if (parts is TableAtl && parts.Editables != 0 && IsContains(parts, e.Location))
+									if (parts is TableAtl && parts.Editables != Editables.None && IsContains(parts, e.Location))
 									{
 										if (!rightClick)
 										{
@@ -2868,7 +2868,7 @@ namespace EvvoDex.Template.Tools
 			for (int i = PartsList.LastIndex; i >= 0; i--)
 			{
 				PartsBase parts = PartsList[i];
-				if (parts.Selected && (1 != parts.Editables))
+				if (parts.Selected && (Editables.Editable != parts.Editables))
 				{
 					return;
 				}
@@ -2902,7 +2902,7 @@ namespace EvvoDex.Template.Tools
 							if (result.Count == 1)
 							{
 								PartsBase nowSelectedParts = result[0];
-								if (nowSelectedParts.Editables == 1)
+								if (nowSelectedParts.Editables == Editables.Editable)
 								{
 									_handle = Manager.HitTestHandles(nowSelectedParts, ConvertToSpecifiedUnit(nowSelectedParts.Unit, e.Location));
 									result2 = true;
@@ -2912,7 +2912,7 @@ namespace EvvoDex.Template.Tools
 							{
 								foreach (PartsBase parts2 in result)
 								{
-									if (parts2.Editables == 1)
+									if (parts2.Editables == Editables.Editable)
 									{
 										_handle = Manager.HitTestHandles(parts2, ConvertToSpecifiedUnit(parts2.Unit, e.Location));
 										if (null != _handle && ((_handle.Type & HandleTypes.ResizeAnyHandle) > 0))
@@ -2940,7 +2940,7 @@ namespace EvvoDex.Template.Tools
 								for (int i = PartsList.LastIndex; i >= 0; i--)
 								{
 									PartsBase parts = PartsList[i];
-									if (parts is TableAtl && parts.Editables != 0 && IsContains(parts, e.Location))
+									if (parts is TableAtl && parts.Editables != Editables.None && IsContains(parts, e.Location))
 									{
 										int index = -1;
 										int eLine = this.CheckOnline(parts, e.Location, ref index);
@@ -3917,7 +3917,7 @@ namespace EvvoDex.Template.Tools
 								{
 									if (!_startMoving && this._dstPartsBounds.Count > 0)
 									{
-										RectD old = (RectD)_dstPartsRenderBounds[num];
+										RectD old = _dstPartsRenderBounds[num];
 										Manager.DrawReversibleFrame(old);
 									}
 									RectD rdBounds = newParts.Bounds;
@@ -4242,7 +4242,7 @@ namespace EvvoDex.Template.Tools
 								PartsBase dstParts = _dstPartsList[num];
 								if (copyMove)
 								{
-									if (1 == srcParts.Editables)
+									if (Editables.Editable == srcParts.Editables)
 									{
 										srcParts.Selected = false;
 										PartsBase newParts = null;
@@ -4275,7 +4275,7 @@ namespace EvvoDex.Template.Tools
 								else
 								{
 									// Locked parts in a mixed selection stay where they are.
-									if (1 != srcParts.Editables)
+									if (Editables.Editable != srcParts.Editables)
 									{
 										continue;
 									}

@@ -72,10 +72,10 @@ namespace EvvoDex.Template.Tools{
 			// Arrow-key label switching is skipped for the LABEL_CREATE_LITE product type.
 			if(Program.pType==PRODUCT_TYPE.LABEL_CREATE_LITE)return;
 			if(e.KeyCode==Keys.Up || e.KeyCode==Keys.Down){
-				// Down arrow passes true and Up passes false; the value is handed on as the isUp
+				// Down arrow passes true and Up passes false; the value is handed on as the toNext
 				// argument unchanged.
-				bool isUp=(e.KeyCode==Keys.Down)?true:false;
-				this.Manager.ChangeLabelSelection(isUp);
+				bool toNext=(e.KeyCode==Keys.Down)?true:false;
+				this.Manager.ChangeLabelSelection(toNext);
 			}
 		}
 		#endregion

@@ -86,12 +86,12 @@ namespace EvvoDex.Template.Tools{
 								for(wx=0+grid; wx<canvasRect.Right; wx+=grid){
 									// Each grid point gets a small cross whose arms reach grid1
 									// out to each side.
-									ptuple=new PointF((float)wx, (float)(wy - grid1));
-									ptlwer=new PointF((float)wx, (float)(wy + grid1));
+									ptuple=new PointF(wx, wy - grid1);
+									ptlwer=new PointF(wx, wy + grid1);
 									g.DrawLine(pen, ptuple, ptlwer);
 
-									ptuple=new PointF((float)(wx - grid1), (float)wy);
-									ptlwer=new PointF((float)(wx + grid1), (float)wy);
+									ptuple=new PointF(wx - grid1, wy);
+									ptlwer=new PointF(wx + grid1, wy);
 									g.DrawLine(pen, ptuple, ptlwer);
 								}
 							}

@@ -3402,7 +3402,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			float offsetY = averageCharacterHeight / lineCount;
 			// Spacing is along the line, but it is scaled by stretchY, the vertical stretch, which
 			// is always 1 in the callers shown.
-			offsetY = (float)stretchY * offsetY;
+			offsetY = stretchY * offsetY;
 
 			// ------------------------------------------------------------
 
@@ -3645,7 +3645,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			// Packs a GDI COLORREF, 0x00BBGGRR. Example: R 255, G 128, B 0 gives 0x000080FF.
 			int colo = R + G * 256 + B * 256 * 256;
 			int ret_color = SetTextColor(workPtr, colo);
-			int rettt = SetBkMode(workPtr, TRANSPARENT);
+			int oldBkMode = SetBkMode(workPtr, TRANSPARENT);
 
 			foreach (Line line in lines)
 			{
@@ -3674,7 +3674,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 				}
 			}
 
-			SetBkMode(workPtr, rettt);
+			SetBkMode(workPtr, oldBkMode);
 			SetTextColor(workPtr, ret_color);
 
 			//パスのクリップ処理の後処理
@@ -3725,7 +3725,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			_hFont = OtfSup.CreateFont(workPtr, font.Name, ph, pw, textStyle, ang);
 			_hFontOld = SelectObject(workPtr, _hFont);
 			int ret = SaveDC(workPtr);
-			int rettt = SetBkMode(workPtr, TRANSPARENT);
+			int oldBkMode = SetBkMode(workPtr, TRANSPARENT);
 
 			List<GraphicsPath> pathList = new List<GraphicsPath>();
 
@@ -3762,7 +3762,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 				}
 			}
 
-			SetBkMode(workPtr, rettt);
+			SetBkMode(workPtr, oldBkMode);
 			RestoreDC(workPtr, ret);
 
 			//テキスト描画の後処理
