@@ -25,7 +25,7 @@ namespace EvvoDex.Tests
     [Collection("License")]
     public class AuthorityTests
     {
-        /// <summary>The CSV in the data window, as after the database dialog's OK.</summary>
+        /// <summary>A control of a form, by its field name.</summary>
         private static T Control<T>(object form, string name)
         {
             return DocumentTests.Field<T>(form, name);

@@ -246,7 +246,7 @@ namespace EvvoDex.Tests
                 Assert.Equal(" A", text.FieldNames[0]);
 
                 // The print manager moves the page of the table.
-                ((FramePages)table).PageIndex = 1;
+                table.PageIndex = 1;
                 Assert.Equal("佐藤", text.LastData);
 
                 // A caption no column has shows nothing.

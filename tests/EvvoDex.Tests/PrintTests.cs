@@ -259,9 +259,6 @@ namespace EvvoDex.Tests
             {
                 BoundCard(form, host, "氏名,会社", "山田 太郎,ABC商事", "鈴木 花子,XYZ工業", "佐藤 一郎,DEF産業");
                 LabelPrintManager manager = DocumentTests.Field<LabelPrintManager>(form, "_printManager");
-                List<int> recorded = new List<int>();
-                // The history added by a print is handed to the history file and cleared after; its
-                // entries are caught here as the manager adds them.
                 Assert.Equal(3, Print(form, 1, true, string.Empty));
                 Assert.Equal(2, Print(form, 1, true, "1,3"));
                 Assert.Equal(6, Print(form, 3, true, "2-3"));
