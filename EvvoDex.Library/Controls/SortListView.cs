@@ -218,6 +218,27 @@ namespace EvvoDex.Library.Controls
 		}
 
 		/// <summary>
+		/// Compares two cells as dates. In ascending order, parsable dates sort before text that is
+		/// not a date, and two texts that are not dates compare as text.
+		/// </summary>
+		internal static int CompareDateTexts(string text1, string text2)
+		{
+			DateTime dt1;
+			DateTime dt2;
+			bool result1 = DateTime.TryParse(text1, out dt1);
+			bool result2 = DateTime.TryParse(text2, out dt2);
+			if (result1 && result2)
+			{
+				return DateTime.Compare(dt1, dt2);
+			}
+			if (!result1 && !result2)
+			{
+				return string.Compare(text1, text2);
+			}
+			return result1 ? -1 : 1;
+		}
+
+		/// <summary>
 		/// コンポーネントを格納したコンテナを表します。
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
@@ -462,24 +483,7 @@ namespace EvvoDex.Library.Controls
 						}
 						break;
 					case ComparerMode.DateTime:	// 日時の場合
-						DateTime dt1;
-						DateTime dt2;
-						bool result1 = DateTime.TryParse(item1.SubItems[_column].Text, out dt1);
-						bool result2 = DateTime.TryParse(item2.SubItems[_column].Text, out dt2);
-						if (result1 && result2)
-						{
-							result = DateTime.Compare(dt1, dt2);
-						}
-						else if (!result1 && !result2)
-						{
-							result = string.Compare(item1.SubItems[_column].Text, item2.SubItems[_column].Text);
-						}
-						else
-						{
-							// In ascending order, parsable dates sort before text that is not a
-							// date.
-							result = result1 ? -1 : 1;
-						}
+						result = SortListView.CompareDateTexts(item1.SubItems[_column].Text, item2.SubItems[_column].Text);
 						break;
 				}
 			}
@@ -651,23 +655,7 @@ namespace EvvoDex.Library.Controls
 					}
 					break;
 				case ComparerMode.DateTime:	// 日時の場合
-					// In ascending order, parsable dates sort before text that is not a date.
-					DateTime dt1;
-					DateTime dt2;
-					bool result1 = DateTime.TryParse(item1.SubItems[_column].Text, out dt1);
-					bool result2 = DateTime.TryParse(item2.SubItems[_column].Text, out dt2);
-					if (result1 && result2)
-					{
-						result = DateTime.Compare(dt1, dt2);
-					}
-					else if (!result1 && !result2)
-					{
-						result = string.Compare(item1.SubItems[_column].Text, item2.SubItems[_column].Text);
-					}
-					else
-					{
-						result = result1 ? -1 : 1;
-					}
+					result = SortListView.CompareDateTexts(item1.SubItems[_column].Text, item2.SubItems[_column].Text);
 					break;
 			}
 
