@@ -162,6 +162,14 @@ namespace EvvoDex.Template.Database
                 str, @"^\p{IsKatakana}*$");
         }
 
+        /// <summary>
+        /// Reads a whole number, with or without thousands separators ("1,000" or "1000").
+        /// </summary>
+        private static bool TryParseAmount(string text, out long value)
+        {
+            return long.TryParse(text, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out value);
+        }
+
 
 
         /// <summary>
@@ -222,7 +230,7 @@ namespace EvvoDex.Template.Database
             else if (query.Condition[queryCount].ConditionIndex == (int)QueryDefine.Condition.Over)	    //: Over    A > B
             {
                 //行数、金額を表す値[1,000]、[1000]等の数値
-                if (long.TryParse(DBData, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test1) && long.TryParse(KeyWord, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test2))
+                if (TryParseAmount(DBData, out test1) && TryParseAmount(KeyWord, out test2))
                 {
                     if (test1 > test2)
                     {
@@ -257,7 +265,7 @@ namespace EvvoDex.Template.Database
             {
 
                  // Same numeric-then-date rule as Over, using >=.
-                 if (Int64.TryParse(DBData, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test1) && Int64.TryParse(KeyWord, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test2))
+                 if (TryParseAmount(DBData, out test1) && TryParseAmount(KeyWord, out test2))
                 {
                     if (test1 >= test2)
                     {
@@ -290,7 +298,7 @@ namespace EvvoDex.Template.Database
             {
 
                  // Same numeric-then-date rule as Over, using <=.
-                 if (Int64.TryParse(DBData, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test1) && Int64.TryParse(KeyWord, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test2))
+                 if (TryParseAmount(DBData, out test1) && TryParseAmount(KeyWord, out test2))
                  {
                      if (test1 <= test2)
                      {
@@ -323,7 +331,7 @@ namespace EvvoDex.Template.Database
             {
 
                  // Same numeric-then-date rule as Over, using <.
-                 if (Int64.TryParse(DBData, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test1) && Int64.TryParse(KeyWord, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out test2))
+                 if (TryParseAmount(DBData, out test1) && TryParseAmount(KeyWord, out test2))
                  {
                      if (test1 < test2)
                      {
