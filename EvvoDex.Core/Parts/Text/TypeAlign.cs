@@ -264,9 +264,7 @@ namespace EvvoDex.Core.Parts.Text {
 		/// </summary>
 		protected TypeAlign( TypeAlign source ) : base( source ) {
 			checkProtectState();
-			_font.Changing += Changing_EventHandler;
-			_font.ChangingCancel += ChangingCancel_EventHandler;
-			_font.Changed += Changed_EventHandler;
+			AttachChild(_font);
 			Empty = source.Empty;
 			IsAlignCurve = source.IsAlignCurve;
 			// Copy Text
