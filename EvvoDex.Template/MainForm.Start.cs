@@ -649,18 +649,14 @@ namespace EvvoDex.Template
 
         private void PrintHistoryAutoSave(DateTime logTime)
         {
-            bool isSaved = false;
             // One attempt is made. SelealizeCSV reports success once the CSV write has been
             // started on a pool thread, so the history is cleared then.
-            if (!isSaved)
+            historyIO.Setting = commonSetting;
+            bool isSaved = historyIO.SelealizeCSV(history, string.Empty, logTime);
+            if (isSaved)
             {
-                historyIO.Setting = commonSetting;
-                isSaved = historyIO.SelealizeCSV(history, string.Empty, logTime);
-                if (isSaved)
-                {
-                    history.ClearAllHistory();
-                    historyIO.RemoveBaseHistory();
-                }
+                history.ClearAllHistory();
+                historyIO.RemoveBaseHistory();
             }
         }
 
