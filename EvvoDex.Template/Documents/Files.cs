@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Security.Principal;
@@ -230,6 +231,7 @@ namespace EvvoDex.Template.Documents
             try
             {
                 BinaryFormatter binFmt = new BinaryFormatter();
+                binFmt.Binder = new DocumentTypeBinder();
                 doc = (Document)binFmt.Deserialize(fs);
             }
             catch
@@ -243,6 +245,7 @@ namespace EvvoDex.Template.Documents
                     {
                         // SOAP読み込みのためのクラス
                         SoapFormatter soapFmt = new SoapFormatter();
+                        soapFmt.Binder = new DocumentTypeBinder();
                         doc = (Document)soapFmt.Deserialize(fs1);
                     }
                 }
@@ -312,6 +315,7 @@ namespace EvvoDex.Template.Documents
                     //ソフトウエアが違う場合
                     // ファイルの読み込みのためのクラスを読み込み
                     SoapFormatter fmt = new SoapFormatter();
+                    fmt.Binder = new DocumentTypeBinder();
                     doc = (Document)fmt.Deserialize(fs);
                 }
             }
@@ -754,6 +758,65 @@ namespace EvvoDex.Template.Documents
                    return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// 設計図ファイルを読むときに、このプログラムが保存する型だけを復元させるバインダー。
+        /// プログラム自身のアセンブリの型、色・フォント・画像（System.Drawing）、差し込みデータの DataTable と、
+        /// 保存される配列・バージョン・型情報のほかは SerializationException で拒否する。
+        /// </summary>
+        private sealed class DocumentTypeBinder : SerializationBinder
+        {
+            private static readonly string[] AllowedAssemblies =
+            {
+                typeof(Document).Assembly.GetName().Name,
+                typeof(EvvoDex.Core.Parts.PartsBase).Assembly.GetName().Name,
+                typeof(System.Drawing.Color).Assembly.GetName().Name,
+            };
+
+            private static readonly string[] AllowedTypes =
+            {
+                typeof(System.Collections.ArrayList).FullName,
+                typeof(Version).FullName,
+                typeof(Type).FullName,
+                "System.UnitySerializationHolder",
+                typeof(System.Data.DataTable).FullName,
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException("The type " + typeName + " is not part of a design file.");
+                }
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.HasElementType)
+                {
+                    return IsAllowed(type.GetElementType());
+                }
+                if (type.IsGenericType)
+                {
+                    foreach (Type argument in type.GetGenericArguments())
+                    {
+                        if (!IsAllowed(argument))
+                        {
+                            return false;
+                        }
+                    }
+                    type = type.GetGenericTypeDefinition();
+                }
+                if (type.IsPrimitive || type.IsEnum || type == typeof(string))
+                {
+                    return true;
+                }
+                return Array.IndexOf(AllowedAssemblies, type.Assembly.GetName().Name) >= 0
+                    || Array.IndexOf(AllowedTypes, type.FullName) >= 0;
+            }
         }
     }
 }

@@ -187,6 +187,21 @@ namespace EvvoDex.Tests
             });
         }
 
+        [Serializable]
+        private sealed class NotADesignPart : System.Runtime.Serialization.ISerializable
+        {
+            internal static bool Restored;
+
+            public NotADesignPart() { }
+
+            private NotADesignPart(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            {
+                Restored = true;
+            }
+
+            public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) { }
+        }
+
         [Fact]
         public void FileThatIsNoDocumentIsReportedAndNotOpened()
         {
@@ -200,6 +215,16 @@ namespace EvvoDex.Tests
                     Document opened = Files.LoadDocumentFile(path, ref message, null);
                     Assert.Null(opened);
                     Assert.StartsWith("このファイルを認識できません。", message);
+
+                    // A file holding an object of a type that no design stores: the type is not restored.
+                    using (FileStream stream = File.Create(path))
+                    {
+                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new NotADesignPart());
+                    }
+                    NotADesignPart.Restored = false;
+                    Assert.Null(Files.LoadDocumentFile(path, ref message, null));
+                    Assert.StartsWith("このファイルを認識できません。", message);
+                    Assert.False(NotADesignPart.Restored);
                 }
                 finally
                 {
