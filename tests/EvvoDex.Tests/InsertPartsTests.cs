@@ -128,6 +128,11 @@ namespace EvvoDex.Tests
                 DataFrameProperty panel = TextPartsTests.Find<DataFrameProperty>(DocumentTests.Field<EvvoDex.Template.PropertyManager>(form, "_propertyManager"));
                 FontPanelOtf fonts = TextPartsTests.Find<FontPanelOtf>(panel);
                 Assert.Equal(otf.DefaultFontName, DocumentTests.Field<ComboBox>(fonts, "fontName").SelectedItem);
+
+                // A hatch fill, as a font change on a multiple selection leaves on a text that had one, paints.
+                text.Text = "山田";
+                text.Font.Fill = new EvvoDex.Core.Common.HatchBrush();
+                TextPartsTests.Paint(host.ViewControl);
             });
         }
 

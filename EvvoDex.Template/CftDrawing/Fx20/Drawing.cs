@@ -982,9 +982,11 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 					{ 
 						// Rotated, skewed or flipped text is converted to glyph outlines and
 						// filled as paths, presumably because direct TextOut output does not
-						// follow the world transform. The global flag forces outlines everywhere.
+						// follow the world transform. The global flag forces outlines everywhere,
+						// and a fill other than a solid colour, which TextOut cannot paint, is
+						// filled as paths too.
 						bool bOutline = (_transform.RotationAngle != 0 || _transform.SkewAngleX != 0 || _transform.SkewAngleY != 0 || _transform.FlipType != GSCore.Common.FlipKinds.None);
-						bOutline = bOutline || AppShareCommand.bOutlineText;
+						bOutline = bOutline || AppShareCommand.bOutlineText || font.Fill.Type != BrushType.Solid;
 
 						autoSizeRectangle = DrawTextStandardOtf(graphics, unit, rect, text, frame, font, shadow, config, beDraw, bOutline);
 					}
@@ -998,7 +1000,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 					else
 					{
 						bool bOutline = (_transform.RotationAngle != 0 || _transform.SkewAngleX != 0 || _transform.SkewAngleY != 0 || _transform.FlipType != GSCore.Common.FlipKinds.None);
-						bOutline = bOutline || AppShareCommand.bOutlineText;
+						bOutline = bOutline || AppShareCommand.bOutlineText || font.Fill.Type != BrushType.Solid;
 
 						autoSizeRectangle = DrawTextAutoReduceOtf(graphics, unit, rect, text, frame, font, shadow, config, beDraw, bOutline);
 					}				
@@ -1069,7 +1071,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 						else
 						{
 							bool bOutline = (_transform.RotationAngle != 0 || _transform.SkewAngleX != 0 || _transform.SkewAngleY != 0 || _transform.FlipType != GSCore.Common.FlipKinds.None);
-							bOutline = bOutline || AppShareCommand.bOutlineText;
+							bOutline = bOutline || AppShareCommand.bOutlineText || font.Fill.Type != BrushType.Solid;
 
 							autoSizeRectangle = DrawNameOtf(rect, names, frame, font, shadow, config, dataParameter, spaceFactor, beDraw, bOutline);
 						}
