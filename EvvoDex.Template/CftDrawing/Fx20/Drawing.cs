@@ -479,6 +479,7 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 				}
 
 				Marshal.Copy(pixels, 0, scan0, size1);
+				dstImage.UnlockBits(bitmapData);
 
 				image = dstImage;
 			}
