@@ -123,8 +123,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 		/// </summary>
 		private static Transform _transform = null;
 		/// <summary>
-		/// GDI font handles reused by each OTF routine. Every routine deletes the font and
-		/// reselects the old one before releasing the HDC.
+		/// GDI font handles reused by each OTF routine. Every routine reselects the old font and
+		/// then deletes its own before releasing the HDC.
 		/// </summary>
 		private IntPtr _hFont = IntPtr.Zero;
 		private IntPtr _hFontOld = IntPtr.Zero;
@@ -1638,8 +1638,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			// 余白設定によって描画できない場合は、処理を抜けます。
 			if (right - left <= 0 || bottom - top <= 0)
 			{
-				DeleteObject(_hFont);
 				SelectObject(workPtr, _hFontOld);
+				DeleteObject(_hFont);
 				g.ReleaseHdc(workPtr);
 				return lines;
 			}
@@ -1763,8 +1763,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			// alignment depends on the total extent.
 			lines.SetLineAlignment(rectangle, 1.0f, 1.0f, frame.Mergin);
 
-			DeleteObject(_hFont);
 			SelectObject(workPtr, _hFontOld);
+			DeleteObject(_hFont);
 			g.ReleaseHdc(workPtr);
 
 			return lines;
@@ -2739,8 +2739,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			// 全体位置合わせ
 			lines.SetLineAlignment(rectangle, 1.0f, 1.0f, frame.Mergin);
 
-			DeleteObject(_hFont);
 			SelectObject(workPtr, _hFontOld);
+			DeleteObject(_hFont);
 			g.ReleaseHdc(workPtr);
 
 			return lines;
@@ -3685,8 +3685,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			RestoreDC(workPtr, ret);
 
 			//テキスト描画の後処理
-			DeleteObject(_hFont);
 			SelectObject(workPtr, _hFontOld);
+			DeleteObject(_hFont);
 
 			g.ReleaseHdc(workPtr);
 		}
@@ -3769,8 +3769,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 			RestoreDC(workPtr, ret);
 
 			//テキスト描画の後処理
-			DeleteObject(_hFont);
 			SelectObject(workPtr, _hFontOld);
+			DeleteObject(_hFont);
 
 			imgGraph.ReleaseHdc(workPtr);
 			imgGraph.Dispose();
@@ -3845,8 +3845,8 @@ namespace EvvoDex.Template.CftDrawing.Fx20
 				size.cy = temp;
 			}
 
-			DeleteObject(_hFont);
 			SelectObject(workPtr, _hFontOld);
+			DeleteObject(_hFont);
 
 			workGrp.ReleaseHdc(workPtr);
 
