@@ -342,7 +342,7 @@ namespace EvvoDex.Template
             }
 
             // When the printer name matches no item, the loop ends with itemCount equal to
-            // Items.Count. Setting SelectedIndex to that value throws ArgumentOutOfRangeException.
+            // Items.Count, and the current selection is kept.
             int itemCount = 0;
             for (itemCount = 0; itemCount < comboBox.Items.Count;
                 itemCount++)
@@ -352,7 +352,8 @@ namespace EvvoDex.Template
                     break;
                 }
             }
-            comboBox.SelectedIndex = itemCount;
+            if (itemCount < comboBox.Items.Count)
+                comboBox.SelectedIndex = itemCount;
         }
 
 
