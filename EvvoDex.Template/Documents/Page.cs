@@ -3680,10 +3680,23 @@ namespace EvvoDex.Template.Documents
                         gPath.AddBeziers(ps);
                     }
                     break;
-                // A rounded-rectangle label adds no figure, so its region comes from an empty
-                // path.
+                // A rounded-rectangle label's corners are quarter ellipses of its radius, as the
+                // label is drawn; without a radius it is a rectangle.
                 case FormStyle.RoundRect:
                     {
+                        RectD corner = Drawing.ToOutputUnit(PaperUnit, new RectD(0, 0, label.Radius * 2, label.Radius * 2));
+                        float w = Math.Min((float)corner.Width, virtualRect.Width), h = Math.Min((float)corner.Height, virtualRect.Height);
+                        if (w > 0 && h > 0)
+                        {
+                            gPath.AddArc(virtualRect.Right - w, virtualRect.Top, w, h, 270, 90);
+                            gPath.AddArc(virtualRect.Right - w, virtualRect.Bottom - h, w, h, 0, 90);
+                            gPath.AddArc(virtualRect.Left, virtualRect.Bottom - h, w, h, 90, 90);
+                            gPath.AddArc(virtualRect.Left, virtualRect.Top, w, h, 180, 90);
+                        }
+                        else
+                        {
+                            gPath.AddRectangle(virtualRect);
+                        }
                     }
                     break;
             }

@@ -84,6 +84,28 @@ namespace EvvoDex.Tests
         }
 
         [Fact]
+        public void ARoundedLabelClipsWhatIsPrintedOnItToItsRoundedShape()
+        {
+            RealRenderer.Use(() =>
+            {
+                Page page = new Page();
+                SheetLabel label = new SheetLabel();
+                label.Style = (int)FormStyle.RoundRect;
+                label.Width = 40;
+                label.Length = 20;
+                label.Radius = 5;
+                using (Bitmap bitmap = new Bitmap(100, 100))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    DocumentTests.Call(page, "ClipLabelArea", g, label, new EvvoDex.Core.Common.PointD(10, 10));
+                    Assert.True(g.IsVisible(30, 20));
+                    Assert.True(g.IsVisible(30, 10.5f));
+                    Assert.False(g.IsVisible(10.5f, 10.5f));
+                }
+            });
+        }
+
+        [Fact]
         public void PreviewFromThePrintDialogDrawsOnePagePerRecordWithItsValue()
         {
             ViewTests.OnNewCard((form, host) =>
