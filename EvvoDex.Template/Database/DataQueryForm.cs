@@ -929,12 +929,17 @@ namespace EvvoDex.Template.Database
 
         private void queryNameComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Filling the grid and the And/Or buttons from the chosen query is no edit, so their
+            // handlers keep the name.
+            bool stop = this.eventStop;
+            this.eventStop = true;
             Query query = this.customSettingInfo.QueryCol.GetQuery(this.queryNameComboBox.Text);
             if (query != null)
             {
                 this.QueryReflect(query);
             }
             this.SetConditionkind();
+            this.eventStop = stop;
         }
 
         private Query RegistQuery(ref bool add)

@@ -228,6 +228,24 @@ namespace EvvoDex.Tests
         }
 
         [Fact]
+        public void ChoosingASavedQueryInTheQueryFormKeepsItsName()
+        {
+            DataTable table = Table(new[] { "山田 太郎", "ABC商事" });
+            table.Columns[3].Caption = "氏名";
+            EvvoDex.Template.Printing.CustomSettingInfo info = new EvvoDex.Template.Printing.CustomSettingInfo();
+            Query saved = new Query();
+            saved.Name = "山田";
+            saved.Condition.Add(new QueryCondition { TargetColumns = "氏名", ConditionIndex = 1, ConditionKindIndex = 1, Word = "山田", CaseSensitivity = "区別する" });
+            info.QueryCol.QueryList.Add(saved);
+            DataQueryForm form = new DataQueryForm(table, info);
+            DocumentTests.Call(form, "DataQueryForm_Load", form, EventArgs.Empty);
+            ComboBox names = DocumentTests.Field<ComboBox>(form, "queryNameComboBox");
+            names.SelectedItem = "山田";
+            Assert.Equal("山田", names.Text);
+            Assert.Equal("山田", DocumentTests.Field<DataGridView>(form, "queryDataGridView")[3, 0].Value);
+        }
+
+        [Fact]
         public void FindFromTheRecordMenuMovesToTheNextCellHoldingTheWord()
         {
             ViewTests.OnNewCard((form, host) =>
