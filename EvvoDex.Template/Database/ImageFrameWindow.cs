@@ -666,6 +666,9 @@ namespace EvvoDex.Template.Database
         #region 印刷ボタンコントロール
         private void printToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Commits a pending cell edit so the check and copy values just typed are checked
+            // and part of the print.
+            this.dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
             if (setCopiesCheckBox.Checked)
             {
                 // Copy counts are checked before the print targets; each check shows its own
@@ -676,9 +679,6 @@ namespace EvvoDex.Template.Database
                     return;
             }
 
-            // Commits a pending cell edit so the check and copy values just typed are part of the
-            // print.
-            this.dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
             this.PrintDlgOpenCall(this, null);
         }
 

@@ -106,6 +106,29 @@ namespace EvvoDex.Tests
         }
 
         [Fact]
+        public void PrintFromTheDataWindowTakesACopyCountTypedJustBefore()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                BoundCard(form, host, "氏名,会社", "山田 太郎,ABC商事", "鈴木 花子,XYZ工業");
+                ImageFrameWindow window = DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow");
+                DataGridView grid = window.GridView;
+                grid.CreateControl();
+                DocumentTests.Field<CheckBox>(window, "setCopiesCheckBox").Checked = true;
+                grid[0, 0].Value = true;
+                // The first record's copy count typed, still in its edit when 印刷 is chosen.
+                grid.CurrentCell = grid[2, 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "2";
+                grid.NotifyCurrentCellDirty(true);
+                bool dialogShown = false;
+                WithDialogs(dialog => { dialogShown = true; return DialogResult.Cancel; },
+                    () => DataWindowTests.AnswerMessages(DialogResult.OK, () => DocumentTests.Call(window, "printToolStripMenuItem_Click", window, EventArgs.Empty)));
+                Assert.True(dialogShown);
+            });
+        }
+
+        [Fact]
         public void PreviewFromThePrintDialogDrawsOnePagePerRecordWithItsValue()
         {
             ViewTests.OnNewCard((form, host) =>
