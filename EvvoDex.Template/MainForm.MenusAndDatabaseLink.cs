@@ -1230,6 +1230,7 @@ namespace EvvoDex.Template
             {
                 _frameTable = newTable;
                 _dataWindow.Table = _frameTable;
+                _frameTable.PageIndexChanged += this.dataWindow_RowChanged;
 
                 AppShareCommand.dbTable = _dataWindow.Table.DataTable;
             }

@@ -461,6 +461,10 @@ namespace EvvoDex.Tests
                 Assert.Equal(new[] { "山田 太郎", "鈴木 花子", "佐藤 一郎" }, Column(table, offset + 1));
                 Assert.Equal(new[] { "ABC商事", "XYZ工業", "" }, Column(table, offset + 2));
                 Assert.Equal(new[] { "41", "35", "28" }, Column(table, offset + 3));
+
+                // Moving to another record of the imported table moves the view's label position.
+                DocumentTests.Field<FrameTable>(form, "_frameTable").RowIndex = 2;
+                Assert.Equal(2, DocumentTests.Field<EvvoDex.Template.Tools.ToolManager>(form, "_toolManager").SelectionLabelPos);
             });
         }
     }
