@@ -1168,9 +1168,8 @@ namespace EvvoDex.Template
                 {
                     // newTable.DataTable.Columns[i + 3] is the first data column, since the first
                     // three columns of a new frame table are kept for fixed fields such as the
-                    // Printing check box set below. The loop runs to DBMaxCount, not to
-                    // colmunsName.Count, so a source with fewer field names than DBMaxCount will
-                    // index past the end of colmunsName.
+                    // Printing check box set below. GetFieldNames pads its list with empty names
+                    // to DBMaxCount, so the loop runs to DBMaxCount.
                     newTable.DataTable.Columns[i + 3].Caption = colmunsName[i].ToString();
                 }
             }
