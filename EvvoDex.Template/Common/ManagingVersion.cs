@@ -230,9 +230,9 @@ namespace EvvoDex.Template.Common
             {
                 if (checkSubject.Target == ExaminationTarget.DocVersion)
                 {
-                    // Revision is -1 when the Version was built with fewer parts, so "1.2" becomes
-                    // "12-1-1". That does not parse, and checkVersion stays 0.
-                    read = string.Format("{0}{1}{2}{3}", doc.ReadingVersion.Major, doc.ReadingVersion.Minor, doc.ReadingVersion.Build, doc.ReadingVersion.Revision);
+                    // Build and Revision are -1 when the Version was built with fewer parts; they
+                    // count as 0, so "1.2" reads as "1200", as "1.2.0.0" does.
+                    read = string.Format("{0}{1}{2}{3}", doc.ReadingVersion.Major, doc.ReadingVersion.Minor, Math.Max(0, doc.ReadingVersion.Build), Math.Max(0, doc.ReadingVersion.Revision));
                 }
                 else if (checkSubject.Target == ExaminationTarget.ModuleVersion)
                 {
@@ -248,7 +248,7 @@ namespace EvvoDex.Template.Common
             }
             else
             {//両方比較の場合
-                read = string.Format("{0}{1}{2}{3}", doc.ReadingVersion.Major, doc.ReadingVersion.Minor, doc.ReadingVersion.Build, doc.ReadingVersion.Revision);
+                read = string.Format("{0}{1}{2}{3}", doc.ReadingVersion.Major, doc.ReadingVersion.Minor, Math.Max(0, doc.ReadingVersion.Build), Math.Max(0, doc.ReadingVersion.Revision));
                 int.TryParse(read, out checkVersion);
 
                 int moduleVersion = 0;

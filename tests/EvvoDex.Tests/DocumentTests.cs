@@ -233,6 +233,28 @@ namespace EvvoDex.Tests
             });
         }
 
+        /// <summary>
+        /// The compatibility check that opening runs: a design saved with the two-part version 1.2 is
+        /// as new as 1.2.0.0, so its texts keep their last line break.
+        /// </summary>
+        [Fact]
+        public void ADesignOfATwoPartVersionKeepsItsTextsLastLineBreak()
+        {
+            ViewTests.OnNewCard((form, host) =>
+            {
+                ViewTests.Click(form, "menuImportText");
+                ViewTests.Drag(host.ViewControl, new System.Drawing.PointF(10, 10), new System.Drawing.PointF(40, 20));
+                Document document = Field<Document>(form, "_document");
+                EvvoDex.Core.Parts.Frames.DataFrame frame = (EvvoDex.Core.Parts.Frames.DataFrame)document.Pages[0].LayoutList[0].PartsList[0];
+                EvvoDex.Template.Parts.FieldText text = (EvvoDex.Template.Parts.FieldText)frame.InternalParts;
+                text.FixText = "山田" + Environment.NewLine;
+                document.ReadingVersion = new Version(1, 2);
+                document.CManager.AddSubject(new EvvoDex.Template.Common.TextNewLineSubject());
+                EvvoDex.Template.Common.ManagingVersion.CompatibilityCheck(document, document.CManager);
+                Assert.Equal("山田" + Environment.NewLine, text.FixText);
+            });
+        }
+
         [Fact]
         public void DocumentOfAnotherProductIsRefusedByItsHeader()
         {
