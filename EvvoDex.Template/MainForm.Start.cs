@@ -1052,7 +1052,13 @@ namespace EvvoDex.Template
         {
             if (_dataWindow != null)
             {
+                // The record-change handler moves with the table to the one the window now shows.
+                if (_frameTable != null)
+                {
+                    _frameTable.PageIndexChanged -= this.dataWindow_RowChanged;
+                }
                 _document.FrameTable = _frameTable = _dataWindow.Table;
+                _frameTable.PageIndexChanged += this.dataWindow_RowChanged;
             }
         }
         /// <summary>

@@ -363,6 +363,10 @@ namespace EvvoDex.Tests
                 }, true);
                 Assert.Equal(2, DocumentTests.Field<ImageFrameWindow>(form, "_dataWindow").GridView.Table.Rows.Count);
                 Assert.Equal(new List<string> { "インポートが完了しました。\r\nデータベース画面を表示しますか？" }, messages);
+
+                // Moving to another record of the imported table moves the view's label position.
+                DocumentTests.Field<FrameTable>(form, "_frameTable").RowIndex = 1;
+                Assert.Equal(1, DocumentTests.Field<EvvoDex.Template.Tools.ToolManager>(form, "_toolManager").SelectionLabelPos);
             });
         }
 
